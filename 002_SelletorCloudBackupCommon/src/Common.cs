@@ -197,6 +197,14 @@ namespace Selletor.CloudBackup.Common
         }
 
         /// <summary>
+        /// Returns the date entered in the setting object as M/d/yyyy, without time.
+        /// </summary>
+        public static string GetDateFromSettingsObjectAsString(Object settingsObject)
+        {
+            return GetDateFromSettingsObjectAsString(settingsObject, false);
+        }
+
+        /// <summary>
         /// Does version comparison between given two versions
         /// </summary>
         /// <param name="appVersion">Current application version</param>

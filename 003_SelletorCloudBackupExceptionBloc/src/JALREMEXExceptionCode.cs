@@ -21,7 +21,19 @@ namespace Selletor.CloudBackup.ExceptionBlock
         SYSTEM_EXCEPTION = 14,
         UNABLE_TO_BACKUP = 15,
         INVALID_DEVICE_SERVICE_COMBO = 17,
-        DEVICE_ERROR_WMI = 18
+        DEVICE_ERROR_WMI = 18,
+        BACKUPENGINE_PLUGIN_LOADING_ERROR = 19,
+        BACKUP_FAILED = 20,
+        BACKUP_NO_SERVICE_ASSOCIATION_FOUND = 21,
+        BACKUP_UNABLE_TO_ADD_TO_QUEUE = 22,
+        BACKUP_UNABLE_TO_STOP = 23,
+        DeviceDecryptionError = 24,
+        ErrorWhileAccessingServiceData = 25,
+        GENERIC_ERROR_CODE = 26,
+        PLUGIN_LOADING_FAILED = 27,
+        RecoveryFileReadFailed = 28,
+        SecurityException = 29,
+        XMLParsingFailed = 30
 
     }
 }
