@@ -86,7 +86,7 @@ namespace Selletor.CloudBackup.ExceptionBlock
         private bool NewFileRequired(string message)
         {
             FileInfo fi = new FileInfo(FullLogFileName);
-            long fileLenWillBe = fi.Length;
+            long fileLenWillBe = fi.Exists ? fi.Length : 0;
             try
             {
                 // Estimates the size after writing, counted as UTF-16 (2 bytes per char). For
