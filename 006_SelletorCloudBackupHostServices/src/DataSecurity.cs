@@ -3,13 +3,14 @@ using System.Text;
 using System.IO;
 using System.Security.Cryptography;
 using System.Security.AccessControl;
+using Selletor.CloudBackup.Common;
 
 namespace Selletor.CloudBackup.HostServices
 {
     public class DataSecurity
     {
         //DataSecurity algorithm should not be changed after ship, otherwise already backed up data cannot be decrypted
-        string passPhrase = "<PASS_PHRASE>";
+        string passPhrase = "DefaultPassPhrasePlaceholder";
         string initVector = "@1B2c3D4e5F6g7H8";
         int passwordIterations = 1000;
         string hashAlgorithm = "SHA1";

@@ -36,10 +36,4 @@ namespace Selletor.CloudBackup.HostServices
         bool IsFileExistsV2(byte[] filePath, out string errorDetails);
     }
 
-    public enum EncryptionALGOKeySizes
-    {
-        AES_CBC_256 = 256,
-        AES_CBC_128 = 128,
-    }
-
 }

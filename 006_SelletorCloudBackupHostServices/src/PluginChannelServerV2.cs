@@ -53,7 +53,7 @@ namespace Selletor.CloudBackup.HostServices
             currentCulture = culture;
             LoadLanguageResources(culture);
             string binPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string htmlIndexTemplate = binPath + @"\Settings\IndexTemplate.htm";
+            string htmlIndexTemplate = Path.Combine(binPath, Path.Combine("Settings", "IndexTemplate.htm"));
             HostService = new HostBackupDataService(serviceCEK, deviceLetter, deviceLocked,
                                                     htmlIndexTemplate);
             PluginRoot = ApplyCultureToPath(pluginRoot);
@@ -78,7 +78,7 @@ namespace Selletor.CloudBackup.HostServices
         {
             try
             {
-                string root = Path.GetFullPath(PluginRoot + "\\");
+                string root = Path.GetFullPath(PluginRoot + Path.DirectorySeparatorChar);
                 return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
@@ -105,7 +105,7 @@ namespace Selletor.CloudBackup.HostServices
         {
             try
             {
-                String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\LanguageResources.xml";
+                String path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "LanguageResources.xml");
                 XmlDocument languageResourcesDoc = new XmlDocument();
                 languageResourcesDoc.Load(path);
                 XmlNode cultureResources=languageResourcesDoc.GetElementById(culture);
@@ -243,7 +243,7 @@ namespace Selletor.CloudBackup.HostServices
 
         public int CreateDirectory(string dirPath, out string errorDetails)
         {
-            string fullDirPath = PluginRoot + "\\" + dirPath;
+            string fullDirPath = PluginRoot + Path.DirectorySeparatorChar + dirPath;
             if (!IsInsidePluginRoot(fullDirPath))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -259,7 +259,7 @@ namespace Selletor.CloudBackup.HostServices
 
         public int DeleteDirectory(string dirPath, out string errorDetails)
         {
-            string fullDirPath = PluginRoot + "\\" + dirPath;
+            string fullDirPath = PluginRoot + Path.DirectorySeparatorChar + dirPath;
             if (!IsInsidePluginRoot(fullDirPath))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -282,8 +282,8 @@ namespace Selletor.CloudBackup.HostServices
 
         public int RenameDirectory(string orgDirName, string newDirName, out string errorDetails)
         {
-            string fullOrgPath = PluginRoot + "\\" + orgDirName;
-            string fullNewPath = PluginRoot + "\\" + newDirName;
+            string fullOrgPath = PluginRoot + Path.DirectorySeparatorChar + orgDirName;
+            string fullNewPath = PluginRoot + Path.DirectorySeparatorChar + newDirName;
             if (!IsInsidePluginRoot(fullOrgPath) || !IsInsidePluginRoot(fullNewPath))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -308,8 +308,8 @@ namespace Selletor.CloudBackup.HostServices
 
         public int RenameFile(string orgFileName, string newFileName, out string errorDetails)
         {
-            string fullOrgPath = PluginRoot + "\\" + orgFileName;
-            string fullNewPath = PluginRoot + "\\" + newFileName;
+            string fullOrgPath = PluginRoot + Path.DirectorySeparatorChar + orgFileName;
+            string fullNewPath = PluginRoot + Path.DirectorySeparatorChar + newFileName;
             if (!IsInsidePluginRoot(fullOrgPath) || !IsInsidePluginRoot(fullNewPath))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -513,7 +513,7 @@ namespace Selletor.CloudBackup.HostServices
             {
 
             FileHandle fileH = filePointers[filePointer];
-            indexFilePath = fileH.FilePath.Substring(0, fileH.FilePath.IndexOf(@"\", 4)) + @"\";
+            indexFilePath = Path.GetDirectoryName(PluginRoot) + Path.DirectorySeparatorChar;
 
             int sIndex = data.LastIndexOf("</entry>");
             indexFilePath += data.Substring(sIndex + 8);
@@ -631,7 +631,7 @@ namespace Selletor.CloudBackup.HostServices
 
         public int CreateFile(string fileName, int filePointer, out string errorDetails)
         {
-            String actualFileName = PluginRoot + "\\" + fileName;
+            String actualFileName = PluginRoot + Path.DirectorySeparatorChar + fileName;
             if (!IsInsidePluginRoot(actualFileName))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -709,7 +709,7 @@ namespace Selletor.CloudBackup.HostServices
 
         public int DeleteFile(string filePath, out string errorDetails)
         {
-            filePath = PluginRoot + "\\" + filePath;
+            filePath = PluginRoot + Path.DirectorySeparatorChar + filePath;
             if (!IsInsidePluginRoot(filePath))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -748,7 +748,7 @@ namespace Selletor.CloudBackup.HostServices
         public int OpenFile(string fileName, int filePointer, out string errorDetails)
         {
             FileHandle file = null;
-            string fullFileName = PluginRoot + "\\" + fileName;
+            string fullFileName = PluginRoot + Path.DirectorySeparatorChar + fileName;
             if (!IsInsidePluginRoot(fullFileName))
             {
                 errorDetails = "The path is outside the plugin folder.";
@@ -899,7 +899,7 @@ namespace Selletor.CloudBackup.HostServices
         {
             string extension = Path.GetExtension(filePath);
             string dataType = GetDataType(extension, fileDeleted);
-            string counterFilePath = PluginRoot + "\\stats.txt";
+            string counterFilePath = Path.Combine(PluginRoot, "stats.txt");
             string countersData = string.Empty;
             if (File.Exists(counterFilePath))
             {
@@ -932,8 +932,8 @@ namespace Selletor.CloudBackup.HostServices
                     ApplyCultureToString(currentCulture + "_Resources")));
                 string thumbNailString = ApplyCultureToString(currentCulture + "_Thumbnail");
                 string resString = ApplyCultureToString(currentCulture + "_Resources");
-                if(!filePath.Contains("\\" + encodedFileName) && !filePath.Contains("\\" + encodedResFolderName) &&
-                    !filePath.Contains("\\" + resString) && !filePath.Contains("\\" + thumbNailString))
+                if(!filePath.Contains(Path.DirectorySeparatorChar + encodedFileName) && !filePath.Contains(Path.DirectorySeparatorChar + encodedResFolderName) &&
+                    !filePath.Contains(Path.DirectorySeparatorChar + resString) && !filePath.Contains(Path.DirectorySeparatorChar + thumbNailString))
                 {
                     countersData = UpdateStatValues(countersData, length, "USERS" + dataType.Substring(0, dataType.Length - 1) + ".SIZE");
                     countersData = UpdateStatValues(countersData, count, "USERS" + dataType.Substring(0, dataType.Length - 1) + ".COUNT");
