@@ -189,8 +189,8 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 
                 // The config path ends with a backslash and the log path does not, so the engine
                 // receives two differently shaped paths.
-                byte[] cfp = System.Text.Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\");
-                byte[] lfp = System.Text.Encoding.UTF8.GetBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC\\Logs");
+                byte[] cfp = System.Text.Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar);
+                byte[] lfp = System.Text.Encoding.UTF8.GetBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "Logs"));
 
                 // The handle returned here stays the key to every later native call until
                 // deleteObject releases it and the field is reset to zero.
@@ -440,7 +440,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 // outcome.
                 base.StartUpdater(UpdaterTimeInterval, deviceSettings);
                 
-                string scratchFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC";
+                string scratchFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC");
 
                 string keywords = string.Empty;
 
@@ -457,10 +457,10 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                     // device's culture, so the backup folder name follows the user's language.
                     ResourceManager rm = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
                     String folderName = rm.GetString("CloudBackup_FolderName", new CultureInfo(deviceUserProfileCulture));
-                    String serviceBackupFolderPath = base.DeviceDriveLetter + "\\" + folderName + "\\" + ((Object)srvSettings.GetSetting("service.folderName")).ToString();
+                    String serviceBackupFolderPath = base.DeviceDriveLetter + Path.DirectorySeparatorChar + folderName + Path.DirectorySeparatorChar + ((Object)srvSettings.GetSetting("service.folderName")).ToString();
                     // The engine's own root folder has a fixed name that sits beside the service
                     // folder under the same localized parent.
-                    String pluginRoot = base.DeviceDriveLetter + "\\" + folderName + "\\" + "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790_Gmail";
+                    String pluginRoot = base.DeviceDriveLetter + Path.DirectorySeparatorChar + folderName + Path.DirectorySeparatorChar + "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790_Gmail";
                     String serviceCEK = ((Object)srvSettings.GetSetting("service.CEK")).ToString() ;
                     Boolean deviceLocked;
 

@@ -57,8 +57,8 @@ namespace Selletor.Cloudbackup.Plugin.FacebookPlugin
                 // The native library expects UTF-8 byte paths rather than marshalled strings; the
                 // config path ends in a backslash, so it is a folder prefix the library appends
                 // file names to.
-                byte[] configFilePath = System.Text.Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\");
-                byte[] logFilePath = System.Text.Encoding.UTF8.GetBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC\\Logs");
+                byte[] configFilePath = System.Text.Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar);
+                byte[] logFilePath = System.Text.Encoding.UTF8.GetBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "Logs"));
                 // Every later native call takes this handle; a fresh handle per run is needed
                 // because ProcessBackup deletes it in its finally block.
                 this.ptrObject = createObject(logFilePath, configFilePath, sErrorInfo);
@@ -195,10 +195,10 @@ namespace Selletor.Cloudbackup.Plugin.FacebookPlugin
                     string culture = this.deviceSettings.GetSetting("device.culture").ToString();
                     ResourceManager rm = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
                     string cloudBkpFolder = rm.GetString("CloudBackup_FolderName", new CultureInfo(culture));
-                    string backupRootFolderName = this.DeviceDriveLetter + "\\" + cloudBkpFolder + "\\" + this.srvSettings.GetSetting("service.folderName").ToString();
+                    string backupRootFolderName = this.DeviceDriveLetter + Path.DirectorySeparatorChar + cloudBkpFolder + Path.DirectorySeparatorChar + this.srvSettings.GetSetting("service.folderName").ToString();
                     // The native backup writes under this fixed plug-in folder, separate from the
                     // user-visible service folder built above.
-                    string pluginRootPath = this.DeviceDriveLetter + "\\" + cloudBkpFolder + "\\AE755D0D-5960-4132-9ED4-F0BA1494A9AC_Facebook";
+                    string pluginRootPath = this.DeviceDriveLetter + Path.DirectorySeparatorChar + cloudBkpFolder + Path.DirectorySeparatorChar + "AE755D0D-5960-4132-9ED4-F0BA1494A9AC_Facebook";
                     string serviceCEK = this.srvSettings.GetSetting("service.CEK").ToString();
                     // The device mode is matched case-insensitively against "locked".
                     bool deviceLocked = this.deviceSettings.GetSetting("device.mode").ToString().ToLower().Equals("locked");

@@ -120,12 +120,12 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                 // passed as UTF-8 bytes instead of a marshalled string, so non-ANSI characters in
                 // the path reach the native side intact.
                 string pluginPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                Byte[] byteConfigPath = System.Text.Encoding.UTF8.GetBytes((pluginPath + "\\"));
+                Byte[] byteConfigPath = System.Text.Encoding.UTF8.GetBytes((pluginPath + Path.DirectorySeparatorChar));
 
 
                 // Logs go under the roaming application-data folder, in SCC\Logs, and the path is
                 // encoded the same way as the config path.
-                string rootPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+@"\SCC\Logs";
+                string rootPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "Logs");
                 Byte[] byteLogPath = System.Text.Encoding.UTF8.GetBytes(rootPath);
                 ptrObject = createObject(byteLogPath,byteConfigPath,sErrorInfo);
                 
@@ -352,11 +352,11 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                         // device language.
                         ResourceManager recManager = new System.Resources.ResourceManager("SelleTor.CloudCatcher.Properties.Resources", System.Reflection.Assembly.GetEntryAssembly());
                         String DirectoryName = recManager.GetString("CloudBackup_FolderName", new CultureInfo(strLang));
-                        string destFolderPath = this.DeviceDriveLetter + "\\" + DirectoryName + "\\" +
+                        string destFolderPath = this.DeviceDriveLetter + Path.DirectorySeparatorChar + DirectoryName + Path.DirectorySeparatorChar +
                                                  srvSettings.GetSetting("service.folderName").ToString();
                         // The native backup writes under this fixed base folder. The service's own
                         // folderName folder is only created here.
-                        string basepath = this.DeviceDriveLetter + "\\" + DirectoryName + "\\" + "8E6D117A-F91C-4fc4-9A77-A0739981BCA0_GoogleDocs";
+                        string basepath = this.DeviceDriveLetter + Path.DirectorySeparatorChar + DirectoryName + Path.DirectorySeparatorChar + "8E6D117A-F91C-4fc4-9A77-A0739981BCA0_GoogleDocs";
                         String strCEK = srvSettings.GetSetting("service.CEK").ToString();
                         // Matched without regard to case, so "Locked" and "LOCKED" both count as a
                         // locked device.

@@ -100,8 +100,8 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                 Logger.LogMessage("Initializing Picasa");
 
                 // The following are paths to the plugin config and log folder on disk
-                byte[] pConfig = System.Text.UTF8Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\");
-                byte[] pErrorInfo = UTF8Encoding.UTF8.GetBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC\\Logs");
+                byte[] pConfig = System.Text.UTF8Encoding.UTF8.GetBytes(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar);
+                byte[] pErrorInfo = UTF8Encoding.UTF8.GetBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "Logs"));
                 // The log folder goes first and the config folder second, matching createObject's
                 // parameter order; the local names are swapped relative to what they hold, so keep
                 // the argument order, not the names.
@@ -337,9 +337,9 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                     string backupFolderName = resManager.GetString("CloudBackup_FolderName", new System.Globalization.CultureInfo(culture));
 
                     // Construct the Settings file path
-                    string settingsFilePath = base.DeviceDriveLetter + "\\" + backupFolderName + "\\" + srvSettings.GetSetting("service.folderName").ToString();
+                    string settingsFilePath = base.DeviceDriveLetter + Path.DirectorySeparatorChar + backupFolderName + Path.DirectorySeparatorChar + srvSettings.GetSetting("service.folderName").ToString();
                     // Construct the localRoot path
-                    string pluginRoot = base.DeviceDriveLetter + "\\" + backupFolderName + "\\1B862A5C-1BD5-4e14-85B5-8390869C402F_Picasa";
+                    string pluginRoot = base.DeviceDriveLetter + Path.DirectorySeparatorChar + backupFolderName + Path.DirectorySeparatorChar + "1B862A5C-1BD5-4e14-85B5-8390869C402F_Picasa";
 
                     // Get the Service CEK for encrypting the folder names
                     string serviceCEK = srvSettings.GetSetting("service.CEK").ToString();

@@ -54,8 +54,8 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                Logger.LogMessage("Initializing Twitter");
                // The core receives both paths as UTF-8 byte arrays rather than marshalled ANSI
                // strings. The trailing backslash makes the config path a directory prefix.
-               byte[] baConfigPath = Encoding.UTF8.GetBytes(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\");
-                byte[] baLogFilePath = Encoding.UTF8.GetBytes(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\SCC\Logs");
+               byte[] baConfigPath = Encoding.UTF8.GetBytes(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar);
+                byte[] baLogFilePath = Encoding.UTF8.GetBytes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "Logs"));
                 //Create instance and get IntPtr for twittercore.dll object
                 this.ptrObject = TwitterPlugin.createObject(baLogFilePath, baConfigPath, sErrorInfo);
                 TwitterPlugin.getName(ptrObject, sData, sErrorInfo);
@@ -196,8 +196,8 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                     string deviceCulture = this.deviceSettings.GetSetting("device.culture").ToString();
                     ResourceManager resManager = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
                     string devRootDir = resManager.GetString("CloudBackup_FolderName", new CultureInfo(deviceCulture));
-                    string localPath = DeviceDriveLetter + "\\" + devRootDir + "\\" + this.srvSettings.GetSetting("service.folderName").ToString();
-                    string pluginConfigDir = DeviceDriveLetter + "\\" + devRootDir + "\\" + "4B6B4104-CAC3-4c39-866A-0FC28A5AE76A_Twitter";
+                    string localPath = DeviceDriveLetter + Path.DirectorySeparatorChar + devRootDir + Path.DirectorySeparatorChar + this.srvSettings.GetSetting("service.folderName").ToString();
+                    string pluginConfigDir = DeviceDriveLetter + Path.DirectorySeparatorChar + devRootDir + Path.DirectorySeparatorChar + "4B6B4104-CAC3-4c39-866A-0FC28A5AE76A_Twitter";
                     string serviceCEK = this.srvSettings.GetSetting("service.CEK").ToString();
                     // Only a device.mode of "locked", compared without regard to case, counts as
                     // locked; any other value is treated as unlocked.
@@ -225,7 +225,7 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                         // first run passes an empty date to the core.
                         if (!string.IsNullOrEmpty(this.srvSettings.GetSetting("service.backupFrom").ToString()))
                         {
-                            backupFrom = Common.Common.GetDateFromSettingsObjectAsString(this.srvSettings.GetSetting("service.backupFrom"), false);
+                            backupFrom = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(this.srvSettings.GetSetting("service.backupFrom"), false);
                         }
                         if (!Directory.Exists(localPath))
                         {

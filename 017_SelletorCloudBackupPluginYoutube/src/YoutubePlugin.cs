@@ -34,6 +34,8 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         private bool videoDownloadInProgress = false;
         private DeviceSettings deviceSettings;
         private ServiceSettings srvSettings;
+        // The site's root address; the program's config key YouTubeSiteURL points it at another site.
+        private static readonly string siteUrl = System.Configuration.ConfigurationManager.AppSettings["YouTubeSiteURL"] ?? "https://www.youtube.com/";
 
         string name;
         string targetAppVersion;
@@ -98,8 +100,8 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                 // The paths are passed as UTF-8 bytes, not ANSI strings, so folder names outside
                 // the ANSI code page reach the helper intact. createObject's parameters are (log,
                 // config), and the arguments are given in that order.
-                byte[] assemblyPath = Encoding.UTF8.GetBytes(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\");
-                byte[] logPath = Encoding.UTF8.GetBytes(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\SCC\\Logs");
+                byte[] assemblyPath = Encoding.UTF8.GetBytes(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar);
+                byte[] logPath = Encoding.UTF8.GetBytes(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "SCC", "Logs"));
 
                 ptrObject = createObject(logPath, assemblyPath, sErrorInfo);
 
@@ -336,11 +338,11 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
 
                     System.Resources.ResourceManager rm = new System.Resources.ResourceManager("SelleTor.CloudCatcher.Properties.Resources", System.Reflection.Assembly.GetEntryAssembly());
                     string folder = rm.GetString("CloudBackup_FolderName", new System.Globalization.CultureInfo(culture));
-                    string rootPath = this.DeviceDriveLetter + "\\" + folder + "\\" + srvSettings.GetSetting("service.folderName").ToString();
+                    string rootPath = this.DeviceDriveLetter + Path.DirectorySeparatorChar + folder + Path.DirectorySeparatorChar + srvSettings.GetSetting("service.folderName").ToString();
                     // This default path is what the native backup call receives as its plugin
                     // root. The per-service rootPath is created on the device and used as the
                     // video save folder.
-                    string defaultPath = this.DeviceDriveLetter + "\\" + folder + "\\9BDA67F2-CC8B-4b2f-BAF9-E6F09B8012D7_" + "YouTube";
+                    string defaultPath = this.DeviceDriveLetter + Path.DirectorySeparatorChar + folder + Path.DirectorySeparatorChar + "9BDA67F2-CC8B-4b2f-BAF9-E6F09B8012D7_" + "YouTube";
                     serviceCEK = srvSettings.GetSetting("service.CEK").ToString();
                     bool deviceLocked = deviceSettings.GetSetting("device.mode").ToString().ToLower().Equals("locked");
 
@@ -400,7 +402,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                         string backupFrom = "";
                         if (!string.IsNullOrEmpty(srvSettings.GetSetting("service.backupFrom").ToString()))
                         {
-                            backupFrom = Common.Common.GetDateFromSettingsObjectAsString(srvSettings.GetSetting("service.backupFrom"), false);
+                            backupFrom = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(srvSettings.GetSetting("service.backupFrom"), false);
                         }
 
                         Logger.LogMessage("CALLING BACKUP");
@@ -445,7 +447,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                                 //Process videos
                                 string videoIds = sVideoIds.ToString();
                                 Logger.LogMessage("VideoIds recieved:" + videoIds.ToString());
-                                string saveRootPath = deviceSettings.GetSetting("device.driveletter") + "\\" + folder + "\\" + srvSettings.GetSetting("service.folderName").ToString() + "\\";
+                                string saveRootPath = deviceSettings.GetSetting("device.driveletter").ToString() + Path.DirectorySeparatorChar + folder + Path.DirectorySeparatorChar + srvSettings.GetSetting("service.folderName").ToString() + Path.DirectorySeparatorChar;
                                 // This caps the number of videos downloaded per run. The rest are
                                 // picked up by the rerun that ProcessVideo schedules.
                                 int loopCount = 2;
@@ -540,7 +542,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
             {
                 ServiceSettings srvSettings = backupParams.ServiceSettings;
                 DeviceSettings deviceSettings = backupParams.DeviceSettings;
-                string firstPart = @"https://youtube.com/signin?action_handle_signin=true&nomobiletemp=1&hl=en_US&next=%2F&auth=";
+                string firstPart = siteUrl + @"signin?action_handle_signin=true&nomobiletemp=1&hl=en_US&next=%2F&auth=";
                 if (!string.IsNullOrEmpty(videoIds) & !this.isBackupStopped)
                 {
                     // The video list is expected as ';'-terminated entries of the form "id|...".
@@ -778,9 +780,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                     {
                         // Once the chain lands on the home page, the session is considered signed
                         // in, and the download address for this video is requested directly.
-                        if (url.Equals("http://www.youtube.com/") || url.Equals("https://www.youtube.com/"))
+                        if (url.Equals("http://www.youtube.com/") || url.Equals(siteUrl))
                         {
-                            url = "https://www.youtube.com/download_my_video?v=" + videoId;
+                            url = siteUrl + "download_my_video?v=" + videoId;
                             Logger.LogMessage("Found youtube.com in url");
                             req = null;
                             req = CreateReq(url, RequestType.GET);
@@ -799,7 +801,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                             url = resp.Headers["Location"];
                             // Any Location other than the my_videos ytsession page is taken to be
                             // the actual file address, and the download starts from it.
-                            if (!url.StartsWith("http://www.youtube.com/my_videos?ytsession") && !url.StartsWith("https://www.youtube.com/my_videos?ytsession"))
+                            if (!url.StartsWith("http://www.youtube.com/my_videos?ytsession") && !url.StartsWith(siteUrl + "my_videos?ytsession"))
                             {
                                 Logger.LogMessage("Start download " + fileName);
                                 videoDownloadInProgress = true;
