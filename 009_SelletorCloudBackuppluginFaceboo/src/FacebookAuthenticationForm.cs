@@ -5,6 +5,7 @@ using Selletor.CloudBackup.Common.DomainModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Net;
+using Selletor.CloudBackup.Host;
 
 namespace Selletor.CloudBackup.plugin.FacebookSettings
 {
@@ -24,7 +25,7 @@ namespace Selletor.CloudBackup.plugin.FacebookSettings
         private bool formClosed;
         
         private ServiceSettings facebookService;
-        private string authUrl = "https://www.facebook.com/dialog/oauth?client_id={0}&redirect_uri=https://www.facebook.com/connect/login_success.html&scope=email,user_photos,read_mailbox,read_stream,user_videos,offline_access&response_type=token";
+        private string authUrl = "{1}dialog/oauth?client_id={0}&redirect_uri={1}connect/login_success.html&scope=email,user_photos,read_mailbox,read_stream,user_videos,offline_access&response_type=token";
         private string access_token;
          
         /// <summary>
@@ -34,8 +35,9 @@ namespace Selletor.CloudBackup.plugin.FacebookSettings
         {
             SuccessOrError = false;
             facebookService = service;
-            // Fills {0} in the dialog URL with the service's application id.
-            authUrl = String.Format(authUrl, facebookService.GetSetting("service.applicationId").ToString());            
+            // Fills {0} in the dialog URL with the service's application id and {1} with the
+            // sign-in service's root URL, the application setting "facebook.signinURL".
+            authUrl = String.Format(authUrl, facebookService.GetSetting("service.applicationId").ToString(), SignInURL);            
             InitializeComponent();
             webBrowserFacebook.WebBrowserShortcutsEnabled = false;          
             webBrowserFacebook.DocumentCompleted += webBrowserFacebook_DocumentCompleted;
@@ -180,6 +182,14 @@ namespace Selletor.CloudBackup.plugin.FacebookSettings
         }
 
         /// <summary>
+        /// Root URL of the sign-in service, ending with "/".
+        /// </summary>
+        private static string SignInURL
+        {
+            get { return HostController.Instance.AppSettings.GetSetting("facebook.signinURL").ToString(); }
+        }
+
+        /// <summary>
         /// Checks the network availability
         /// </summary>
         /// <returns></returns>
@@ -187,7 +197,7 @@ namespace Selletor.CloudBackup.plugin.FacebookSettings
         {
             try
             {
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://www.facebook.com");
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(SignInURL);
                 // A 302 from the site counts as reachable, so redirects are not followed. The 15 s
                 // timeout blocks the UI thread while waiting.
                 req.AllowAutoRedirect = false;

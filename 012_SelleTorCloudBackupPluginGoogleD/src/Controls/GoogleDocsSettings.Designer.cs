@@ -243,7 +243,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // picBoxDropDownDisable
             // 
             this.picBoxDropDownDisable.Enabled = false;
-            this.picBoxDropDownDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_ButtonDropDownDisable;
+            this.picBoxDropDownDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_ButtonDropDownDisable;
             this.picBoxDropDownDisable.Location = new System.Drawing.Point(423, 46);
             this.picBoxDropDownDisable.Name = "picBoxDropDownDisable";
             this.picBoxDropDownDisable.Size = new System.Drawing.Size(21, 20);
@@ -254,7 +254,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pnlBackupDataType
             // 
             this.pnlBackupDataType.BackColor = System.Drawing.Color.Transparent;
-            this.pnlBackupDataType.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSetting_DataType_Background;
+            this.pnlBackupDataType.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSetting_DataType_Background;
             this.pnlBackupDataType.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pnlBackupDataType.Controls.Add(this.picBtnOK);
             this.pnlBackupDataType.Controls.Add(this.pictureBox1);
@@ -275,11 +275,11 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             this.picBtnOK.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.picBtnOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.picBtnOK.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.picBtnOK.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSetting_OkButton_Hover;
-            this.picBtnOK.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_OkButton;
+            this.picBtnOK.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSetting_OkButton_Hover;
+            this.picBtnOK.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_OkButton;
             this.picBtnOK.Location = new System.Drawing.Point(31, 87);
             this.picBtnOK.Name = "picBtnOK";
-            this.picBtnOK.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_OkButton;
+            this.picBtnOK.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_OkButton;
             this.picBtnOK.Size = new System.Drawing.Size(53, 32);
             this.picBtnOK.TabIndex = 5;
             this.picBtnOK.Text = "Ok";
@@ -289,7 +289,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pictureBox1
             // 
             this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictureBox1.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_SeparationLine;
+            this.pictureBox1.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_SeparationLine;
             this.pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pictureBox1.Location = new System.Drawing.Point(7, 86);
             this.pictureBox1.Name = "pictureBox1";
@@ -333,7 +333,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // picBoxTerminateBackupGoogleDocsService
             // 
-            this.picBoxTerminateBackupGoogleDocsService.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_RoundX;
+            this.picBoxTerminateBackupGoogleDocsService.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_RoundX;
             this.picBoxTerminateBackupGoogleDocsService.Location = new System.Drawing.Point(11, 112);
             this.picBoxTerminateBackupGoogleDocsService.Name = "picBoxTerminateBackupGoogleDocsService";
             this.picBoxTerminateBackupGoogleDocsService.Size = new System.Drawing.Size(15, 15);
@@ -360,7 +360,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // picBoxLimitFileTypeToBackup
             // 
-            this.picBoxLimitFileTypeToBackup.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_CheckBoxNoCheck;
+            this.picBoxLimitFileTypeToBackup.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_CheckBoxNoCheck;
             this.picBoxLimitFileTypeToBackup.Location = new System.Drawing.Point(12, 48);
             this.picBoxLimitFileTypeToBackup.Name = "picBoxLimitFileTypeToBackup";
             this.picBoxLimitFileTypeToBackup.Size = new System.Drawing.Size(12, 12);
@@ -379,11 +379,11 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             this.picBoxCalendarDisable.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.picBoxCalendarDisable.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.picBoxCalendarDisable.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.picBoxCalendarDisable.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSetting_ButtonCalendarHover;
-            this.picBoxCalendarDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_ButtonCalendarDisable;
+            this.picBoxCalendarDisable.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSetting_ButtonCalendarHover;
+            this.picBoxCalendarDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_ButtonCalendarDisable;
             this.picBoxCalendarDisable.Location = new System.Drawing.Point(423, 14);
             this.picBoxCalendarDisable.Name = "picBoxCalendarDisable";
-            this.picBoxCalendarDisable.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_ButtonCalendarDisable;
+            this.picBoxCalendarDisable.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_ButtonCalendarDisable;
             this.picBoxCalendarDisable.Size = new System.Drawing.Size(21, 21);
             this.picBoxCalendarDisable.TabIndex = 20;
             this.picBoxCalendarDisable.TabStop = false;
@@ -406,7 +406,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // picBoxBackupOnlyItemNewerThan
             // 
-            this.picBoxBackupOnlyItemNewerThan.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_CheckBoxNoCheck;
+            this.picBoxBackupOnlyItemNewerThan.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_CheckBoxNoCheck;
             this.picBoxBackupOnlyItemNewerThan.Location = new System.Drawing.Point(12, 16);
             this.picBoxBackupOnlyItemNewerThan.Name = "picBoxBackupOnlyItemNewerThan";
             this.picBoxBackupOnlyItemNewerThan.Size = new System.Drawing.Size(12, 12);
@@ -417,7 +417,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // picBoxGoogleDocsBackupEnableDisable
             // 
-            this.picBoxGoogleDocsBackupEnableDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_RoundCheckMark;
+            this.picBoxGoogleDocsBackupEnableDisable.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_RoundCheckMark;
             this.picBoxGoogleDocsBackupEnableDisable.Location = new System.Drawing.Point(11, 80);
             this.picBoxGoogleDocsBackupEnableDisable.Name = "picBoxGoogleDocsBackupEnableDisable";
             this.picBoxGoogleDocsBackupEnableDisable.Size = new System.Drawing.Size(15, 15);
@@ -451,7 +451,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // picBoxCloseAdvanced
             // 
-            this.picBoxCloseAdvanced.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_IconOpenAdvanced;
+            this.picBoxCloseAdvanced.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_IconOpenAdvanced;
             this.picBoxCloseAdvanced.Location = new System.Drawing.Point(86, 202);
             this.picBoxCloseAdvanced.Name = "picBoxCloseAdvanced";
             this.picBoxCloseAdvanced.Size = new System.Drawing.Size(17, 15);
@@ -472,7 +472,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             // pictBoxNavigateBack
             // 
-            this.pictBoxNavigateBack.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSetting_BackButton_Disabled;
+            this.pictBoxNavigateBack.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSetting_BackButton_Disabled;
             this.pictBoxNavigateBack.Location = new System.Drawing.Point(20, 47);
             this.pictBoxNavigateBack.Name = "pictBoxNavigateBack";
             this.pictBoxNavigateBack.Size = new System.Drawing.Size(20, 20);
@@ -495,7 +495,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pictboxBreadCrumIcon
             // 
             this.pictboxBreadCrumIcon.BackColor = System.Drawing.Color.Transparent;
-            this.pictboxBreadCrumIcon.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_BreadCrumb;
+            this.pictboxBreadCrumIcon.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_BreadCrumb;
             this.pictboxBreadCrumIcon.Location = new System.Drawing.Point(121, 55);
             this.pictboxBreadCrumIcon.Name = "pictboxBreadCrumIcon";
             this.pictboxBreadCrumIcon.Size = new System.Drawing.Size(5, 5);
@@ -533,7 +533,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pictBoxAdvancedSeparator
             // 
             this.pictBoxAdvancedSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictBoxAdvancedSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_SeparationLine;
+            this.pictBoxAdvancedSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_SeparationLine;
             this.pictBoxAdvancedSeparator.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pictBoxAdvancedSeparator.Location = new System.Drawing.Point(99, 209);
             this.pictBoxAdvancedSeparator.Name = "pictBoxAdvancedSeparator";
@@ -544,7 +544,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pictBoxMidSeparator
             // 
             this.pictBoxMidSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictBoxMidSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_SeparationLine;
+            this.pictBoxMidSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_SeparationLine;
             this.pictBoxMidSeparator.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pictBoxMidSeparator.Location = new System.Drawing.Point(16, 74);
             this.pictBoxMidSeparator.Name = "pictBoxMidSeparator";
@@ -555,7 +555,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pictBoxTopSeparator
             // 
             this.pictBoxTopSeparator.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.pictBoxTopSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_SeparationLine;
+            this.pictBoxTopSeparator.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_SeparationLine;
             this.pictBoxTopSeparator.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pictBoxTopSeparator.Location = new System.Drawing.Point(16, 40);
             this.pictBoxTopSeparator.Name = "pictBoxTopSeparator";
@@ -567,7 +567,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // 
             this.picBoxNamePasswordError.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.picBoxNamePasswordError.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_InvalidUsrPasswordError;
+            this.picBoxNamePasswordError.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_InvalidUsrPasswordError;
             this.picBoxNamePasswordError.Location = new System.Drawing.Point(69, 44);
             this.picBoxNamePasswordError.Name = "picBoxNamePasswordError";
             this.picBoxNamePasswordError.Size = new System.Drawing.Size(675, 41);
@@ -589,7 +589,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             // pnlError
             // 
             this.pnlError.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.pnlError.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_InvalidUsrPasswordError;
+            this.pnlError.BackgroundImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_InvalidUsrPasswordError;
             this.pnlError.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.pnlError.Controls.Add(this.lblNamePasswordError);
             this.pnlError.Controls.Add(this.picBoxNamePasswordError);
@@ -608,11 +608,11 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             this.picBtnDone.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.picBtnDone.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.picBtnDone.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.picBtnDone.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_DoneButton_Hover;
-            this.picBtnDone.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_DoneButton;
+            this.picBtnDone.HoverImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_DoneButton_Hover;
+            this.picBtnDone.Image = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_DoneButton;
             this.picBtnDone.Location = new System.Drawing.Point(164, 369);
             this.picBtnDone.Name = "picBtnDone";
-            this.picBtnDone.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls.Resource.GoogleDocsSettings_DoneButton;
+            this.picBtnDone.NormalImage = global::SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Resource.GoogleDocsSettings_DoneButton;
             this.picBtnDone.Size = new System.Drawing.Size(95, 34);
             this.picBtnDone.TabIndex = 2;
             this.picBtnDone.Text = "Done";

@@ -473,7 +473,7 @@ namespace SelleTor.CloudBackup.Plugin.PicasaSettings.Controls
 
             // srvSettings is replaced only when the repository reports Success. Otherwise it stays
             // as passed in.
-            int iResult = PluginRepository.Instance.GetPlugin(srvSettings.GetSetting("service.serviceId").ToString(), ref objPlugin);
+            int iResult = PluginRepository.Instance.GetPlugin(srvSettings.GetSetting("service.serviceId").ToString(), out objPlugin);
 
             if (iResult == (int)PluginMessage.Success)
             {

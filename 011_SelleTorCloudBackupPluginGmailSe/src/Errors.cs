@@ -1,0 +1,13 @@
+namespace SelleTor.CloudBackup.Plugin.GmailSettings
+{
+    /// <summary>
+    /// Return codes of PluginRepository.GetPlugin as this settings page compares them.
+    /// </summary>
+    internal static class Errors
+    {
+        /// <summary>
+        /// The plug-in was found (GetPlugin returns 1).
+        /// </summary>
+        internal const int ERROR_SUCCESS = 1;
+    }
+}
