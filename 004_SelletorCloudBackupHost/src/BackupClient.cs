@@ -95,19 +95,19 @@ namespace Selletor.CloudBackup.Host
         /// Per-user roaming AppData folder that holds ApplicationConfig.xml. The config path below
         /// must stay inside it, because only this folder is created on demand.
         /// </summary>
-        private string APPFOLDER = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC\\";
+        private string APPFOLDER = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC") + System.IO.Path.DirectorySeparatorChar;
 
-        private string APPCONFIGPATH = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SCC\\ApplicationConfig.xml";
+        private string APPCONFIGPATH = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SCC", "ApplicationConfig.xml");
 
         /// <summary>
         /// Resolved next to the running assembly, so it follows the install location rather than
         /// the working directory.
         /// </summary>
-        private string PLUGINCONFIGPATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\PluginConfig.xml";
+        private string PLUGINCONFIGPATH = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "PluginConfig.xml");
 
-        private string APPLINKSCONFIGPATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\ApplicationLinks.xml";
+        private string APPLINKSCONFIGPATH = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ApplicationLinks.xml");
 
-        private string DEFAULTAPPCONFIGPATH = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\ApplicationConfigBase.xml";
+        private string DEFAULTAPPCONFIGPATH = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ApplicationConfigBase.xml");
 
         private DeviceManager objDeviceManager = new DeviceManager();
 

@@ -449,7 +449,7 @@ namespace Selletor.CloudBackup.Host
                 // "svc1" give "E:\meta\svc1.db".
                 String sMFPath = this.METADATAFILEPATH + sServiceId + ".db";
 
-                plugin.BeginBackup(sDriveLetter + "\\" + sMFPath, HostController.Instance.AppSettings, serviceSettings, deviceSettings);
+                plugin.BeginBackup(sDriveLetter + System.IO.Path.DirectorySeparatorChar + sMFPath, HostController.Instance.AppSettings, serviceSettings, deviceSettings);
             }
             catch (JALREMEXException jalremexException)
             {

@@ -30,7 +30,13 @@ namespace Selletor.CloudBackup.Host
         /// IMPLICIT_SCHEDULER becomes 2, so default(Source), which is 0, matches neither member.
         /// </summary>
         MANUAL = 1,
-        IMPLICIT_SCHEDULER
+        IMPLICIT_SCHEDULER,
+
+        /// <summary>
+        /// A rerun the service itself asked for (the plug-in's OnSchedulingRequired), which the
+        /// implicit scheduler queues.
+        /// </summary>
+        Service = IMPLICIT_SCHEDULER
     }
 
     /// <summary>
