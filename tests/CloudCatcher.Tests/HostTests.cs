@@ -169,6 +169,9 @@ namespace CloudCatcher.Tests
             // As the program's password check reads it: KeyStore.xml decrypts with the device key.
             byte[] keyStore = new Security().DecryptBytes(File.ReadAllBytes(Path.Combine(settingsFolder, "KeyStore.xml")), HostController.Instance.GetAKEK(drive));
             new XmlDocument().LoadXml(Encoding.ASCII.GetString(keyStore));
+            // The viewer's index page as the data service stores it on a locked device.
+            Assert.Equal(Path.Combine(drive, CloudFolder, "Gmail", Convert.ToBase64String(Encoding.UTF8.GetBytes("index")) + ".htm"),
+                new DeviceManager().GetobfuscatedFilePath(Path.Combine(drive, CloudFolder, "Gmail", "index.htm")));
 
             DeviceSettings device = Reattach(drive);
             Assert.Equal("locked", device.GetSetting("device.mode"));
