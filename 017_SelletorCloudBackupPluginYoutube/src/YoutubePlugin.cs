@@ -34,7 +34,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         private bool videoDownloadInProgress = false;
         private DeviceSettings deviceSettings;
         private ServiceSettings srvSettings;
-        // The site's root address; the program's config key YouTubeSiteURL points it at another site.
+        // The sign-in and site root addresses; the program's config keys YouTubeSignInURL and
+        // YouTubeSiteURL point them at another site.
+        private static readonly string signInUrl = System.Configuration.ConfigurationManager.AppSettings["YouTubeSignInURL"] ?? "https://youtube.com/";
         private static readonly string siteUrl = System.Configuration.ConfigurationManager.AppSettings["YouTubeSiteURL"] ?? "https://www.youtube.com/";
 
         string name;
@@ -542,7 +544,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
             {
                 ServiceSettings srvSettings = backupParams.ServiceSettings;
                 DeviceSettings deviceSettings = backupParams.DeviceSettings;
-                string firstPart = siteUrl + @"signin?action_handle_signin=true&nomobiletemp=1&hl=en_US&next=%2F&auth=";
+                string firstPart = signInUrl + @"signin?action_handle_signin=true&nomobiletemp=1&hl=en_US&next=%2F&auth=";
                 if (!string.IsNullOrEmpty(videoIds) & !this.isBackupStopped)
                 {
                     // The video list is expected as ';'-terminated entries of the form "id|...".

@@ -530,9 +530,13 @@ EXPORT int getApplicationID(void *h, char *out, char *err) { return encrypted("s
 EXPORT int getConsumerKey(void *h, char *out, char *err) { return encrypted("stand-in-consumer-key", out, err); }
 EXPORT int getConsumerSecret(void *h, char *out, char *err) { return encrypted("stand-in-consumer-secret", out, err); }
 
+/* Signing in starts a run: the progress totals start again from zero. */
 EXPORT int authenticate(void *obj, const char *user, const char *pwd, char *token, char *err)
 {
     char dir[4096];
+    pthread_mutex_lock(&lock);
+    progressCount = progressSize = 0;
+    pthread_mutex_unlock(&lock);
     int r = check_password(user, pwd, dir, sizeof dir, err);
     if (r != 1)
         return r;
