@@ -110,6 +110,7 @@ namespace CloudCatcher.Tests
         readonly ManualResetEvent done = new ManualResetEvent(false);
         readonly ManualResetEvent firstItem = new ManualResetEvent(false);
         readonly Outcome outcome = new Outcome();
+        int ticks;
 
         // The plug-in as the host has it: loaded by PluginRepository.LoadPlugins with the
         // application settings of the program's ApplicationConfigBase.xml.
@@ -154,7 +155,7 @@ namespace CloudCatcher.Tests
 
         /// <summary>
         /// Backs the service up to the device folder; with stop set, stops it once an item is in.
-        /// The last status update before the done event has returned gives the count and size.
+        /// The last status update before the done event's handler returns gives the count and size.
         /// </summary>
         public Outcome Backup(string drive, string user, string password, bool locked, string cek, bool stop)
         {
@@ -170,6 +171,7 @@ namespace CloudCatcher.Tests
             {
                 outcome.Count = count;
                 outcome.Size = size;
+                Interlocked.Increment(ref ticks);
                 if (count > 0)
                 {
                     firstItem.Set();
@@ -179,8 +181,13 @@ namespace CloudCatcher.Tests
             {
                 outcome.Status = args.BackupStatus.ToString();
                 outcome.Detail = args.Detail;
-                // The host's handler runs on the backup thread too; meanwhile the timer reports.
-                Thread.Sleep(5 * PluginFixture.UpdaterInterval);
+                // The host's handler runs on the backup thread too; meanwhile the timer reports the
+                // run's final count and size (the second report starts after this point).
+                Interlocked.Exchange(ref ticks, 0);
+                for (int waited = 0; Thread.VolatileRead(ref ticks) < 2 && waited < 10000; waited += 10)
+                {
+                    Thread.Sleep(10);
+                }
                 done.Set();
             };
             plugin.OnStatusUpdate += progress;
@@ -287,7 +294,7 @@ namespace CloudCatcher.Tests
         [Fact]
         public void StoppingARunningBackupEndsItWith501()
         {
-            Environment.SetEnvironmentVariable("SCC_CLOUD_LATENCY_MS", "300");
+            Environment.SetEnvironmentVariable("SCC_CLOUD_LATENCY_MS", "1000");
             try
             {
                 Outcome outcome = fixture.Load(GmailId).Backup(drive, "sample", "secret", false, string.Empty, true);
