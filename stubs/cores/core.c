@@ -21,7 +21,6 @@
 #include <sys/stat.h>
 #include <time.h>
 #include <unistd.h>
-#include <mono/jit/jit.h>
 #include <mono/metadata/appdomain.h>
 #include <mono/metadata/assembly.h>
 #include <mono/metadata/class.h>
@@ -135,7 +134,7 @@ static int check_password(const char *user, const char *pwd, char *dir, size_t n
     if (!account(user, dir, n, &code))
         return fail(err, code, code == 304 ? "The service cannot be reached" : "Invalid user name or password");
     read_text(dir, "password", stored, sizeof stored);
-    if (!pwd || strcmp(pwd, stored))
+    if (!pwd || !stored[0] || strcmp(pwd, stored))
         return fail(err, 357, "Invalid user name or password");
     return 1;
 }
