@@ -343,7 +343,7 @@ namespace SelleTor.CloudCatcher
             //Open html file
             string htmFilePath = Path.Combine(destPath, "index.htm");
             // On success, opens the index page written under the destination folder.
-            Common.LaunchBrowser(htmFilePath);
+            Selletor.CloudBackup.Common.Common.LaunchBrowser(htmFilePath);
         }
 
         private void lblSelectFolder_Click(object sender, EventArgs e)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Selletor.CloudBackup.Common;
 using Selletor.CloudBackup.Common.DomainModel;
-using SelleTor.CloudCatcher.TransferListCore;
 using System.Diagnostics;
 using Selletor.CloudBackup.DeviceInterface;
 using System.Drawing;

@@ -10,9 +10,7 @@ using Selletor.CloudBackup.Common;
 using Selletor.CloudBackup.Common.Interfaces;
 using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.Host;
-using Selletor.CloudBackup.Common.Logging;
 using Selletor.CloudBackup.BootStrapper;
-using Selletor.CloudBackup.Common.HostApplicationServices;
 
 
 namespace SelleTor.CloudCatcher

@@ -11,19 +11,14 @@ using System.Windows.Forms;
 using System.IO;
 using Selletor.CloudBackup.Host;
 using Selletor.CloudBackup.Common;
-using Selletor.CloudBackup.Common.Configuration;
 using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.ExceptionBlock;
-using Selletor.CloudBackup.Common.Exceptions;
-using Selletor.CloudBackup.Common.Helpers;
-using Selletor.CloudBackup.Configuration.Keys;
 using Microsoft.Win32;
 using Selletor.CloudBackup.DeviceInterface;
 using System.Reflection;
 using System.ServiceProcess;
 using Selletor.CloudBackup.Common.Interfaces;
 using Application = System.Windows.Forms.Application;
-using Selletor.CloudBackup.Common.Keys;
 namespace SelleTor.CloudCatcher
 {
     public partial class JALREMEXMainForm : Form, ISCBUPluginVisible

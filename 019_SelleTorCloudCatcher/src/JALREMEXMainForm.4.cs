@@ -218,7 +218,7 @@ namespace SelleTor.CloudCatcher
                 // recorded (MinValue) is excluded.
                 if (isLanding && !backupInProgress)
                 {
-                    DateTime lastBackupDate = Common.GetDateFromSettingsObject(HostController.Instance.AppSettings.GetSetting("backup.lastBackupDate"));
+                    DateTime lastBackupDate = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(HostController.Instance.AppSettings.GetSetting("backup.lastBackupDate"));
                     TimeSpan span = DateTime.Now.Subtract(lastBackupDate);
                     if (lastBackupDate > DateTime.MinValue && span.TotalDays > 40)
                     {
@@ -273,7 +273,7 @@ namespace SelleTor.CloudCatcher
             ApplicationSettings appSettings = HostController.Instance.AppSettings;
             try
             {
-                DateTime lastUpgradeChecked = Common.GetDateFromSettingsObject(appSettings.GetSetting("appUpdate.LastUpdateCheck"));
+                DateTime lastUpgradeChecked = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(appSettings.GetSetting("appUpdate.LastUpdateCheck"));
                 // On the very first run only today's date is recorded and no check is made.
                 if (lastUpgradeChecked.Equals(DateTime.MinValue))
                 {
@@ -509,7 +509,7 @@ namespace SelleTor.CloudCatcher
                     string appVersion = HostController.Instance.AppSettings.GetSetting("app.Version").ToString();
                     // Status 2 excludes the device from this run. Status 1 rewrites the device
                     // resources and stamps the app version, except for devices reporting "1.0.7".
-                    int status = Common.CompareVersionWithAppVersion(appVersion, str);
+                    int status = Selletor.CloudBackup.Common.Common.CompareVersionWithAppVersion(appVersion, str);
                     if (status == 2)
                     {
                         validDevice = false;
@@ -525,7 +525,7 @@ namespace SelleTor.CloudCatcher
                         // skip a device that has never backed up successfully but was already attempted without error since the scheduled time
                         string lastSuccessfulBackupDate = device.GetSetting("device.lastSuccessfulBackupDate").ToString();
                         if (lastSuccessfulBackupDate.Equals(DateTime.MinValue.ToString()) && string.IsNullOrEmpty(device.GetSetting("device.lastBackupError").ToString())
-                            && Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true) > Convert.ToDateTime(backupScheduleTime))
+                            && Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true) > Convert.ToDateTime(backupScheduleTime))
                         {
                             validDevice = false;
                         }
@@ -533,7 +533,7 @@ namespace SelleTor.CloudCatcher
                         {
                             if (!(device.GetSetting("device.lastSuccessfulBackupDate").ToString().Equals(string.Empty) || device.GetSetting("device.lastSuccessfulBackupDate").ToString().Equals(DateTime.MinValue.ToString())))
                             {
-                                lastBackupDate = Common.GetDateFromSettingsObject(device.GetSetting("device.lastSuccessfulBackupDate"));
+                                lastBackupDate = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(device.GetSetting("device.lastSuccessfulBackupDate"));
                             }
                             else
                             {
@@ -704,7 +704,7 @@ namespace SelleTor.CloudCatcher
                         string str = device.GetSetting("device.version").ToString();
                         string appVersion = HostController.Instance.AppSettings.GetSetting("app.Version").ToString();
                         string drive = device.GetSetting("device.driveletter").ToString();
-                        int status = Common.CompareVersionWithAppVersion(appVersion, str);
+                        int status = Selletor.CloudBackup.Common.Common.CompareVersionWithAppVersion(appVersion, str);
                         switch (status)
                         {
                             case 2:
@@ -789,7 +789,7 @@ namespace SelleTor.CloudCatcher
                 // Uses the same skip rule as StartScheduledBackup, but without the frequency or
                 // version checks. Locked devices lacking a password are skipped silently.
                 if (lastSuccessfulBackupDate.Equals(DateTime.MinValue.ToString()) && string.IsNullOrEmpty(device.GetSetting("device.lastBackupError").ToString())
-                    && Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true) > Convert.ToDateTime(backupScheduleTime))
+                    && Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true) > Convert.ToDateTime(backupScheduleTime))
                 {
                     return;
                 }

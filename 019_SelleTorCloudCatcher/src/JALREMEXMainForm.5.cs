@@ -32,7 +32,7 @@ namespace SelleTor.CloudCatcher
                     string deviceVersion = HostController.Instance.CurrentDevice.GetSetting("device.version").ToString();
                     string appVersion = HostController.Instance.AppSettings.GetSetting("app.Version").ToString();
                     string deviceLetter = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
-                    int compareReturn = Common.CompareVersionWithAppVersion(appVersion, deviceVersion);
+                    int compareReturn = Selletor.CloudBackup.Common.Common.CompareVersionWithAppVersion(appVersion, deviceVersion);
 
                     // A compare result of 2 means the device version is not supported. A result of
                     // 1 triggers the upgrade below.
@@ -453,13 +453,13 @@ namespace SelleTor.CloudCatcher
                     HostController.Instance.SetDeviceSettings(driveLetter, "device.backupStatus", BackupStatus.Error.ToString());
 
                     notiIconTray.Icon = Resources.Tray_Icon_Error;
-                    SetBackupStatus(BackupStatus.Error, deviceSetting, true);
+                    SetBackupStatus(BackupStatus.Error, deviceSetting, true, false);
                 }
                 else
                 {
                     if (!String.IsNullOrEmpty(deviceSetting.GetSetting("device.lastSuccessfulBackupDate").ToString()))
                     {
-                        lastBackupDate = Common.GetDateFromSettingsObject(deviceSetting.GetSetting("device.lastSuccessfulBackupDate"));
+                        lastBackupDate = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(deviceSetting.GetSetting("device.lastSuccessfulBackupDate"));
                     }
                     else
                     {
@@ -478,12 +478,12 @@ namespace SelleTor.CloudCatcher
                     // from the last date and error.
                     if ((deviceSetting.GetSetting("device.backupStatus") != null) && (deviceSetting.GetSetting("device.backupStatus").ToString() == BackupStatus.Interrupted.ToString()))
                     {
-                        SetBackupStatus(BackupStatus.Interrupted, deviceSetting);
+                        SetBackupStatus(BackupStatus.Interrupted, deviceSetting, false, false);
                     }
                     else if ((deviceSetting.GetSetting("device.backupStatus") != null) && (deviceSetting.GetSetting("device.backupStatus").ToString() == BackupStatus.SettingsChanged.ToString()))
                     {
                         notiIconTray.Icon = Resources.Tray_Icon_Waiting;
-                        SetBackupStatus(BackupStatus.SettingsChanged, HostController.Instance.CurrentDevice);
+                        SetBackupStatus(BackupStatus.SettingsChanged, HostController.Instance.CurrentDevice, false, false);
                     }
                     else if ((lastBackupDate == DateTime.MinValue) & (string.IsNullOrEmpty(lastBackupErrorString)))
                     {
@@ -493,7 +493,7 @@ namespace SelleTor.CloudCatcher
                         }
                         notiIconTray.Icon = Resources.Tray_Icon_NotYetBackedUp;
                         
-                        SetBackupStatus(BackupStatus.NewService, HostController.Instance.CurrentDevice);
+                        SetBackupStatus(BackupStatus.NewService, HostController.Instance.CurrentDevice, false, false);
                     }
                     else if (!String.IsNullOrEmpty(lastBackupErrorString))
                     {
@@ -502,7 +502,7 @@ namespace SelleTor.CloudCatcher
                            deviceSetting.SetSetting("device.backupStatus", BackupStatus.Error.ToString());
                         }
                         notiIconTray.Icon = Resources.Tray_Icon_Error;
-                        SetBackupStatus(BackupStatus.Error, deviceSetting, true);
+                        SetBackupStatus(BackupStatus.Error, deviceSetting, true, false);
                     }
                     else if (lastBackupDate != DateTime.MinValue)
                     {
@@ -511,7 +511,7 @@ namespace SelleTor.CloudCatcher
                             HostController.Instance.SetDeviceSettings(driveLetter, "device.backupStatus", BackupStatus.Success.ToString());
                         }
                         notiIconTray.Icon = Resources.Tray_Icon_Success;
-                        SetBackupStatus(BackupStatus.Success, deviceSetting, true);
+                        SetBackupStatus(BackupStatus.Success, deviceSetting, true, false);
                     }
                 }
 

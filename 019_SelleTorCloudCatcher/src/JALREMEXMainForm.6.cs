@@ -479,7 +479,7 @@ namespace SelleTor.CloudCatcher
                             // this run. A result of 1 rewrites the device resources and stamps the
                             // app version, except on devices at "1.0.7". Any other result changes
                             // nothing.
-                            switch (Common.CompareVersionWithAppVersion(deviceCurrentVersion, deviceVersion))
+                            switch (Selletor.CloudBackup.Common.Common.CompareVersionWithAppVersion(deviceCurrentVersion, deviceVersion))
                             {
                                 case 2:
                                     continue;

@@ -256,7 +256,7 @@ namespace SelleTor.CloudCatcher
                 }
 
                 DateTime lastSuccessfulBackupDate =
-                    Common.GetDateFromSettingsObject(device.GetSetting("device.lastSuccessfulBackupDate"));
+                    Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(device.GetSetting("device.lastSuccessfulBackupDate"));
                 string errorMessage = GetBackupErrorMessage(device);
 
                 // A Success with a stored error message is handled as Error from here on,
@@ -278,7 +278,7 @@ namespace SelleTor.CloudCatcher
                         infoData.Add("DEVICENAME", device1.VolumeLabel.ToString());
                         infoData.Add("DRIVELETTER", device.GetSetting("device.driveletter").ToString());
                         infoData.Add("LASTSUCCESSFULBACKUPDATE",
-                                     Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
+                                     Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
 
                         SetStorageInformation();
                         SetNotificationIconText(lastSuccessfulBackupDate);
@@ -294,7 +294,7 @@ namespace SelleTor.CloudCatcher
                         errorMessage = errorMessage.Replace("|", "");
                         infoData.Add("ERROR", errorMessage);
                         infoData.Add("LASTSUCCESSFULBACKUPDATE",
-                                     Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
+                                     Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
                         SetStorageInformation();
                         SetNotificationIconText(lastSuccessfulBackupDate);
                         ctrlDeviceStorage.EnableZoominButton(true);
@@ -318,7 +318,7 @@ namespace SelleTor.CloudCatcher
                         infoData.Add("DEVICENAME", device1.VolumeLabel.ToString());
                         infoData.Add("DRIVELETTER", device.GetSetting("device.driveletter").ToString());
                         infoData.Add("LASTSUCCESSFULBACKUPDATE",
-                                     Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
+                                     Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
                         SetNotificationIconText(lastSuccessfulBackupDate);
 
                         if (device.GetSetting("device.totalBackupItemCount") == null)
@@ -374,7 +374,7 @@ namespace SelleTor.CloudCatcher
                         
                     case BackupStatus.Waiting:
                         infoData.Add("LASTSUCCESSFULBACKUPDATE",
-                                     Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
+                                     Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(lastSuccessfulBackupDate, false));
                         infoData.Add("BACKUPPAUSEDREASON",
                                      device.GetSetting("device.backupWaitReason").ToString());
                         SetStorageInformation();

@@ -460,7 +460,7 @@ namespace SelleTor.CloudCatcher
                         if (device != null && device.GetSetting("device.isConfigured").ToString().ToLower().Equals("true") &&
                             device.GetSetting("device.version").ToString().Equals(HostController.Instance.AppSettings.GetSetting("app.Version").ToString()))
                         {
-                            DateTime sDateTime = Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true);
+                            DateTime sDateTime = Selletor.CloudBackup.Common.Common.GetDateFromSettingsObject(device.GetSetting("device.lastStatusUpdateDateTime"), true);
                             if (device.GetSetting("device.mode").ToString().Equals("locked")
                                 && string.IsNullOrEmpty(device.GetSetting("device.password").ToString()))
                             {

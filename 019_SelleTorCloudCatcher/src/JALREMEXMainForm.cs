@@ -94,40 +94,6 @@ namespace SelleTor.CloudCatcher
         private Point dragCursorPoint;
         private Point dragFormPoint;
 
-        private System.ComponentModel.IContainer components;
-
-        private System.Windows.Forms.Panel pnlBase;
-        private System.Windows.Forms.Panel pnlRight;
-        private DataViewerPane ctrldataViewerPane;
-        private System.Windows.Forms.Panel pnlTop;
-        private TopPane ctrlTopPane;
-        private System.Windows.Forms.NotifyIcon notiIconTray;
-        private System.Windows.Forms.ContextMenuStrip mnuTrayMenu;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItmOpenApp;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItmBackup;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItmSetupNewDevice;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItmHelp;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItmExit;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private HitTestCapablePictureBox picBoxMainBkgTC;
-        private HitTestCapablePictureBox pictBoxMainBkgOC;
-        private HitTestCapablePictureBox pictBoxMainBkgRC;
-        private PictureBox pictBoxMainBkgLC;
-        private Panel pnlServiceSettings;
-        private Panel pnlDeviceViewer;
-        private Panel pnlLeftCenter;
-        private AppMessagePane ctrlAppMessagePane;
-        private Panel pnlLeftBottom;
-        private ServicePane serPane;
-        private PictureBox pictBoxMainBkgOL;
-        private HitTestCapablePictureBox pictBoxMainBkgOR;
-        private PictureBox pictBoxMainBkgTR;
-        private PictureBox pictBoxMainBkgTL;
-        private PictureBox pictBoxLogo;
-
-        private DeviceStorage ctrlDeviceStorage;
-
         public bool UIReady { get; set; }
 
         public bool PasswordValidIfLockMode { get; set; }

@@ -163,7 +163,11 @@ namespace SelleTor.CloudCatcher
                         ProcessThreadCollection threads = processes[processIndex].Threads;
                         foreach (ProcessThread thread in threads)
                         {
-                            EnumThreadWindows((uint)thread.Id, new EnumThreadDelegate(EnumThreadCallback), IntPtr.Zero);
+                            // Mono lists a process's threads without their details (null).
+                            if (thread != null)
+                            {
+                                EnumThreadWindows((uint)thread.Id, new EnumThreadDelegate(EnumThreadCallback), IntPtr.Zero);
+                            }
                         }
 
                     }

@@ -8,8 +8,6 @@ namespace SelleTor.CloudCatcher
     using System.Windows.Forms;
     using Selletor.CloudBackup.Common;
     using Selletor.CloudBackup.Common.DomainModel;
-    using Selletor.CloudBackup.Common.IpcChannel;
-    using Selletor.CloudBackup.Common.UtilityClasses;
     using Selletor.CloudBackup.ExceptionBlock;
     using Selletor.CloudBackup.Host;
 

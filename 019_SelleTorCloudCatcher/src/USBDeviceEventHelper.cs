@@ -8,6 +8,7 @@ namespace SelleTor.CloudCatcher
         public const int DBT_DEVTYP_HANDLE = 6;
         public const int BROADCAST_QUERY_DENY = 0x424D5144;
         public const int WM_DEVICECHANGE = 537;   // WM_DEVICECHANGE  
+        public const int WM_QUERYENDSESSION = 0x0011;   // the session is ending
         public const int DBT_DEVICEARRIVAL = 0x8000;   // system detected a new device        
         public const int DBT_DEVICEQUERYREMOVE = 0x8001;   // wants to remove, may fail -- asking all applications to close connections to the drive 
         public const int DBT_DEVICEREMOVECOMPLETE = 0x8004;   // removed     
