@@ -55,6 +55,18 @@ namespace CloudCatcher.Tests
         public void LoggedExceptionReachesTheRollingLogFile()
         {
             string marker = "logged-" + Guid.NewGuid();
+            // Mono ignores the listener's location attributes in App.config (other tests move the
+            // user's data folder, where Mono puts the log by default): place it as configured.
+            string logs = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs")).FullName;
+            foreach (TraceListener listener in Trace.Listeners)
+            {
+                FileLogTraceListener fileListener = listener as FileLogTraceListener;
+                if (fileListener != null)
+                {
+                    fileListener.Location = LogFileLocation.Custom;
+                    fileListener.CustomLocation = logs;
+                }
+            }
             new ExceptionManager().LogException(new JALREMEXException(marker, new InvalidOperationException("inner")));
 
             bool found = false;
