@@ -178,9 +178,13 @@ namespace SelleTor.CloudCatcher
                     switch (this.status)
                     {
                         case BackupStatus.Failure:
+                        case BackupStatus.Error:
                             pictBoxBtnBackup.Image = Properties.Resources.TopPane_Backup_AnimationButton_Failure;
                             break;
                         case BackupStatus.NotSynced:
+                        case BackupStatus.NewService:
+                        case BackupStatus.NotYetRun:
+                        case BackupStatus.NoServicesConfigured:
                             pictBoxBtnBackup.Image = Properties.Resources.TopPane_Backup_AnimationButton_Success_gif;
                             break;
                         case BackupStatus.Success:
@@ -192,9 +196,13 @@ namespace SelleTor.CloudCatcher
                     switch (this.status)
                     {
                         case BackupStatus.Failure:
+                        case BackupStatus.Error:
                             pictBoxBtnBackup.Image = Properties.Resources.TopPane_Failuer_backup_disabled;
                             break;
                         case BackupStatus.NotSynced:
+                        case BackupStatus.NewService:
+                        case BackupStatus.NotYetRun:
+                        case BackupStatus.NoServicesConfigured:
                             pictBoxBtnBackup.Image = Properties.Resources.TopPane_Success_backup_disabled;
                             break;
                         case BackupStatus.Success:
@@ -368,6 +376,9 @@ namespace SelleTor.CloudCatcher
             switch (status)
             {
                 case BackupStatus.NotSynced:
+                case BackupStatus.NewService:
+                case BackupStatus.NotYetRun:
+                case BackupStatus.NoServicesConfigured:
                     transparentControl1.StopAnimation();
                     transparentControl1.Visible = false;
 
@@ -400,6 +411,7 @@ namespace SelleTor.CloudCatcher
 
                     break;
                 case BackupStatus.Failure:
+                case BackupStatus.Error:
                     pictBoxBtnBackup.Visible = true;
                     transparentControl1.StopAnimation();
                     transparentControl1.Visible = false;
@@ -453,6 +465,7 @@ namespace SelleTor.CloudCatcher
                 // Idle and InProgress hide the button and run the animation; the tag still
                 // switches to StopBackup. Only Idle raises the animation above the other controls.
                 case BackupStatus.Idle:
+                case BackupStatus.Waiting:
                     pictBoxBtnBackup.Visible = false;
                     transparentControl1.Visible = true;
                     transparentControl1.StartImageAnimation();

@@ -359,6 +359,9 @@ namespace SelleTor.CloudCatcher
                 }
                 frmPopUpForm.Owner = this;
                 frmPopUpForm.BringToFront();
+                // A pop-up whose window was made before the fade layer's is raised again once
+                // shown: with no window manager (Mono on X) showing it does not lift it.
+                frmPopUpForm.Shown += delegate { frmPopUpForm.BringToFront(); };
                 if (isModal)
                 {
                     // Blocks until the pop-up closes, so callers continue only after the user is

@@ -392,9 +392,11 @@ namespace SelleTor.CloudCatcher
                                         }
                                         break;
                                     case "SUCCESS":
+                                    case "Success":
                                         servCtrl.SetBackupStatus(BackupStatus.SYNCED_SUCCESSFULLY, string.Empty);
                                         break;
                                     case "FAILURE":
+                                    case "Error":
                                         string backupError = serviceObj.GetSetting("service.backupError").ToString();
                                         
                                         // With an empty backupError the status is still set to
@@ -421,6 +423,7 @@ namespace SelleTor.CloudCatcher
                                         }
                                         break;
                                     case "ONGOING":
+                                    case "Started":
                                         // ONGOING counts as in progress only while the device
                                         // itself reports INPROGRESS. Otherwise it is shown as
                                         // error 153.

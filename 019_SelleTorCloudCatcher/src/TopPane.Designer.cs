@@ -250,6 +250,7 @@ namespace SelleTor.CloudCatcher
             switch(this.backupStatusData.Key)
             {
                 case Selletor.CloudBackup.Common.BackupStatus.SUCCESS:
+                case Selletor.CloudBackup.Common.BackupStatus.Success:
                     this.StopAllAnimations();
                     this.iconBackup.Image = Properties.Resources.TopPane_BackupSuccessIcon;
                     this.iconBackup.Visible = true;
@@ -285,6 +286,7 @@ namespace SelleTor.CloudCatcher
                     this.lblDetails.Visible = false;
                     break;
                 case Selletor.CloudBackup.Common.BackupStatus.FAILURE:
+                case Selletor.CloudBackup.Common.BackupStatus.Error:
                     this.StopAllAnimations();
                     this.iconBackup.Image = Properties.Resources.TopPane_BackupFailureIcon;
                     this.iconBackup.Visible = true;
@@ -335,6 +337,9 @@ namespace SelleTor.CloudCatcher
                     }
                     break;
                 case Selletor.CloudBackup.Common.BackupStatus.NOT_YET_DONE:
+                case Selletor.CloudBackup.Common.BackupStatus.NotYetRun:
+                case Selletor.CloudBackup.Common.BackupStatus.NewService:
+                case Selletor.CloudBackup.Common.BackupStatus.NoServicesConfigured:
                     this.StopAllAnimations();
                     this.iconBackup.Image = Properties.Resources.TopPane_BackupNotYetDoneIcon;
                     this.iconBackup.Image = Properties.Resources.TopPane_BackupNotYetDoneIcon;
@@ -363,6 +368,7 @@ namespace SelleTor.CloudCatcher
                     this.lblDetails.Visible = false;
                     break;
                 case Selletor.CloudBackup.Common.BackupStatus.BACKUP_IN_PROGRESS:
+                case Selletor.CloudBackup.Common.BackupStatus.InProgress:
                     this.StopAllAnimations();
                     this.iconBackup.Image = Properties.Resources.TopPane_DownloadProgressIcon_gif;
                     this.iconBackup.Visible = true;
@@ -393,6 +399,7 @@ namespace SelleTor.CloudCatcher
                     this.lblDetails.Refresh();
                     break;
                 case Selletor.CloudBackup.Common.BackupStatus.PAUSED:
+                case Selletor.CloudBackup.Common.BackupStatus.Waiting:
                     this.StopAllAnimations();
                     this.iconBackup.Image = Properties.Resources.TopPane_BackupWaitIcon;
                     this.iconBackup.Visible = true;

@@ -95,13 +95,13 @@ namespace SelleTor.CloudCatcher
                     // Only these six media types are charted, and any other key is skipped.
                     // Applications gets no bar or legend entry of its own. Its size is folded into
                     // Documents instead.
-                    if (kvMediaValue.Key == MediaTypes.Contacts || kvMediaValue.Key == MediaTypes.Documents || kvMediaValue.Key == MediaTypes.MyPictures || kvMediaValue.Key == MediaTypes.MyRecordings || kvMediaValue.Key == MediaTypes.Applications || kvMediaValue.Key==MediaTypes.Messages)
+                    if (kvMediaValue.Key == MediaTypes.Contacts || kvMediaValue.Key == MediaTypes.Docs || kvMediaValue.Key == MediaTypes.Images || kvMediaValue.Key == MediaTypes.Videos || kvMediaValue.Key == MediaTypes.Applications || kvMediaValue.Key==MediaTypes.Messages)
                     {
                         if (kvMediaValue.Key != MediaTypes.Applications)
                         {
                             sColor = kvMediaValue.Value["Color"];                            
 
-                            if (kvMediaValue.Key == MediaTypes.Documents)
+                            if (kvMediaValue.Key == MediaTypes.Docs)
                             {
                                 dRatio = Convert.ToDouble(kvMediaValue.Value["Value"]);
                                 dRatio += lAppDataSize;
@@ -163,11 +163,11 @@ namespace SelleTor.CloudCatcher
                             {
                                 sType = SelleTor.CloudCatcher.Properties.Resources.ZoominForm_lblContacts_Text;
                             }
-                            else if (kvMediaValue.Key == MediaTypes.Documents)
+                            else if (kvMediaValue.Key == MediaTypes.Docs)
                             {
                                 sType = SelleTor.CloudCatcher.Properties.Resources.ZoominForm_lblDocs_Text;
                             }
-                            else if (kvMediaValue.Key == MediaTypes.MyPictures)
+                            else if (kvMediaValue.Key == MediaTypes.Images)
                             {
                                 sType = SelleTor.CloudCatcher.Properties.Resources.ZoominForm_lblImages_Text;
                             }
@@ -175,7 +175,7 @@ namespace SelleTor.CloudCatcher
                             {
                                 sType = SelleTor.CloudCatcher.Properties.Resources.ZoominForm_lblMessages_Text;
                             }
-                            else if (kvMediaValue.Key == MediaTypes.MyRecordings)
+                            else if (kvMediaValue.Key == MediaTypes.Videos)
                             {
                                 sType = SelleTor.CloudCatcher.Properties.Resources.ZoominForm_lblVideos_Text;
                             }

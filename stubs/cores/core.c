@@ -32,19 +32,20 @@
 #define STR(x) STR_(x)
 
 typedef struct {
-    const char *key, *name, *id, *auth, *types, *salt;
+    const char *key, *name, *id, *auth, *types, *salt, *legend;
 } Service;
 
 /* Ids are the GUIDs of the plug-ins' root folders <GUID>_<Service>. Facebook and Twitter hand out
-   values encrypted with the plug-in's PKEK (salt as in the plug-in). */
+   values encrypted with the plug-in's PKEK (salt as in the plug-in). The legend is the service's
+   colour (RRGGBB) in the program's storage charts. */
 static const Service services[] = {
-    {"gmail", "Gmail", "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790", "ClientLogin", "Contacts;Messages;", NULL},
+    {"gmail", "Gmail", "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790", "ClientLogin", "Contacts;Messages;", NULL, "C0504D"},
     {"facebook", "Facebook", "AE755D0D-5960-4132-9ED4-F0BA1494A9AC", "OAuth",
-     "Images;Videos;Friends;Messages;WallMessages;", "<plugin-security-salt>"},
-    {"gdocs", "Google Docs", "8E6D117A-F91C-4fc4-9A77-A0739981BCA0", "ClientLogin", "Documents;Images;Videos;Others;", NULL},
-    {"picasa", "Picasa", "1B862A5C-1BD5-4e14-85B5-8390869C402F", "ClientLogin", "Images;Videos;", NULL},
-    {"twitter", "Twitter", "4B6B4104-CAC3-4c39-866A-0FC28A5AE76A", "OAuth", "Tweets;", "<PLUGIN_SECURITY_SALT>"},
-    {"youtube", "YouTube", "9BDA67F2-CC8B-4b2f-BAF9-E6F09B8012D7", "ClientLogin", "Videos;", NULL},
+     "Images;Videos;Friends;Messages;WallMessages;", "<plugin-security-salt>", "4F81BD"},
+    {"gdocs", "Google Docs", "8E6D117A-F91C-4fc4-9A77-A0739981BCA0", "ClientLogin", "Documents;Images;Videos;Others;", NULL, "9BBB59"},
+    {"picasa", "Picasa", "1B862A5C-1BD5-4e14-85B5-8390869C402F", "ClientLogin", "Images;Videos;", NULL, "F79646"},
+    {"twitter", "Twitter", "4B6B4104-CAC3-4c39-866A-0FC28A5AE76A", "OAuth", "Tweets;", "<PLUGIN_SECURITY_SALT>", "4BACC6"},
+    {"youtube", "YouTube", "9BDA67F2-CC8B-4b2f-BAF9-E6F09B8012D7", "ClientLogin", "Videos;", NULL, "8064A2"},
 };
 
 typedef struct Handle {
@@ -520,7 +521,7 @@ EXPORT int getId(void *h, char *out, char *err) { return put(out, svc()->id); }
 EXPORT int getVersion(void *h, char *out, char *err) { return put(out, "1.0"); }
 EXPORT int getAutheticationMechanism(void *h, char *out, char *err) { return put(out, svc()->auth); }
 EXPORT int getServiceCEK(void *h, char *out, char *err) { return put(out, ""); }
-EXPORT int getLegend(void *h, char *out, char *err) { return put(out, svc()->name); }
+EXPORT int getLegend(void *h, char *out, char *err) { return put(out, svc()->legend); }
 EXPORT int getSupportedDataTypes(void *h, char *out, char *err) { return put(out, svc()->types); }
 EXPORT void getKeywords(char *out) { put(out, ""); }
 EXPORT int getPauseInterval(void *h, char *out, char *err) { return put(out, "60"); }
