@@ -85,7 +85,7 @@ namespace SelleTor.CloudCatcher
                 string currentBrowserURI = m_currentBrowserURI.LocalPath;
                 // hostAddress runs up to and including the second backslash, and filePath is the
                 // rest. For "C:\a\b\c.htm" this gives "C:\a\" and "b\c.htm".
-                string hostAddress = currentBrowserURI.Substring(0, currentBrowserURI.IndexOf("\\", currentBrowserURI.IndexOf("\\") + 1) + 1);
+                string hostAddress = currentBrowserURI.Substring(0, currentBrowserURI.IndexOf(Path.DirectorySeparatorChar, currentBrowserURI.IndexOf(Path.DirectorySeparatorChar) + 1) + 1);
                 string filePath = currentBrowserURI.Substring(currentBrowserURI.IndexOf(hostAddress) + hostAddress.Length);
 
                 // Only the directory part is kept, so the crumb names the folder holding the page.
@@ -128,7 +128,7 @@ namespace SelleTor.CloudCatcher
                     string serverPath = string.Empty;
                     // The position is the number of non-empty segments, so "b" gives 1 and an
                     // empty path gives 0.
-                    int itemPosition = filePath.Split("\\".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).Length;
+                    int itemPosition = filePath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries).Length;
                     
                     string[] items = filePath.Split(Path.DirectorySeparatorChar);
                     serverPath = items[items.Length - 1];

@@ -26,12 +26,12 @@ namespace SelleTor.CloudCatcher
         private string destPath = String.Empty;
         private string serviceFolderPath = String.Empty;
 
-        private const string SERVICE_BACKUP_PATH = "{0}\\{1}\\{2}";
+        private static readonly string SERVICE_BACKUP_PATH = Path.Combine("{0}", "{1}", "{2}");
         /// <summary>
         /// Cloud backup root with a trailing separator. ValidPath checks the destination against
         /// this. For example, drive "X:" and folder "CB" give "X:\CB\".
         /// </summary>
-        private const string CLOUD_BACKUP_PATH = "{0}\\{1}\\";     
+        private static readonly string CLOUD_BACKUP_PATH = Path.Combine("{0}", "{1}") + Path.DirectorySeparatorChar;     
         private const float defaultDPI = 96f;
        
         private int totalNumberOfFiles;

@@ -722,7 +722,7 @@ namespace SelleTor.CloudCatcher
                 // "C:\ipod\a\b", IndexOf gives 2, then 7, and the root is "C:\ipod\". With only
                 // one backslash, the second search returns -1, the root becomes empty, and the
                 // whole path stays in path.
-                string rootFolder = path.Substring(0, path.IndexOf("\\", path.IndexOf("\\") + 1) + 1);//this will have X:\abc\ e.g.- C:\ipod\
+                string rootFolder = path.Substring(0, path.IndexOf(Path.DirectorySeparatorChar, path.IndexOf(Path.DirectorySeparatorChar) + 1) + 1);//this will have X:\abc\ e.g.- C:\ipod\
 
                 string tempDriveIfRequired = string.Empty;
 
@@ -738,20 +738,20 @@ namespace SelleTor.CloudCatcher
                 // no backslash is left, the last folder is kept even if it is still too wide.
                 while (TextRenderer.MeasureText(path, temp.Font).Width > widthAllowedForCurrentLink)
                 {
-					if (path.Contains("\\"))
+					if (path.Contains(Path.DirectorySeparatorChar.ToString()))
 					{
-						path = ShortenPath(path.TrimEnd('\\'));
+						path = ShortenPath(path.TrimEnd(Path.DirectorySeparatorChar));
 						temp.Text = path;
 					}
 					else
 					{
-						tempDriveIfRequired = @"..\" + path;
+						tempDriveIfRequired = ".." + Path.DirectorySeparatorChar + path;
 						break;
 					}
                 }
   
                 //in above loop we made first string of path= "rootfolder\...\newpath", now this new path is a single string ("..\newpath")
-                tempDriveIfRequired = rootFolder+ @"..\" + path;
+                tempDriveIfRequired = rootFolder + ".." + Path.DirectorySeparatorChar + path;
                 temp.Text = tempDriveIfRequired;
                 // If even the single remaining folder does not fit, the root is cut down to the
                 // drive and the text is truncated by characters.
@@ -772,13 +772,13 @@ namespace SelleTor.CloudCatcher
                 string[] parts;
 
                 //if called after shortening Drive path; path would be as follows "..\Facebook\Photos\user\2010";
-                if (path.Contains(@"..\"))
+                if (path.Contains(".." + Path.DirectorySeparatorChar))
                 {
-                    path = path.Substring(path.IndexOf(@"..\"));
-                    parts = path.Split(new char[] { '\\' }); //["..", "Facebook", "Photos", "2010"]
+                    path = path.Substring(path.IndexOf(".." + Path.DirectorySeparatorChar));
+                    parts = path.Split(new char[] { Path.DirectorySeparatorChar }); //["..", "Facebook", "Photos", "2010"]
                 }
                 else 
-                    parts = path.Split(new char[] { '\\' }); 
+                    parts = path.Split(new char[] { Path.DirectorySeparatorChar }); 
                     //parts= {"user_2012_11_19_11_47_47", "Facebook", "Photos", "user", "2010"}
                 if (parts.Length == 1)
                     return parts[0];
@@ -789,10 +789,10 @@ namespace SelleTor.CloudCatcher
                 for (int i = 1; i < parts.Length; i++)
                 {
                     if (!String.IsNullOrEmpty(parts[i]))
-                        returnStr.Append(parts[i] + "\\");//"Facebook\Photos\user\2010"
+                        returnStr.Append(parts[i] + Path.DirectorySeparatorChar);//"Facebook\Photos\user\2010"
                 }
 
-                return returnStr.ToString().TrimEnd('\\');
+                return returnStr.ToString().TrimEnd(Path.DirectorySeparatorChar);
 
             }
 
@@ -804,7 +804,7 @@ namespace SelleTor.CloudCatcher
         {
             // GetPathRoot reduces "C:\ipod\" to "C:\", so only the drive stays in front of "..\".
             rootPath = Path.GetPathRoot(rootPath);
-            string shortenDriveStr = rootPath + @"..\" + path;
+            string shortenDriveStr = rootPath + ".." + Path.DirectorySeparatorChar + path;
             LinkLabel temp = new LinkLabel();
             temp.Font = lnkCurrentPagePath.Font;
             temp.Text = shortenDriveStr;

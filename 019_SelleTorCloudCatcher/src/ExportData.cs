@@ -20,8 +20,8 @@ namespace SelleTor.CloudCatcher
         /// Drive, backup folder and service folder; for example "E:", "Backup" and "Mail" give
         /// "E:\Backup\Mail".
         /// </summary>
-        private const string DEVICE_BACKUP_PATH = @"{0}\{1}\{2}";
-        private const string DEVICE_SERVICE_SETTING_PATH = @"{0}\{1}\Settings";
+        private static readonly string DEVICE_BACKUP_PATH = Path.Combine("{0}", "{1}", "{2}");
+        private static readonly string DEVICE_SERVICE_SETTING_PATH = Path.Combine("{0}", "{1}", "Settings");
         #endregion
 
         private int totalNoOfFilesDecrypted = 0;
@@ -58,7 +58,7 @@ namespace SelleTor.CloudCatcher
                 DeviceSettings currentDevice = HostController.Instance.GetDevice(driveLetterpath);
 
                 String folderName = currentDevice.GetSetting("CloudBackup_FolderName").ToString();
-                string path = String.Format(DEVICE_SERVICE_SETTING_PATH, driveLetterpath, folderName) + @"\KeyStore.xml";
+                string path = Path.Combine(String.Format(DEVICE_SERVICE_SETTING_PATH, driveLetterpath, folderName), "KeyStore.xml");
                 byte[] fileContent = System.IO.File.ReadAllBytes(path);
 
                 // A wrong key makes decryption or XML parsing throw, which turns into false below.
@@ -76,8 +76,12 @@ namespace SelleTor.CloudCatcher
             }
             catch (JALREMEXException ex)
             {
-                // JALREMEXException goes to the caller instead of being read as a wrong key.
-                throw ex;
+                // JALREMEXException goes to the caller instead of being read as a wrong key,
+                // except the one Security throws when the key does not decrypt the key store.
+                if (ex.Code != JALREMEXExceptionCode.SecurityException)
+                {
+                    throw ex;
+                }
             }
             catch (Exception)
             {
@@ -551,7 +555,7 @@ namespace SelleTor.CloudCatcher
 
                 // destPath is expected to contain a backslash, and its parent folder must already
                 // exist. Otherwise the export ends with 412 before anything is read.
-                if (!Directory.Exists(destPath.Remove(destPath.LastIndexOf("\\"))))
+                if (!Directory.Exists(destPath.Remove(destPath.LastIndexOf(Path.DirectorySeparatorChar))))
                 {
                     OnFileDecrypted(totalNoOfFilesDecrypted, totalFileSize, false, "412");
                     return;
@@ -594,10 +598,10 @@ namespace SelleTor.CloudCatcher
                 Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location),
                 "Settings"));
 
-            string pathToResourcesFolder = baseDirInfo.FullName + "\\Resources";
+            string pathToResourcesFolder = Path.Combine(baseDirInfo.FullName, "Resources");
             if (Directory.Exists(pathToResourcesFolder))
             {
-                string exportResDirPath = destPath.Remove(destPath.LastIndexOf("\\")) + "\\Settings\\Resources";
+                string exportResDirPath = Path.Combine(destPath.Remove(destPath.LastIndexOf(Path.DirectorySeparatorChar)), "Settings", "Resources");
                 Directory.CreateDirectory(exportResDirPath);
                 CopyResourceFile(pathToResourcesFolder, exportResDirPath);
             }
@@ -613,7 +617,7 @@ namespace SelleTor.CloudCatcher
             {
                 if (!Path.GetFileName(path).ToLower().Equals(".svn"))
                 {
-                    CopyResourceFile(path, exportResDirPath + "\\" + Path.GetFileName(path));
+                    CopyResourceFile(path, Path.Combine(exportResDirPath, Path.GetFileName(path)));
                 }
             }
 
@@ -626,7 +630,7 @@ namespace SelleTor.CloudCatcher
                 {
                     if (!Path.GetFileName(path).ToLower().Equals(".svn"))
                     {
-                        System.IO.File.Copy(path, exportResDirPath + "\\" + Path.GetFileName(path), true);
+                        System.IO.File.Copy(path, Path.Combine(exportResDirPath, Path.GetFileName(path)), true);
                     }
                 }
             }
@@ -653,7 +657,7 @@ namespace SelleTor.CloudCatcher
                     // A name that fails to decode throws here, and the catch below ends this
                     // folder, so its remaining subfolders and files are not exported.
                     string dirName = GetOriginalFileName(df.Name, false);
-                    string dirPath = destPath + "\\" + dirName;
+                    string dirPath = destPath + Path.DirectorySeparatorChar + dirName;
                     // A subfolder whose decoded name points outside destPath is skipped together
                     // with its whole subtree.
                     if (!IsInsideFolder(destPath, dirPath))
@@ -753,7 +757,7 @@ namespace SelleTor.CloudCatcher
                         // that is not one of the I/O cases below ends this file without any event.
                         plaintext = secObj.DecryptUserDataBytes(fileContent, CEK);
                         fileName = GetOriginalFileName(fInfo.FullName, true);
-                        if (!IsInsideFolder(destPath, destPath + "\\" + fileName))
+                        if (!IsInsideFolder(destPath, destPath + Path.DirectorySeparatorChar + fileName))
                         {
                             continue;
                         }
@@ -771,11 +775,11 @@ namespace SelleTor.CloudCatcher
                             }
 
                             UTF8Encoding pureUTF8WithBOM = new UTF8Encoding(true);
-                            File.WriteAllText(destPath + "\\" + fileName, html, pureUTF8WithBOM);
+                            File.WriteAllText(destPath + Path.DirectorySeparatorChar + fileName, html, pureUTF8WithBOM);
                         }
                         else
                         {
-                            File.WriteAllBytes(destPath + "\\" + fileName, plaintext);
+                            File.WriteAllBytes(destPath + Path.DirectorySeparatorChar + fileName, plaintext);
                         }
 
                         // The index, data and clone pages are written but never counted, so
@@ -840,7 +844,7 @@ namespace SelleTor.CloudCatcher
         /// </summary>
         private static bool IsInsideFolder(string folderPath, string childPath)
         {
-            string folder = Path.GetFullPath(folderPath).TrimEnd('\\', '/') + "\\";
+            string folder = Path.GetFullPath(folderPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string child = Path.GetFullPath(childPath);
             return child.StartsWith(folder, StringComparison.OrdinalIgnoreCase);
         }
