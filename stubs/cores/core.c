@@ -237,12 +237,13 @@ static MonoClass *klass(Ctx *c, const char *assembly, const char *ns, const char
     return k;
 }
 
+/* Every entry point is called by a managed thread through P/Invoke, so the thread is attached
+   already; mono_thread_attach from such a thread aborts the runtime when a runtime lock is taken. */
 static void attach(Ctx *c, char *err)
 {
     c->domain = mono_domain_get();
     c->error = err;
     c->failed = 0;
-    mono_thread_attach(c->domain);
 }
 
 static int enum_value(Ctx *c, const char *type, const char *member)
