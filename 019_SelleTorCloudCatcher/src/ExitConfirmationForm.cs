@@ -25,12 +25,16 @@ namespace SelleTor.CloudCatcher
 
         private void Answer(bool result)
         {
-            // The dialog is hidden first, so the main form closes with no modal dialog over it.
-            Hide();
-            if (ExitConfirmationResult != null)
+            // The answer is handed on once the dialog has closed: a form under a modal dialog
+            // can't close.
+            DialogResult = result ? DialogResult.OK : DialogResult.Cancel;
+            BeginInvoke(new MethodInvoker(delegate
             {
-                ExitConfirmationResult(result);
-            }
+                if (ExitConfirmationResult != null)
+                {
+                    ExitConfirmationResult(result);
+                }
+            }));
         }
 
         private void btnExit_Click(object sender, EventArgs e)

@@ -64,7 +64,7 @@ namespace SelleTor.CloudCatcher
                         // The path is CLOUD_BACKUP_PATH filled with the drive letter and the
                         // device's backup folder, then the service folder plus "\index.htm".
                         string fileName = string.Format(CLOUD_BACKUP_PATH, driveLetter, CloudFolderName);
-                        fileName += ((DomainModel.Settings)sender.ServiceObject).GetSetting("service.folderName").ToString() + "\\index.htm";
+                        fileName += ((DomainModel.Settings)sender.ServiceObject).GetSetting("service.folderName").ToString() + Path.DirectorySeparatorChar + "index.htm";
                         // In locked mode the path is mapped through deviceMgr before any
                         // File.Exists check, so every later existence test runs on the mapped path
                         // and not on the plain index.htm path.

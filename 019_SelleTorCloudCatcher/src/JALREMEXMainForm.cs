@@ -47,10 +47,10 @@ namespace SelleTor.CloudCatcher
         private DeviceManager deviceMgr = new DeviceManager();
         private string strLockMode = "Unlocked";
         /// <summary>
-        /// Two-part format with a trailing backslash: string.Format with "E:" and "Backup" gives
-        /// E:\Backup\.
+        /// Two-part format with a trailing separator: string.Format with "E:" and "Backup" gives
+        /// E:\Backup\ on Windows.
         /// </summary>
-        private const string CLOUD_BACKUP_PATH = @"{0}\{1}\";
+        private static readonly string CLOUD_BACKUP_PATH = "{0}" + System.IO.Path.DirectorySeparatorChar + "{1}" + System.IO.Path.DirectorySeparatorChar;
         private LockModePasswordForm LockModePasswordfrm;
         private UnSupportedVersionForm unsupportedVersionFrm;
         private Dictionary<string, Dictionary<string, string>> dServiceStorageDetails = new Dictionary<string, Dictionary<string, string>>();
