@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using SelleTor.CloudCatcher;
+using Selletor.CloudBackup.Common;
+using Selletor.CloudBackup.Common.DomainModel;
+using Selletor.CloudBackup.DeviceInterface;
+using Selletor.CloudBackup.Host;
+using Selletor.CloudBackup.Host.Common;
+using Xunit;
+
+namespace CloudCatcher.Tests
+{
+    /// <summary>
+    /// The explore jobs, run from the program's start (its entry point in an AppDomain of its own,
+    /// with its config but the stand-in device folder USB of a temp folder, the user's data there
+    /// too, and the sample cloud accounts). The device is laid out before the start as the
+    /// program leaves it after a backup.
+    /// </summary>
+    public class ExploreJobsTests : IDisposable
+    {
+        const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
+        const string PicasaId = "1B862A5C-1BD5-4e14-85B5-8390869C402F";
+        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
+        readonly string root = Path.Combine(Path.GetTempPath(), "scc-explore-" + Guid.NewGuid().ToString("N"));
+        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string drive;
+        readonly AppDomain domain;
+        Thread program;
+        bool mounted;
+
+        public ExploreJobsTests()
+        {
+            drive = Path.Combine(root, "USB");
+            Directory.CreateDirectory(drive);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(build, "..", "stubs", "accounts"));
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
+            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", drive);
+            config.Save(Path.Combine(root, "app.config"));
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = build;
+            setup.ConfigurationFile = Path.Combine(root, "app.config");
+            domain = AppDomain.CreateDomain("explore-jobs", null, setup);
+        }
+
+        public void Dispose()
+        {
+            if (program != null && program.IsAlive)
+            {
+                Run("Quit");
+                program.Join(20000);
+            }
+            if (program == null || !program.IsAlive)
+            {
+                AppDomain.Unload(domain);
+            }
+            if (mounted)
+            {
+                Shell("umount", "\"" + drive + "\"");
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void AConfiguredDeviceShowsItsStatusStorageServicesAndTheFailedServicesBubble()
+        {
+            LayOut("Error", "357;" + GmailId, Service(GmailId, "Gmail", "Error", "357;" + GmailId, "C0504D"));
+            WriteFile("Gmail/Messages/a.eml", 3000);
+            Start();
+            Run("Explore", drive, "Gmail");
+        }
+
+        [Fact]
+        public void ADeviceWithoutServicesPointsItsBubbleAtEachServiceToAdd()
+        {
+            LayOut("NoServicesConfigured", string.Empty);
+            Start();
+            Run("Notification");
+        }
+
+        [Fact]
+        public void AnAlmostFullDeviceShowsItsBubbleUntilClosed()
+        {
+            // A 2 MB drive: a file system of its own (no space kept back) mounted on the device folder.
+            string image = Path.Combine(root, "usb.img");
+            File.WriteAllBytes(image, new byte[2 << 20]);
+            Assert.Equal(0, Shell("mkfs.ext2", "-q -m 0 \"" + image + "\""));
+            Assert.Equal(0, Shell("mount", "-o loop \"" + image + "\" \"" + drive + "\""));
+            mounted = true;
+            LayOut("Success", string.Empty);
+            WriteFile("Gmail/big.eml", (int)new DriveInfo(drive).AvailableFreeSpace - 40000);
+            Start();
+            Run("AlmostFull");
+        }
+
+        [Fact]
+        public void AServiceIsAddedEditedAndRemovedFromTheServicePane()
+        {
+            LayOut("NoServicesConfigured", string.Empty);
+            Start();
+            Run("AddEditRemove", drive, GmailId);
+        }
+
+        [Fact]
+        public void TheZoomViewShowsStorageByMediaAndByService()
+        {
+            LayOut("Success", string.Empty, Service(GmailId, "Gmail", "Success", string.Empty, "C0504D"), Service(PicasaId, "Picasa", "Success", string.Empty, "F79646"));
+            WriteFile("Gmail/Messages/a.eml", 6000);
+            WriteFile("Gmail/Contacts/b.vcf", 2000);
+            WriteFile("Picasa/Album/p.jpg", 4000);
+            Start();
+            Run("Zoom", Path.Combine(drive, "Cloud Catcher"));
+        }
+
+        /// <summary>
+        /// The device set up and last backed up today, with these services, written as the
+        /// program writes them.
+        /// </summary>
+        void LayOut(string backupStatus, string lastBackupError, params ServiceSettings[] services)
+        {
+            DeviceSettings device = new DeviceSettings();
+            device.SetSetting("device.driveletter", drive);
+            device.SetSetting("CloudBackup_FolderName", "Cloud Catcher");
+            device.SetSetting("device.isConfigured", "true");
+            device.SetSetting("device.mode", "Unlocked");
+            device.SetSetting("device.culture", "en-US");
+            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"]);
+            device.SetSetting("device.backupStatus", backupStatus);
+            device.SetSetting("device.backupInProgress", "false");
+            device.SetSetting("device.lastBackupError", lastBackupError);
+            device.SetSetting("device.lastSuccessfulBackupDate", Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(DateTime.Today, false));
+            device.SetSetting("device.encryptionError", "false");
+            byte[] key = HostController.Instance.GetAKEK(drive);
+            new DeviceManager().SetDeviceSettings(device, key);
+            foreach (ServiceSettings service in services)
+            {
+                new DeviceManager().SetServiceSettings(service, device, null, key);
+            }
+        }
+
+        static ServiceSettings Service(string id, string name, string state, string error, string legend)
+        {
+            ServiceSettings service = new ServiceSettings();
+            service.SetSetting("service.serviceId", id);
+            service.SetSetting("service.name", name);
+            service.SetSetting("service.CEK", "stand-in-key");
+            service.SetSetting("service.enabled", "true");
+            service.SetSetting("service.backupState", state);
+            service.SetSetting("service.backupError", error);
+            service.SetSetting("service.legend", legend);
+            return service;
+        }
+
+        static int Shell(string command, string arguments)
+        {
+            Process process = Process.Start(command, arguments);
+            process.WaitForExit();
+            return process.ExitCode;
+        }
+
+        void WriteFile(string path, int length)
+        {
+            string file = Path.Combine(drive, "Cloud Catcher", path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, new byte[length]);
+        }
+
+        void Start()
+        {
+            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
+            program.Start();
+        }
+
+        void Run(string scenario, params object[] args)
+        {
+            ExploreScenarioRunner runner = (ExploreScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(ExploreScenarioRunner).Assembly.FullName, typeof(ExploreScenarioRunner).FullName);
+            string failure = runner.Run(scenario, args);
+            Assert.True(failure == null, failure);
+        }
+    }
+
+    /// <summary>
+    /// Runs a scenario of ExploreScenarios in the program's AppDomain and hands back its failure
+    /// as text.
+    /// </summary>
+    public class ExploreScenarioRunner : MarshalByRefObject
+    {
+        public string Run(string scenario, object[] args)
+        {
+            try
+            {
+                typeof(ExploreScenarios).GetMethod(scenario).Invoke(null, args);
+                return null;
+            }
+            catch (TargetInvocationException error)
+            {
+                return error.InnerException.ToString();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The scenarios, run in the program's AppDomain beside its UI thread; they reach the UI
+    /// through Invoke and act as the user's clicks do.
+    /// </summary>
+    public static class ExploreScenarios
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly ResourceManager Resources = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly);
+
+        /// <summary>
+        /// Exit from the tray menu.
+        /// </summary>
+        public static void Quit()
+        {
+            Form form = Splasher.Instance().MainForm;
+            if (form != null && !form.IsDisposed)
+            {
+                form.BeginInvoke(new MethodInvoker(Field<ToolStripMenuItem>(form, "toolStripMenuItmExit").PerformClick));
+            }
+        }
+
+        public static void Explore(string drive, string service)
+        {
+            JALREMEXMainForm form = Ready();
+            string error = string.Format(Resources.GetString("Error_357"), service);
+            WaitFor(() => OnUi(form, () => OpenForms<ServiceErrorBubbleForm>().Any(bubble => Field<Label>(bubble, "lblMessage").Text == error)), "the failed service's bubble");
+            OnUi(form, () =>
+            {
+                TopPane top = Field<TopPane>(form, "ctrlTopPane");
+                Assert.Equal(Resources.GetString("TopPane_StatusInfo_Failure_Text"), Field<Label>(top, "lblBackupStatusInfo").Text);
+                Assert.StartsWith(error.Substring(0, 20), Field<Label>(top, "lblDetails").Text);
+                Assert.Equal(Resources.GetString("TopPane_BackupNowButton_BackupNow_Text"), Field<Control>(top, "imgBtnBackupNow").Text);
+
+                DeviceStorage storage = Field<DeviceStorage>(form, "ctrlDeviceStorage");
+                Assert.StartsWith("Usb (" + drive + ")", Field<Label>(storage, "lblDeviceName").Text);
+                long backup = Directory.GetFiles(Path.Combine(drive, "Cloud Catcher"), "*", SearchOption.AllDirectories).Sum(file => new FileInfo(file).Length);
+                string unit;
+                Assert.Equal(SelleTor.CloudCatcher.Common.DataSizeToShow(backup, 1, out unit) + " " + unit, Field<Label>(storage, "lblBackupSize").Text);
+
+                List<ServiceControl> tiles = Find<ServiceControl>(Field<ServicePane>(form, "serPane")).ToList();
+                Assert.Equal(new[] { service }, tiles.Where(tile => tile.GetState()).Select(tile => tile.ServiceName));
+                Assert.Equal(5, tiles.Count(tile => !tile.GetState()));
+                return true;
+            });
+        }
+
+        public static void Notification()
+        {
+            JALREMEXMainForm form = Ready();
+            string first = string.Format(Resources.GetString("AddServiceBackup_Text"), "Gmail");
+            string second = string.Format(Resources.GetString("AddServiceBackup_Text"), "Google Docs");
+            Func<string> pointed = () => OnUi(form, () => OpenForms<ServiceNotificationBubbleForm>().Select(bubble => Field<Label>(bubble, "lblMessage").Text).SingleOrDefault());
+            WaitFor(() => pointed() == first, "the bubble at the first service to add");
+            WaitFor(() => pointed() == second, "the bubble at the next service");
+        }
+
+        public static void AlmostFull()
+        {
+            JALREMEXMainForm form = Ready();
+            BubbleForm bubble = null;
+            WaitFor(() => (bubble = OnUi(form, () => OpenForms<BubbleForm>().SingleOrDefault())) != null, "the almost full bubble");
+            OnUi(form, () => Click(Field<Control>(bubble, "pictBoxClose")));
+            Assert.True(OnUi(form, () => bubble.IsDisposed && !OpenForms<BubbleForm>().Any()), "the bubble stayed open");
+        }
+
+        public static void AddEditRemove(string drive, string id)
+        {
+            JALREMEXMainForm form = Ready();
+            string saved = Path.Combine(drive, "Cloud Catcher", "Settings", id + ".xml");
+            Func<ServiceControl> tile = () => OnUi(form, () => Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Single(control => control.ServiceId == id));
+
+            // Add: the tile opens the service's settings page; Done tests the account and saves it.
+            OnUi(form, () => Click(tile()));
+            Control page = OnUi(form, () => Field<Panel>(form, "pnlServiceSettings").Controls[0]);
+            OnUi(form, () => Field<CustomTextBox>(page, "txtboxGmailUserName").Text = "sample");
+            OnUi(form, () => Field<CustomTextBox>(page, "txtBoxGmailPassword").Text = "secret");
+            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
+            WaitFor(() => tile().GetState() && File.Exists(saved), "the service to be added");
+
+            // Edit: the data viewer's settings link opens the page again; the service is disabled.
+            page = OpenSettings(form);
+            OnUi(form, () => LinkClick(Field<LinkLabel>(page, "linkDisable")));
+            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
+            WaitFor(() => File.ReadAllText(saved).Contains("<setting name=\"service.enabled\" type=\"String\"><value>false</value>"), "the service to be saved disabled");
+            Assert.True(tile().GetState());
+
+            // Remove: terminate, confirmed on the pop-up the page shows.
+            page = OpenSettings(form);
+            form.BeginInvoke(new MethodInvoker(() => LinkClick(Field<LinkLabel>(page, "lblTerminateBackupGmailService"))));
+            Form confirmation = null;
+            WaitFor(() => (confirmation = OnUi(form, () => Application.OpenForms.Cast<Form>().SingleOrDefault(open => open.Name == "GmailDeleteBackupConfirmationForm" && open.Visible))) != null, "the confirmation");
+            confirmation.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(confirmation, "lnkDelete"))));
+            WaitFor(() => !tile().GetState() && !File.Exists(saved), "the service to be removed");
+            Assert.Empty(OnUi(form, () => HostController.Instance.CurrentDevice.ServiceSettings));
+        }
+
+        public static void Zoom(string cloudFolder)
+        {
+            JALREMEXMainForm form = Ready();
+            OnUi(form, () => Click(Field<Control>(Field<DeviceStorage>(form, "ctrlDeviceStorage"), "btnZoomin")));
+            ZoominViewForm zoom = null;
+            WaitFor(() => (zoom = OnUi(form, () => OpenForms<ZoominViewForm>().SingleOrDefault())) != null, "the zoom view");
+            double backup = Directory.GetFiles(cloudFolder, "*", SearchOption.AllDirectories).Sum(file => new FileInfo(file).Length);
+            Func<double, string, string> legend = (size, name) => (size / backup * 100).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "% " + name;
+            OnUi(form, () =>
+            {
+                Assert.Equal(new[] { legend(2000, "Contacts"), legend(4000, "Images"), legend(6000, "Messages") },
+                    Labels(Field<Panel>(zoom, "pnlMediaTypes")).OrderBy(text => text.Substring(text.IndexOf(' '))));
+                Panel services = Field<Panel>(zoom, "pnlServices");
+                Assert.Equal(new[] { legend(Size(cloudFolder, "Gmail"), "Gmail"), legend(Size(cloudFolder, "Picasa"), "Picasa") }, Labels(services));
+                Assert.Equal(new[] { "C0504D", "F79646" }, services.Controls.OfType<PictureBox>().Select(box => box.BackColor.R.ToString("X2") + box.BackColor.G.ToString("X2") + box.BackColor.B.ToString("X2")));
+                return true;
+            });
+        }
+
+        static double Size(string cloudFolder, string service)
+        {
+            return Directory.GetFiles(Path.Combine(cloudFolder, service), "*", SearchOption.AllDirectories).Sum(file => new FileInfo(file).Length);
+        }
+
+        static IEnumerable<string> Labels(Panel panel)
+        {
+            return panel.Controls.OfType<Label>().Select(label => label.Text);
+        }
+
+        /// <summary>
+        /// Selects the service's tile, then follows the data viewer's link to its settings page.
+        /// </summary>
+        static Control OpenSettings(JALREMEXMainForm form)
+        {
+            return OnUi(form, () =>
+            {
+                LinkClick(Field<LinkLabel>(Field<DataViewerPane>(form, "ctrldataViewerPane"), "linkServiceSettings"));
+                return Field<Panel>(form, "pnlServiceSettings").Controls[0];
+            });
+        }
+
+        static JALREMEXMainForm Ready()
+        {
+            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
+            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
+            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
+            return form;
+        }
+
+        static IEnumerable<T> OpenForms<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Where(open => open.Visible);
+        }
+
+        static IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+                foreach (T found in Find<T>(child))
+                {
+                    yield return found;
+                }
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        static bool Click(Control control)
+        {
+            Assert.True(control.Enabled, control.Name + " is disabled");
+            typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            return true;
+        }
+
+        static bool LinkClick(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0], MouseButtons.Left) });
+            return true;
+        }
+
+        static T OnUi<T>(Control control, Func<T> call)
+        {
+            return (T)control.Invoke(call);
+        }
+
+        static void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (condition())
+                {
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.Fail("Timed out waiting for " + what);
+        }
+    }
+}
