@@ -29,6 +29,12 @@ namespace SelleTor.CloudCatcher
             try
             {
                 string deviceId = backupEventArgs.DeviceSettings.GetSetting("device.driveletter").ToString();
+                // Each plug-in names its finish in its own words (Success, Completed, Done, Hold,
+                // ERROR...); all of them, and the engine, give an error code in Detail on a failure
+                // and a wait reason on a wait, so the finish is read from Detail.
+                string detail = backupEventArgs.Detail;
+                backupEventArgs.BackupStatus = detail == BackupStatusWaitingReasons.SERVICE_LIMITATION || detail == BackupStatusWaitingReasons.NETWORK_POLITNESS ? BackupStatus.Waiting
+                    : String.IsNullOrEmpty(detail) ? BackupStatus.Success : BackupStatus.Error;
                 bool restartBackup = true;
                 // This is the queue left for this device. An empty or null queue means no restart
                 // follows this finish.
@@ -148,12 +154,12 @@ namespace SelleTor.CloudCatcher
                         // Set to the state. Until device disconnect, this will not change.
                         backupEventArgs.ServiceSettings.SetSetting("service.backupState", backupEventArgs.BackupStatus.ToString());
                     }
-                    else if (backupEventArgs.BackupStatus == BackupStatus.Stopped &&
+                    else if (backupEventArgs.BackupStatus == BackupStatus.Waiting &&
                             backupEventArgs.Detail == "SERVICE_LIMITATION")
                     {
                         backupEventArgs.ServiceSettings.SetSetting("service.backupError", backupEventArgs.Detail);
                     }
-                    else if (backupEventArgs.BackupStatus == BackupStatus.Stopped &&
+                    else if (backupEventArgs.BackupStatus == BackupStatus.Waiting &&
                             backupEventArgs.Detail == "NETWORK_POLITNESS")
                     {
                         backupEventArgs.ServiceSettings.SetSetting("service.backupState", backupEventArgs.BackupStatus.ToString());
@@ -197,7 +203,7 @@ namespace SelleTor.CloudCatcher
                             HostController.Instance.SetDeviceSettings(deviceId, "device.backupWaitReason", "SERVICE_LIMITATION");
                             if (!formIsClosing && isCurrentDevice(backupEventArgs.DeviceSettings))
                             {
-                                this.BeginInvoke(new SetBackupStatusCallback(SetBackupStatus), new object[] { BackupStatus.Stopped, backupEventArgs.DeviceSettings, false, false });
+                                this.BeginInvoke(new SetBackupStatusCallback(SetBackupStatus), new object[] { BackupStatus.Waiting, backupEventArgs.DeviceSettings, false, false });
                             }
                             
                             return;
@@ -209,7 +215,7 @@ namespace SelleTor.CloudCatcher
 
                     switch (backupEventArgs.BackupStatus)
                     {
-                        case BackupStatus.Finished:
+                        case BackupStatus.Success:
                             // status will be error if any of the service failed
                             string backupError = HostController.Instance.GetDeviceSettings(deviceId, "device.lastBackupError").ToString();
                             if (!String.IsNullOrEmpty(backupError))
@@ -298,7 +304,7 @@ namespace SelleTor.CloudCatcher
                             }
                             break;
 
-                        case BackupStatus.Stopped:
+                        case BackupStatus.Waiting:
                             // For a stop, the event detail becomes the device's wait reason.
                             HostController.Instance.SetDeviceSettings(deviceId, "device.backupWaitReason", backupEventArgs.Detail);
                             if (!formIsClosing && isCurrentDevice(backupEventArgs.DeviceSettings))

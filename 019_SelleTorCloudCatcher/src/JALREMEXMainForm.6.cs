@@ -171,7 +171,7 @@ namespace SelleTor.CloudCatcher
             {
                 // The unconfigured panel stays disabled while a backup or an update is in progress
                 // on the current device.
-                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.BackupInProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                 {
                     serPane.EnableUnConfiguredPanel(false);
                 }
@@ -182,7 +182,7 @@ namespace SelleTor.CloudCatcher
 
                 // For a failed backup, Detail is turned into a user message with the service name.
                 // Other statuses pass Detail through unchanged.
-                if (backupEventArgs.BackupStatus == BackupStatus.Failed)
+                if (backupEventArgs.BackupStatus == BackupStatus.Error)
                 {
                     string error = Common.GetErrorMessage(backupEventArgs.Detail, backupEventArgs.ServiceName);
                     serPane.SetServiceBackupStatus(backupEventArgs.ServiceSettings, backupEventArgs.BackupStatus, error);
@@ -196,9 +196,9 @@ namespace SelleTor.CloudCatcher
                 HostController.Instance.SetDeviceSettings(((DomainModel.Settings)backupEventArgs.DeviceSettings).GetSetting("device.driveletter").ToString(), "device.lastStatusUpdateDateTime", DateTime.Now);
                 HostController.Instance.SaveDeviceServiceSettings(((DomainModel.Settings)backupEventArgs.DeviceSettings).GetSetting("device.driveletter").ToString(), backupEventArgs.ServiceSettings);
 
-                if (backupEventArgs.BackupStatus != BackupStatus.BackupInProgress)
+                if (backupEventArgs.BackupStatus != BackupStatus.Started)
                 {
-                    // Each event that is not BackupInProgress adds the device's current totals to
+                    // Each event that is not Started adds the device's current totals to
                     // the running sums. For example, events reading counts of 10 and then 25 leave
                     // totalBackedupItemCount at 35.
                     totalBackedupItemCount += Convert.ToInt64(((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.totalBackupItemCount"));

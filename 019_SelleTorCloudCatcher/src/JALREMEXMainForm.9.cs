@@ -385,7 +385,7 @@ namespace SelleTor.CloudCatcher
                     // success date, then not backed up. A stored error therefore outranks a
                     // successful date. Any other status value with no error and no date leaves
                     // status empty.
-                    if (theDevice.GetSetting("device.backupStatus") != null && theDevice.GetSetting("device.backupStatus").ToString() == BackupStatus.Ongoing.ToString())
+                    if (theDevice.GetSetting("device.backupStatus") != null && theDevice.GetSetting("device.backupStatus").ToString() == BackupStatus.InProgress.ToString())
                     {
                         CreateStatusTextForTooltip(BackupStatus.Ongoing, theDevice, out status);
                     }

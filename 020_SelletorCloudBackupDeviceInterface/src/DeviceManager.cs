@@ -24,6 +24,11 @@ namespace Selletor.CloudBackup.DeviceInterface
         private const string SETTINGS_FOLDER = "Settings";
         private const string DEVICE_SETTINGS_FILE = "DeviceSettings.xml";
         private const string KEYSTORE_FILE = "KeyStore.xml";
+        /// <summary>
+        /// The program's window and the backup's threads save the same device at once; its files
+        /// are written, and the key store read, one at a time.
+        /// </summary>
+        private static readonly object settingsLock = new object();
 
         /// <summary>
         /// Device keys known only while the program runs; they are not written to the device.
@@ -94,16 +99,19 @@ namespace Selletor.CloudBackup.DeviceInterface
         /// </summary>
         public void SetDeviceSettings(DeviceSettings device, byte[] AKEK)
         {
-            string settingsFolder = GetSettingsFolder(device, true);
-            XmlDocument settingsXml = LoadXml(device.GetSettingsXml(null, AKEK));
-            foreach (string key in TRANSIENT_DEVICE_KEYS)
+            lock (settingsLock)
             {
-                RemoveSetting(settingsXml, key);
-            }
-            File.WriteAllText(Path.Combine(settingsFolder, DEVICE_SETTINGS_FILE), settingsXml.OuterXml);
-            if (!File.Exists(Path.Combine(settingsFolder, KEYSTORE_FILE)))
-            {
-                WriteKeyStore(settingsFolder, LoadXml("<KeyStore/>"), AKEK);
+                string settingsFolder = GetSettingsFolder(device, true);
+                XmlDocument settingsXml = LoadXml(device.GetSettingsXml(null, AKEK));
+                foreach (string key in TRANSIENT_DEVICE_KEYS)
+                {
+                    RemoveSetting(settingsXml, key);
+                }
+                File.WriteAllText(Path.Combine(settingsFolder, DEVICE_SETTINGS_FILE), settingsXml.OuterXml);
+                if (!File.Exists(Path.Combine(settingsFolder, KEYSTORE_FILE)))
+                {
+                    WriteKeyStore(settingsFolder, LoadXml("<KeyStore/>"), AKEK);
+                }
             }
         }
 
@@ -212,16 +220,19 @@ namespace Selletor.CloudBackup.DeviceInterface
         /// </summary>
         public void SetServiceSettings(ServiceSettings service, DeviceSettings device, byte[] PKEK, byte[] AKEK)
         {
-            string settingsFolder = GetSettingsFolder(device, true);
-            XmlDocument keyStore = ReadKeyStore(settingsFolder, AKEK);
-            WriteServiceSettings(settingsFolder, service, PKEK, AKEK);
-            XmlNode entry = FindKeyStoreEntry(keyStore, service.GetSetting("service.name").ToString());
-            if (entry != null)
+            lock (settingsLock)
             {
-                keyStore.DocumentElement.RemoveChild(entry);
+                string settingsFolder = GetSettingsFolder(device, true);
+                XmlDocument keyStore = ReadKeyStore(settingsFolder, AKEK);
+                WriteServiceSettings(settingsFolder, service, PKEK, AKEK);
+                XmlNode entry = FindKeyStoreEntry(keyStore, service.GetSetting("service.name").ToString());
+                if (entry != null)
+                {
+                    keyStore.DocumentElement.RemoveChild(entry);
+                }
+                keyStore.DocumentElement.AppendChild(keyStore.ImportNode(LoadXml(service.GetKeyStoreXML(PKEK, AKEK)).DocumentElement, true));
+                WriteKeyStore(settingsFolder, keyStore, AKEK);
             }
-            keyStore.DocumentElement.AppendChild(keyStore.ImportNode(LoadXml(service.GetKeyStoreXML(PKEK, AKEK)).DocumentElement, true));
-            WriteKeyStore(settingsFolder, keyStore, AKEK);
         }
 
         /// <summary>
@@ -483,7 +494,11 @@ namespace Selletor.CloudBackup.DeviceInterface
             }
             try
             {
-                byte[] content = new Security().DecryptBytes(File.ReadAllBytes(path), AKEK);
+                byte[] content;
+                lock (settingsLock)
+                {
+                    content = new Security().DecryptBytes(File.ReadAllBytes(path), AKEK);
+                }
                 return LoadXml(Encoding.ASCII.GetString(content));
             }
             catch (Exception error)
@@ -494,7 +509,10 @@ namespace Selletor.CloudBackup.DeviceInterface
 
         private static void WriteKeyStore(string settingsFolder, XmlDocument keyStore, byte[] AKEK)
         {
-            File.WriteAllBytes(Path.Combine(settingsFolder, KEYSTORE_FILE), new Security().EncryptBytes(Encoding.ASCII.GetBytes(keyStore.OuterXml), AKEK));
+            lock (settingsLock)
+            {
+                File.WriteAllBytes(Path.Combine(settingsFolder, KEYSTORE_FILE), new Security().EncryptBytes(Encoding.ASCII.GetBytes(keyStore.OuterXml), AKEK));
+            }
         }
 
         private static XmlNode FindKeyStoreEntry(XmlDocument keyStore, string serviceName)
