@@ -279,6 +279,7 @@ namespace SelleTor.CloudCatcher
             this.lblPasswordProtect.Size = new System.Drawing.Size(77, 14);
             this.lblPasswordProtect.TabIndex = 54;
             this.lblPasswordProtect.Text = "Lock Mode:";
+            this.lblPasswordProtect.Click += new System.EventHandler(this.lblPasswordProtect_Click);
             // 
             // lblPasswordProtect_2
             // 

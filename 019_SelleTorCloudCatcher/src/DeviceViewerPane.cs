@@ -25,7 +25,7 @@ namespace SelleTor.CloudCatcher
 
         public bool HasConfiguredDevices { get { return hasConfiuguredDevice; } }
 
-        private const string CLOUD_BACKUP_PATH = "{0}\\{1}\\";
+        private static readonly string CLOUD_BACKUP_PATH = "{0}" + Path.DirectorySeparatorChar + "{1}" + Path.DirectorySeparatorChar;
         private const float defaultDPI = 96;
         private DeviceControl selectedDevice = null;
         private bool isExploreUI = false;

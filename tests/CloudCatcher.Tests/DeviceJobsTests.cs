@@ -1,0 +1,420 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using SelleTor.CloudCatcher;
+using Selletor.CloudBackup.Common.DomainModel;
+using Selletor.CloudBackup.DeviceInterface;
+using Selletor.CloudBackup.Host;
+using Xunit;
+
+namespace CloudCatcher.Tests
+{
+    /// <summary>
+    /// The device jobs, run from the program's start (its entry point in an AppDomain of its own,
+    /// with its config but the stand-in device folders USB1 and USB2 of a temp folder, and the
+    /// user's data there too). A device set up before the start is written by the program's
+    /// DeviceManager with the key HostController derives.
+    /// </summary>
+    public class DeviceJobsTests : IDisposable
+    {
+        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
+        readonly string root = Path.Combine(Path.GetTempPath(), "scc-device-" + Guid.NewGuid().ToString("N"));
+        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string usb1;
+        readonly string usb2;
+        readonly AppDomain domain;
+        Thread program;
+        bool mounted;
+
+        public DeviceJobsTests()
+        {
+            usb1 = Path.Combine(root, "USB1");
+            usb2 = Path.Combine(root, "USB2");
+            Directory.CreateDirectory(usb1);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
+            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", usb1 + ";" + usb2);
+            config.Save(Path.Combine(root, "app.config"));
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = build;
+            setup.ConfigurationFile = Path.Combine(root, "app.config");
+            domain = AppDomain.CreateDomain("device-jobs", null, setup);
+        }
+
+        public void Dispose()
+        {
+            if (program != null && program.IsAlive)
+            {
+                Run("Quit");
+                program.Join(20000);
+            }
+            if (mounted)
+            {
+                Shell("umount", usb2);
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
+            Directory.Delete(root, true);
+        }
+
+        static int Shell(string command, string arguments)
+        {
+            Process process = Process.Start(command, arguments);
+            process.WaitForExit();
+            return process.ExitCode;
+        }
+
+        void Start()
+        {
+            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
+            program.IsBackground = true;
+            program.Start();
+        }
+
+        void Run(string scenario, params object[] args)
+        {
+            DeviceScenarioRunner runner = (DeviceScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(DeviceScenarioRunner).Assembly.FullName, typeof(DeviceScenarioRunner).FullName);
+            string failure = runner.Run(scenario, args);
+            Assert.True(failure == null, failure);
+        }
+
+        /// <summary>
+        /// Writes a configured device as the program's setup leaves it: its settings, and its key
+        /// store under the key of keyPassword (the device's own password when locked).
+        /// </summary>
+        static void SetUpBefore(string drive, string mode, string version, string keyPassword)
+        {
+            DeviceSettings device = new DeviceSettings();
+            device.SetSetting("device.driveletter", drive);
+            device.SetSetting("CloudBackup_FolderName", DeviceScenarios.Text("CloudBackup_FolderName"));
+            device.SetSetting("device.isConfigured", "true");
+            device.SetSetting("device.mode", mode);
+            device.SetSetting("device.version", version);
+            device.SetSetting("device.culture", "en-US");
+            device.SetSetting("device.backupStatus", "NoServicesConfigured");
+            device.SetSetting("device.backupInProgress", "false");
+            device.SetSetting("device.lastBackupError", string.Empty);
+            device.SetSetting("device.lastSuccessfulBackupDate", string.Empty);
+            device.SetSetting("device.encryptionError", "false");
+            DeviceSettings keyed = new DeviceSettings();
+            keyed.SetSetting("device.mode", "locked");
+            keyed.SetSetting("device.password", keyPassword);
+            new DeviceManager().SetDeviceSettings(device, DeviceScenarios.Key(keyed));
+        }
+
+        [Fact]
+        public void ANewDeviceIsSetUpPlain()
+        {
+            Start();
+            Run("SetUpPlain", usb1);
+        }
+
+        [Fact]
+        public void ANewDeviceIsSetUpWithAPasswordOnceTheTooSmallDriveAndAMismatchAreRefused()
+        {
+            // A drive with less free room than setup asks for (900 KB): a 512 KB file system of its
+            // own (Mono's DriveInfo skips a tmpfs) mounted on the device folder.
+            string image = Path.Combine(root, "small.img");
+            using (FileStream file = File.Create(image))
+            {
+                file.SetLength(512 * 1024);
+            }
+            Directory.CreateDirectory(usb2);
+            Assert.Equal(0, Shell("mkfs.ext2", "-q -m 0 " + image));
+            Assert.Equal(0, Shell("mount", "-o loop " + image + " " + usb2));
+            mounted = true;
+            Start();
+            Run("SetUpLocked", usb1, usb2);
+        }
+
+        [Fact]
+        public void ALockedDeviceOpensWithItsPasswordAndRefusesAWrongOne()
+        {
+            SetUpBefore(usb1, "locked", "1.1.0.0", "secret");
+            Start();
+            Run("OpenLocked", usb1, "secret");
+        }
+
+        [Fact]
+        public void TheEncryptionErrorLeadsToSettingTheDeviceUpAgain()
+        {
+            // The key store does not open with the key of the device's (unlocked) mode.
+            SetUpBefore(usb1, "Unlocked", "1.1.0.0", "another");
+            Start();
+            Run("EncryptionError", usb1);
+        }
+
+        [Fact]
+        public void ADeviceOfANewerVersionOffersUpgradeRemoveOrExit()
+        {
+            SetUpBefore(usb1, "Unlocked", "9.0.0.0", string.Empty);
+            Start();
+            Run("NewerVersionRemoved", usb1);
+        }
+    }
+
+    /// <summary>
+    /// Runs a scenario of DeviceScenarios in the program's AppDomain and hands back its failure.
+    /// </summary>
+    public class DeviceScenarioRunner : MarshalByRefObject
+    {
+        public string Run(string scenario, object[] args)
+        {
+            try
+            {
+                typeof(DeviceScenarios).GetMethod(scenario).Invoke(null, args);
+                return null;
+            }
+            catch (TargetInvocationException error)
+            {
+                return error.InnerException.ToString();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The scenarios, run in the program's AppDomain beside its UI thread; they reach the UI
+    /// through Invoke and click as the user does (OnClick, PerformClick).
+    /// </summary>
+    public static class DeviceScenarios
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// The device key HostController derives for the device's mode and password.
+        /// </summary>
+        public static byte[] Key(DeviceSettings device)
+        {
+            return (byte[])typeof(HostController).GetMethod("GetDeviceKey", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { device });
+        }
+
+        public static void Quit()
+        {
+            Form form = Splasher.Instance().MainForm;
+            if (form != null && !form.IsDisposed)
+            {
+                form.BeginInvoke(new MethodInvoker(Field<ToolStripMenuItem>(form, "toolStripMenuItmExit").PerformClick));
+            }
+        }
+
+        public static void SetUpPlain(string drive)
+        {
+            JALREMEXMainForm form = Ready();
+            DeviceViewerPane pane = SetupPane(form);
+            OnUi(form, () => { Field<Button>(pane, "btnNext").PerformClick(); return true; });
+            WaitFor(() => File.Exists(SettingsFile(drive)), "the device to be set up");
+            // Nothing is made beside the device.
+            Assert.Empty(Directory.GetDirectories(Path.GetDirectoryName(drive), "*" + Text("CloudBackup_FolderName") + "*"));
+            DeviceSettings device = HostController.Instance.GetDevice(drive);
+            Assert.Equal("Unlocked", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.mode"));
+            Assert.True(new DeviceManager().CheckDeviceKey(device, HostController.Instance.GetAKEK(drive)));
+            WaitFor(() => OnUi(form, () => Field<Panel>(form, "pnlLeftCenter").Visible && !Field<Panel>(form, "pnlDeviceViewer").Visible), "the device's main view");
+        }
+
+        public static void SetUpLocked(string drive, string small)
+        {
+            JALREMEXMainForm form = Ready();
+            DeviceViewerPane pane = SetupPane(form);
+            Button next = Field<Button>(pane, "btnNext");
+            Label error = Field<Label>(pane, "lblPasswordError");
+
+            // The drive too small for a backup is refused.
+            OnUi(form, () =>
+            {
+                Click(Rows(pane).Single(row => row.Device.GetSetting("device.driveletter").Equals(small)));
+                next.PerformClick();
+                Assert.True(Field<Panel>(pane, "pnlError").Visible);
+                Assert.Contains("(" + small + ")", error.Text);
+                Assert.StartsWith(Text("Error_FAT16").Substring(0, Text("Error_FAT16").IndexOf("{0}")), error.Text);
+                return true;
+            });
+            Assert.False(Directory.Exists(Path.Combine(small, Text("CloudBackup_FolderName"))));
+
+            // Lock Mode with two passwords that differ is refused.
+            OnUi(form, () =>
+            {
+                Click(Rows(pane).Single(row => row.Device.GetSetting("device.driveletter").Equals(drive)));
+                Click(Field<Label>(pane, "lblAdvanced"));
+                Click(Field<Label>(pane, "lblPasswordProtect"));
+                Field<TextBox>(pane, "txtPassword").Text = "secret";
+                Field<TextBox>(pane, "txtRePassword").Text = "Secret";
+                next.PerformClick();
+                Assert.True(Field<Panel>(pane, "pnlError").Visible);
+                Assert.Equal(Text("Error_312"), error.Text);
+                return true;
+            });
+            Assert.False(File.Exists(SettingsFile(drive)));
+
+            OnUi(form, () =>
+            {
+                Field<TextBox>(pane, "txtRePassword").Text = "secret";
+                next.PerformClick();
+                return true;
+            });
+            WaitFor(() => File.Exists(SettingsFile(drive)), "the device to be set up");
+            Assert.Equal("locked", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.mode"));
+            // The key store opens with the password's key only.
+            DeviceSettings device = HostController.Instance.GetDevice(drive);
+            Assert.True(new DeviceManager().CheckDeviceKey(device, HostController.Instance.GetAKEK(drive)));
+            device.SetSetting("device.password", "Secret");
+            Assert.False(new DeviceManager().CheckDeviceKey(device, HostController.Instance.GetAKEK(drive)));
+            device.SetSetting("device.password", "secret");
+        }
+
+        public static void OpenLocked(string drive, string password)
+        {
+            JALREMEXMainForm form = Started();
+            LockModePasswordForm prompt = Shown<LockModePasswordForm>(form);
+            Selletor.CloudBackup.Common.CustomTextBox text = Field<Selletor.CloudBackup.Common.CustomTextBox>(prompt, "txtPassword");
+            OnUi(form, () =>
+            {
+                text.Text = password + "x";
+                Field<Button>(prompt, "btnOk").PerformClick();
+                Assert.True(prompt.Visible);
+                Assert.True(Field<Panel>(prompt, "pnlError").Visible);
+                Assert.Equal(Text("Error_213"), Field<Label>(prompt, "lblError").Text);
+                Assert.Equal(string.Empty, HostController.Instance.GetDevice(drive).GetSetting("device.password"));
+
+                text.Text = password;
+                Field<Button>(prompt, "btnOk").PerformClick();
+                return true;
+            });
+            WaitFor(() => OnUi(form, () => !prompt.Visible && Field<Panel>(form, "pnlLeftCenter").Visible), "the device's main view");
+            Assert.Equal(password, HostController.Instance.GetDevice(drive).GetSetting("device.password"));
+        }
+
+        public static void EncryptionError(string drive)
+        {
+            JALREMEXMainForm form = Started();
+            Assert.Equal("true", HostController.Instance.GetDevice(drive).GetSetting("device.encryptionError"));
+            EncryptionErrorBox box = Shown<EncryptionErrorBox>(form);
+            OnUi(form, () => { Field<Button>(box, "btnOk").PerformClick(); return true; });
+
+            // Setting up a device already set up asks first.
+            DeviceViewerPane pane = SetupPane(form);
+            form.BeginInvoke(new MethodInvoker(Field<Button>(pane, "btnNext").PerformClick));
+            LockModeConfirmationForm confirmation = Shown<LockModeConfirmationForm>(form);
+            OnUi(form, () =>
+            {
+                LinkLabel yes = Field<LinkLabel>(confirmation, "lnkYesOverwrite");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(yes, new object[] { new LinkLabelLinkClickedEventArgs(yes.Links[0]) });
+                return true;
+            });
+            WaitFor(() => OnUi(form, () => Field<Panel>(form, "pnlLeftCenter").Visible && !Field<Panel>(form, "pnlDeviceViewer").Visible), "the device's main view");
+            DeviceSettings device = HostController.Instance.GetDevice(drive);
+            Assert.Equal("false", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.encryptionError"));
+            Assert.True(new DeviceManager().CheckDeviceKey(device, HostController.Instance.GetAKEK(drive)));
+        }
+
+        public static void NewerVersionRemoved(string drive)
+        {
+            JALREMEXMainForm form = Started();
+            UnSupportedVersionForm offer = Shown<UnSupportedVersionForm>(form);
+            OnUi(form, () =>
+            {
+                Assert.Equal(drive, offer.DriveLetter);
+                Assert.True(Field<Button>(offer, "btnUpgrade").Visible && Field<Button>(offer, "btnExit").Visible);
+                Field<Button>(offer, "btnRemoveDevice").PerformClick();
+                return true;
+            });
+            WaitFor(() => OnUi(form, () => !offer.Visible && Field<AppMessagePane>(form, "ctrlAppMessagePane").Visible), "the view without a device");
+            Assert.Null(HostController.Instance.GetDevice(drive));
+            Assert.Equal("9.0.0.0", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.version"));
+        }
+
+        /// <summary>
+        /// The main window once it is ready.
+        /// </summary>
+        static JALREMEXMainForm Ready()
+        {
+            JALREMEXMainForm form = Started();
+            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
+            return form;
+        }
+
+        static JALREMEXMainForm Started()
+        {
+            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
+            return (JALREMEXMainForm)Splasher.Instance().MainForm;
+        }
+
+        /// <summary>
+        /// The device viewer shown for a setup.
+        /// </summary>
+        static DeviceViewerPane SetupPane(JALREMEXMainForm form)
+        {
+            DeviceViewerPane pane = null;
+            WaitFor(() => (pane = OnUi(form, () =>
+            {
+                Panel viewer = Field<Panel>(form, "pnlDeviceViewer");
+                DeviceViewerPane shown = viewer.Visible && viewer.Controls.Count > 0 ? viewer.Controls[0] as DeviceViewerPane : null;
+                return shown != null && shown.IsForDeviceSetup ? shown : null;
+            })) != null, "the device setup");
+            return pane;
+        }
+
+        static T Shown<T>(JALREMEXMainForm form) where T : Form
+        {
+            T shown = null;
+            WaitFor(() => (shown = OnUi(form, () => Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible))) != null, typeof(T).Name);
+            return shown;
+        }
+
+        static DeviceControl[] Rows(DeviceViewerPane pane)
+        {
+            return Field<Panel>(pane, "pnlDevices").Controls.OfType<DeviceControl>().ToArray();
+        }
+
+        /// <summary>
+        /// The program's text resource of this name.
+        /// </summary>
+        public static string Text(string name)
+        {
+            return new System.Resources.ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly).GetString(name);
+        }
+
+        static string SettingsFile(string drive)
+        {
+            return Path.Combine(drive, Text("CloudBackup_FolderName"), "Settings", "DeviceSettings.xml");
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs the call on the UI thread; a call that a modal dialog keeps from returning fails.
+        /// </summary>
+        static T OnUi<T>(Control control, Func<T> call)
+        {
+            IAsyncResult result = control.BeginInvoke(call);
+            Assert.True(result.AsyncWaitHandle.WaitOne(30000), "the UI thread did not come back");
+            return (T)control.EndInvoke(result);
+        }
+
+        static void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (condition())
+                {
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.Fail("Timed out waiting for " + what);
+        }
+    }
+}
