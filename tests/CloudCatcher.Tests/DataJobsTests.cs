@@ -1,0 +1,458 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using SelleTor.CloudCatcher;
+using Selletor.CloudBackup.Common;
+using Selletor.CloudBackup.Common.DomainModel;
+using Selletor.CloudBackup.DeviceInterface;
+using Selletor.CloudBackup.Host;
+using Selletor.CloudBackup.Host.Common;
+using Xunit;
+
+namespace CloudCatcher.Tests
+{
+    /// <summary>
+    /// The data jobs (viewer, export, About/Help/web links), run from the program's start: its
+    /// entry point in an AppDomain of its own, with its config but the stand-in device folder USB
+    /// of a temp folder, the user's data there too (automatic update off), and the sample cloud
+    /// accounts. The device is set up with Gmail before the start, as the program writes it.
+    /// </summary>
+    public class DataJobsTests : IDisposable
+    {
+        const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
+        const string Password = "pass1234";
+        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
+        readonly string root = Path.Combine(Path.GetTempPath(), "scc-data-" + Guid.NewGuid().ToString("N"));
+        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string drive;
+        readonly AppDomain domain;
+        Thread program;
+
+        public DataJobsTests()
+        {
+            drive = Path.Combine(root, "USB");
+            string appData = Path.Combine(root, "AppData", "SCC");
+            Directory.CreateDirectory(appData);
+            XmlDocument settings = new XmlDocument();
+            settings.Load(Path.Combine(build, "ApplicationConfigBase.xml"));
+            settings.SelectSingleNode("//setting[@name='appUpdate.checkUpdate']/value").InnerText = "false";
+            settings.Save(Path.Combine(appData, "ApplicationConfig.xml"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(build, "..", "stubs", "accounts"));
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
+            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", drive);
+            config.Save(Path.Combine(root, "app.config"));
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = build;
+            setup.ConfigurationFile = Path.Combine(root, "app.config");
+            domain = AppDomain.CreateDomain("data-jobs", null, setup);
+        }
+
+        public void Dispose()
+        {
+            if (program != null && program.IsAlive)
+            {
+                Run("Quit");
+            }
+            // A program that did not end is left to the process's end: unloading it would wait on
+            // the message box its start shows for the abort.
+            if (program == null || program.Join(20000))
+            {
+                AppDomain.Unload(domain);
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void TheViewerNavigatesToTheBackedUpServicesIndexPageWithItsBreadcrumbHistoryAndCounts()
+        {
+            LayOut(false);
+            Start();
+            Run("View", drive, GmailId);
+        }
+
+        [Fact]
+        public void ALockedDevicesDataExportsDecryptedToTheChosenFolderWithProgress()
+        {
+            LayOut(true);
+            Start();
+            string target = Path.Combine(root, "Export");
+            Directory.CreateDirectory(target);
+            Run("Export", drive, GmailId, Password, target);
+            string account = Path.Combine(build, "..", "stubs", "accounts", "gmail", "sample");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Messages", "welcome.eml")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Messages", "welcome.eml")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Contacts", "bob.vcf")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Contacts", "bob.vcf")));
+            Assert.Contains("<a href=\"Messages/index.htm\">", File.ReadAllText(Path.Combine(target, "Gmail", "index.htm")));
+        }
+
+        [Fact]
+        public void TheExportRefusesAMissingFolderAFolderOnTheDeviceAndAWrongPassword()
+        {
+            LayOut(true);
+            Directory.CreateDirectory(Path.Combine(drive, "Cloud Catcher", "Gmail"));
+            Start();
+            string target = Path.Combine(root, "Export");
+            Directory.CreateDirectory(target);
+            Run("RefusedExports", GmailId, Password, Path.Combine(root, "Missing"), Path.Combine(drive, "Cloud Catcher"), target);
+            Assert.Empty(Directory.GetFileSystemEntries(target));
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndHelpAndTheWebLinksStartTheConfiguredAddresses()
+        {
+            Start();
+            XmlDocument links = new XmlDocument();
+            links.Load(Path.Combine(build, "ApplicationLinks.xml"));
+            Func<string, string> link = name => links.SelectSingleNode("//setting[@name='" + name + "']/value").InnerText;
+            string version = new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"].ToString();
+            Run("AboutHelpAndLinks", version, link("app.selletorWebURL"), link("app.ccHomePageURL"), link("app.getNewDeviceURL"));
+        }
+
+        /// <summary>
+        /// The device set up with Gmail (the sample account, its contacts and messages), locked
+        /// with Password or not, written as the program writes it.
+        /// </summary>
+        void LayOut(bool locked)
+        {
+            DeviceSettings device = new DeviceSettings();
+            device.SetSetting("device.driveletter", drive);
+            device.SetSetting("CloudBackup_FolderName", "Cloud Catcher");
+            device.SetSetting("device.isConfigured", "true");
+            device.SetSetting("device.mode", locked ? "locked" : "Unlocked");
+            device.SetSetting("device.culture", "en-US");
+            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"]);
+            device.SetSetting("device.backupStatus", "Success");
+            device.SetSetting("device.backupInProgress", "false");
+            device.SetSetting("device.lastBackupError", string.Empty);
+            // Backed up today, so the daily schedule starts none; Backup now does.
+            device.SetSetting("device.lastSuccessfulBackupDate", Selletor.CloudBackup.Common.Common.GetDateFromSettingsObjectAsString(DateTime.Today, false));
+            device.SetSetting("device.encryptionError", "false");
+            string salt = (string)typeof(HostController).GetField("DEVICE_KEY_SALT", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] key = new Security().GenerateKey(locked ? Password : string.Empty, salt, EncryptionALGOKeySizes.AES_CBC_256);
+            new DeviceManager().SetDeviceSettings(device, key);
+
+            ServiceSettings gmail = new ServiceSettings();
+            gmail.SetSetting("service.serviceId", GmailId);
+            gmail.SetSetting("service.name", "Gmail");
+            gmail.SetSetting("service.CEK", "stand-in-key");
+            gmail.SetSetting("service.enabled", "true");
+            gmail.SetSetting("service.backupState", "Success");
+            gmail.SetSetting("service.backupError", string.Empty);
+            gmail.SetSetting("service.backupFrom", string.Empty);
+            gmail.SetSetting("service.legend", "C0504D");
+            gmail.SetSetting("service.autheticationMechanism", "ClientLogin");
+            gmail.SetSetting("service.autheticationId", "sample");
+            gmail.SetSetting("service.authenticationPwd", "secret");
+            gmail.SetSetting("service.userSelectedDataType", new List<string> { "Contacts", "Messages" });
+            new DeviceManager().SetServiceSettings(gmail, device, null, key);
+        }
+
+        void Start()
+        {
+            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
+            program.Start();
+        }
+
+        void Run(string scenario, params object[] args)
+        {
+            DataScenarioRunner runner = (DataScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(DataScenarioRunner).Assembly.FullName, typeof(DataScenarioRunner).FullName);
+            string failure = runner.Run(scenario, args);
+            Assert.True(failure == null, failure);
+        }
+    }
+
+    /// <summary>
+    /// Runs a scenario of DataScenarios in the program's AppDomain and hands back its failure as
+    /// text.
+    /// </summary>
+    public class DataScenarioRunner : MarshalByRefObject
+    {
+        public string Run(string scenario, object[] args)
+        {
+            try
+            {
+                typeof(DataScenarios).GetMethod(scenario).Invoke(null, args);
+                return null;
+            }
+            catch (TargetInvocationException error)
+            {
+                return error.InnerException.ToString();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The scenarios, run in the program's AppDomain beside its UI thread; they reach the UI
+    /// through Invoke and act as the user's clicks do.
+    /// </summary>
+    public static class DataScenarios
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly ResourceManager Resources = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly);
+        static readonly List<string> started = new List<string>();
+
+        /// <summary>
+        /// Ends the program as the tray's Exit does once nothing is left to ask about: the main
+        /// form's close is let through, then every form closes.
+        /// </summary>
+        public static void Quit()
+        {
+            Form form = Splasher.Instance().MainForm;
+            if (form != null && !form.IsDisposed)
+            {
+                form.BeginInvoke(new MethodInvoker(() =>
+                {
+                    form.GetType().GetField("formIsClosing", Private).SetValue(form, true);
+                    Application.Exit();
+                }));
+            }
+        }
+
+        /// <summary>
+        /// Backs the device up with Backup now, then opens the service's data. The page renders
+        /// nothing here (no browser engine), so what the browser's Navigated event hands on is
+        /// followed with the address navigated to: the breadcrumb, a crumb back to the service's
+        /// page (which resets the history) and the item counts of the page's folder.
+        /// </summary>
+        public static void View(string drive, string serviceId)
+        {
+            JALREMEXMainForm form = Ready();
+            string service = Path.Combine(drive, "Cloud Catcher", "Gmail");
+            DataViewerPane viewer = Field<DataViewerPane>(form, "ctrldataViewerPane");
+            // Before its first backup the viewer shows the service folder's path, not a page.
+            OnUi(form, () => Click(Tile(form, serviceId)));
+            OnUi(form, () =>
+            {
+                Assert.False(Field<WebBrowser>(viewer, "webBrowserMain").Visible, "a page is shown before the backup");
+                Assert.Equal(service, Field<LinkLabel>(viewer, "lnkCurrentPagePath").Tag);
+                return true;
+            });
+            BackUp(form, Path.Combine(service, "index.htm"));
+            OnUi(form, () => Click(Tile(form, serviceId)));
+            OnUi(form, () =>
+            {
+                Assert.True(viewer.Visible && Field<WebBrowser>(viewer, "webBrowserMain").Visible);
+                Assert.Equal(Path.Combine(service, "index.htm"), Field<string>(viewer, "navigateToPage"));
+
+                BreadcrumbCtrl breadcrumb = Field<BreadcrumbCtrl>(viewer, "ctrlBreadCrumb");
+                breadcrumb.BreadcrumbLength = 600;
+                Uri home = new Uri(Path.Combine(service, "index.htm")), messages = new Uri(Path.Combine(service, "Messages", "index.htm"));
+                viewer.ServiceHistory.Insert(0, home);
+                viewer.ServiceHistory.Insert(0, messages);
+                MethodInfo setPath = typeof(BreadcrumbCtrl).GetMethod("SetBreadcrumbPath", Private);
+                setPath.Invoke(breadcrumb, new object[] { home });
+                setPath.Invoke(breadcrumb, new object[] { messages });
+                LinkLabel crumb = Find<LinkLabel>(breadcrumb).Single();
+                Assert.Equal(new[] { "Gmail", "Messages" }, Find<Label>(breadcrumb).Where(label => label.Text != ">").Select(label => label.Text));
+                Assert.Equal(home, crumb.Tag);
+                Click(crumb);
+                Assert.Empty(viewer.ServiceHistory);
+                Assert.Empty(Find<Label>(breadcrumb));
+
+                ExportData counter = new ExportData();
+                Assert.Equal(2, counter.GetNumberOfItemsByMedia(service)[MediaTypes.Folder]);
+                Assert.Equal(1, counter.GetNumberOfItemsByMedia(Path.Combine(service, "Messages"))[MediaTypes.Message]);
+                Assert.Equal(1, counter.GetNumberOfItemsByMedia(Path.Combine(service, "Contacts"))[MediaTypes.Contact]);
+                return true;
+            });
+        }
+
+        /// <summary>
+        /// Opens the locked device, backs it up, opens the service's data (the export pane, its
+        /// counts read from the obfuscated, encrypted files) and exports it to target.
+        /// </summary>
+        public static void Export(string drive, string serviceId, string password, string target)
+        {
+            JALREMEXMainForm form = Ready();
+            Unlock(form, password);
+            BackUp(form, new DeviceManager().GetobfuscatedFilePath(Path.Combine(drive, "Cloud Catcher", "Gmail", "index.htm")));
+            DataExportPane pane = OpenExportPane(form, serviceId);
+            string items = OnUi(form, () => Field<Label>(pane, "lblNumberOfItems").Text);
+            Assert.StartsWith(string.Format(Resources.GetString("DataExportPane_NumberOfItems"), "Gmail", string.Empty), items);
+            Assert.Contains("1 " + Resources.GetString("DataViewerPane_MediaTypes_Messages"), items);
+            Assert.Contains("1 " + Resources.GetString("DataViewerPane_MediaTypes_Contacts"), items);
+
+            ClickExport(form, pane, password, target);
+            DataExportProgressForm progress = null;
+            WaitFor(() => (progress = OnUi(form, () => Application.OpenForms.OfType<DataExportProgressForm>().FirstOrDefault(open => open.Visible))) != null, "the export progress");
+            string shown = null;
+            WaitFor(() => !OnUi(form, () => { if (!progress.IsDisposed) shown = Field<Label>(progress, "lblProgressInfo").Text; return !progress.IsDisposed && progress.Visible; }), "the export to end");
+            Assert.StartsWith(string.Format(Resources.GetString("DataExportProgress_Update"), 2, OnUi(form, () => Field<int>(pane, "totalNumberOfFiles")), "#", "#").Split('#')[0], shown);
+            Assert.False(OnUi(form, () => Field<Panel>(pane, "pnlError").Visible), "the export reported an error");
+        }
+
+        /// <summary>
+        /// Opens the locked device's export pane and tries a missing folder, a folder on the
+        /// device and a wrong password, in turn.
+        /// </summary>
+        public static void RefusedExports(string serviceId, string password, string missing, string onDevice, string target)
+        {
+            JALREMEXMainForm form = Ready();
+            Unlock(form, password);
+            DataExportPane pane = OpenExportPane(form, serviceId);
+            foreach (string folder in new[] { missing, onDevice })
+            {
+                ClickExport(form, pane, password, folder);
+                // A refusal shows the error and keeps the fields, which an export attempt clears.
+                OnUi(form, () =>
+                {
+                    Assert.True(Field<Panel>(pane, "pnlError").Visible, "no refusal of " + folder);
+                    Assert.Equal(Resources.GetString("Error_413"), Field<Label>(pane, "lblError").Text);
+                    Assert.StartsWith(folder, Field<CustomTextBox>(pane, "txtDestinationFolder").Text);
+                    Assert.Empty(Application.OpenForms.OfType<DataExportProgressForm>());
+                    return true;
+                });
+            }
+            ClickExport(form, pane, "wrong", target);
+            WaitFor(() => OnUi(form, () => Field<Label>(pane, "lblError").Text == Resources.GetString("Error_410") && Field<Panel>(pane, "pnlError").Visible), "the wrong password to be refused");
+        }
+
+        /// <summary>
+        /// With no device: About, Help (top pane and tray menu), the logo and the "buy one" link.
+        /// Process.Start is recorded instead of run, so no browser is looked for.
+        /// </summary>
+        public static void AboutHelpAndLinks(string version, string helpUrl, string homeUrl, string newDeviceUrl)
+        {
+            new HarmonyLib.Harmony("data-jobs").Patch(typeof(Process).GetMethod("Start", new[] { typeof(string) }), new HarmonyLib.HarmonyMethod(typeof(DataScenarios).GetMethod("RecordStart", BindingFlags.NonPublic | BindingFlags.Static)));
+            JALREMEXMainForm form = Ready();
+            TopPane top = Field<TopPane>(form, "ctrlTopPane");
+            form.BeginInvoke(new MethodInvoker(() => Click(Field<Label>(top, "lblAbout"))));
+            AboutForm about = null;
+            WaitFor(() => (about = OnUi(form, () => Application.OpenForms.OfType<AboutForm>().FirstOrDefault(open => open.Visible))) != null, "the About box");
+            Assert.Equal("Version " + version, OnUi(form, () => Field<Label>(about, "lblVersion").Text));
+            OnUi(form, () => Click(Field<PictureBox>(about, "pictBoxClose")));
+            WaitFor(() => OnUi(form, () => about.IsDisposed || !about.Visible), "the About box to close");
+
+            OnUi(form, () => Click(Field<Label>(top, "lblHelp")));
+            OnUi(form, () => { Field<ToolStripMenuItem>(form, "toolStripMenuItmHelp").PerformClick(); return true; });
+            OnUi(form, () => Click(Field<PictureBox>(form, "pictBoxLogo")));
+            OnUi(form, () => LinkClick(Field<LinkLabel>(Field<AppMessagePane>(form, "ctrlAppMessagePane"), "lnklblBuy")));
+            Assert.Equal(new[] { helpUrl, helpUrl, homeUrl, newDeviceUrl }, started);
+        }
+
+        static bool RecordStart(string fileName, ref Process __result)
+        {
+            started.Add(fileName);
+            __result = null;
+            return false;
+        }
+
+        static void Unlock(JALREMEXMainForm form, string password)
+        {
+            LockModePasswordForm prompt = null;
+            WaitFor(() => (prompt = OnUi(form, () => Application.OpenForms.OfType<LockModePasswordForm>().FirstOrDefault(open => open.Visible))) != null, "the password prompt");
+            OnUi(form, () => Field<CustomTextBox>(prompt, "txtPassword").Text = password);
+            prompt.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(prompt, "btnOk"))));
+            WaitFor(() => OnUi(form, () => prompt.IsDisposed || !prompt.Visible), "the password prompt to close");
+        }
+
+        /// <summary>
+        /// Backup now, until the service's index page is on the device and the backup has ended.
+        /// </summary>
+        static void BackUp(JALREMEXMainForm form, string indexPage)
+        {
+            // A backup the schedule started already is waited for instead.
+            OnUi(form, () => Field<bool>(form, "backupInProgress") || Click(Field<Control>(Field<TopPane>(form, "ctrlTopPane"), "imgBtnBackupNow")));
+            WaitFor(() => File.Exists(indexPage) && !OnUi(form, () => Field<bool>(form, "backupInProgress")), "the backup");
+        }
+
+        static DataExportPane OpenExportPane(JALREMEXMainForm form, string serviceId)
+        {
+            OnUi(form, () => Click(Tile(form, serviceId)));
+            return OnUi(form, () => Field<Panel>(Field<DataViewerPane>(form, "ctrldataViewerPane"), "pnlExportPane").Controls.OfType<DataExportPane>().Single());
+        }
+
+        /// <summary>
+        /// Types the password, picks the folder as the folder dialog's OK does, and clicks Export
+        /// (which waits on the modal progress form).
+        /// </summary>
+        static void ClickExport(JALREMEXMainForm form, DataExportPane pane, string password, string folder)
+        {
+            OnUi(form, () =>
+            {
+                Field<CustomTextBox>(pane, "txtPassword").Text = password;
+                Field<FolderBrowserDialog>(pane, "folderBrowserDialog").SelectedPath = folder;
+                string destination = Path.Combine(folder, pane.SrvSettings.GetSetting("service.folderName").ToString());
+                pane.GetType().GetField("destPath", Private).SetValue(pane, destination);
+                Field<CustomTextBox>(pane, "txtDestinationFolder").Text = destination;
+                Assert.True(Field<Control>(pane, "btnExport").Enabled, "Export is disabled");
+                return true;
+            });
+            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(pane, "btnExport"))));
+        }
+
+        static ServiceControl Tile(JALREMEXMainForm form, string serviceId)
+        {
+            return Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Single(tile => tile.ServiceId == serviceId);
+        }
+
+        static JALREMEXMainForm Ready()
+        {
+            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
+            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
+            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
+            return form;
+        }
+
+        static IEnumerable<T> Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+                foreach (T found in Find<T>(child))
+                {
+                    yield return found;
+                }
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        }
+
+        static bool Click(Control control)
+        {
+            Assert.True(control.Enabled, control.Name + " is disabled");
+            typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            return true;
+        }
+
+        static bool LinkClick(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0], MouseButtons.Left) });
+            return true;
+        }
+
+        static T OnUi<T>(Control control, Func<T> call)
+        {
+            return (T)control.Invoke(call);
+        }
+
+        static void WaitFor(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (condition())
+                {
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            Assert.Fail("Timed out waiting for " + what);
+        }
+    }
+}
