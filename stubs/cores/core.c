@@ -238,7 +238,8 @@ static MonoClass *klass(Ctx *c, const char *assembly, const char *ns, const char
 }
 
 /* Every entry point is called by a managed thread through P/Invoke, so the thread is attached
-   already; mono_thread_attach from such a thread aborts the runtime when a runtime lock is taken. */
+   already; mono_thread_attach from such a thread (in its native call) aborts the runtime whenever a
+   runtime lock it needs is held by another thread. */
 static void attach(Ctx *c, char *err)
 {
     c->domain = mono_domain_get();
