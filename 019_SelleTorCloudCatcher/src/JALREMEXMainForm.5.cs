@@ -402,9 +402,9 @@ namespace SelleTor.CloudCatcher
                     
                     if(deviceSetting.ServiceSettings.Count >0)
                     {
-                        // The service still marked ONGOING is blamed first. If no service is
-                        // ONGOING, the first service in the list is used.
-                        ServiceSettings servSett = deviceSetting.ServiceSettings.Find(servSet => servSet.GetSetting("service.backupState").ToString() == "ONGOING");
+                        // The service still marked Started is blamed first. If no service is
+                        // Started, the first service in the list is used.
+                        ServiceSettings servSett = deviceSetting.ServiceSettings.Find(servSet => servSet.GetSetting("service.backupState").ToString() == BackupStatus.Started.ToString());
                         
                         if (servSett != null)
                         {
@@ -437,7 +437,7 @@ namespace SelleTor.CloudCatcher
                                 }
                             }
                             // 153 is the same code GetBackupErrorMessage uses for a service whose
-                            // backupState is ONGOING, so both places report this case the same
+                            // backupState is Started, so both places report this case the same
                             // way.
                             servSett.SetSetting("service.backupError", "153" + ";" + serviceId);
                         }
@@ -556,7 +556,7 @@ namespace SelleTor.CloudCatcher
                             bool isEnabled = Convert.ToBoolean(serviceSetting.GetSetting("service.enabled"));
                             if (isEnabled && (lastBackupErrorString.IndexOf(serviceId) > -1))
                             {
-                                if (serviceSetting.GetSetting("service.backupState").ToString().Equals("ONGOING"))
+                                if (serviceSetting.GetSetting("service.backupState").ToString().Equals(BackupStatus.Started.ToString()))
                                 {
                                     //Service is interrupted!
                                     string errorCode = "153";

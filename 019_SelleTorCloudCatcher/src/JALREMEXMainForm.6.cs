@@ -98,7 +98,7 @@ namespace SelleTor.CloudCatcher
                                 // A missing device.backupStatus counts as not in progress.
                                 if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
                                 {
-                                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.BackupInProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                                     {
                                         isCloudBackupInProgress = true;
                                     }
@@ -115,7 +115,7 @@ namespace SelleTor.CloudCatcher
                                     bool isCloudBackupInProgress = false;
                                     if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
                                     {
-                                        if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.BackupInProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                                        if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                                         {
                                             isCloudBackupInProgress = true;
                                         }
@@ -133,9 +133,9 @@ namespace SelleTor.CloudCatcher
                 }
                 else
                 {
-                    // Service settings open unless the device status is BackupInProgress. A null
+                    // Service settings open unless the device status is InProgress. A null
                     // status also opens them, and so does UpdateInProgress.
-                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null && !((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.BackupInProgress.ToString()))
+                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null && !((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()))
                     {
                         LoadServiceSettingUI(sender.ServiceName, sender.ServiceObject);
                     }
@@ -224,7 +224,7 @@ namespace SelleTor.CloudCatcher
         {
             try
             {
-                // A null device.backupStatus is treated as BackupInProgress.
+                // A null device.backupStatus is treated as InProgress.
                 string backupStatus = string.Empty;
                 if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
                 {
@@ -232,12 +232,12 @@ namespace SelleTor.CloudCatcher
                 }
                 else
                 {
-                    backupStatus = BackupStatus.BackupInProgress.ToString();
+                    backupStatus = BackupStatus.InProgress.ToString();
                 }
 
                 // While a backup is running, only the device storage is reloaded. The media and
                 // service breakdowns keep their last values.
-                if (backupStatus.Equals(BackupStatus.BackupInProgress.ToString()) && backupInProgress)
+                if (backupStatus.Equals(BackupStatus.InProgress.ToString()) && backupInProgress)
                 {
                     LoadStorageDevice();
                 }
@@ -445,8 +445,8 @@ namespace SelleTor.CloudCatcher
                         // A device with no services gets no backup, and the UI stays as it is.
                         if (HostController.Instance.CurrentDevice.ServiceSettings != null && HostController.Instance.CurrentDevice.ServiceSettings.Count > 0)
                         {
-                            // The device is marked BackupInProgress before StartBackup, so click
-                            // and storage handlers that read device.backupStatus already treat it
+                            // The device is marked BackupInProgress before StartBackup; each service's
+                            // start marks it InProgress, which the click and storage handlers read
                             // as busy.
                             HostController.Instance.SetDeviceSettings(driveLetter, "device.backupStatus", BackupStatus.BackupInProgress.ToString());
                             serPane.CloseErrorBubbleForm();

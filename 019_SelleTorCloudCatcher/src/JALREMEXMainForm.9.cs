@@ -316,9 +316,9 @@ namespace SelleTor.CloudCatcher
 
                     if (theDevice.ServiceSettings.Count > 0)
                     {
-                        // The error is charged to the service whose state is ONGOING, or to the
+                        // The error is charged to the service whose state is Started, or to the
                         // first service when none is.
-                        ServiceSettings ss = theDevice.ServiceSettings.Find(servSet => servSet.GetSetting("service.backupState").ToString() == "ONGOING");
+                        ServiceSettings ss = theDevice.ServiceSettings.Find(servSet => servSet.GetSetting("service.backupState").ToString() == BackupStatus.Started.ToString());
                         if (ss != null)
                             serviceId = ss.GetSetting("service.serviceId").ToString();
                         else

@@ -366,11 +366,13 @@ namespace SelleTor.CloudCatcher
                                         servCtrl.SetBackupStatus(BackupStatus.YET_TO_SYNC, string.Empty);
                                         break;
                                     case "WAITING":
+                                    case "Paused":
+                                    case "Waiting":
                                         // A waiting service shows the device's stored error only
-                                        // when the whole device is in BACKUP_STOPPED. Otherwise it
+                                        // when the whole device is Waiting. Otherwise it
                                         // is reported as error 153.
                                         if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null
-                                            && HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.BACKUP_STOPPED.ToString()))
+                                            && HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.Waiting.ToString()))
                                         {
                                             string stoppedError = serviceObj.GetSetting("service.backupError").ToString();
                                             servCtrl.SetBackupStatus(BackupStatus.BACKUP_STOPPED, stoppedError);
@@ -378,7 +380,7 @@ namespace SelleTor.CloudCatcher
                                         else
                                         {
                                             // Upon power-up this service is Waiting and the
-                                            // device is not in the BACKUP_STOPPED state
+                                            // device is not Waiting
                                             servCtrl.SetBackupStatus(BackupStatus.ERROR,
                                                                  Common.GetErrorMessage("153",
                                                                  Properties.Resources.ResourceManager.GetString("PluginName_" + servCtrl.ServiceId.Replace("-", ""))));
@@ -425,17 +427,17 @@ namespace SelleTor.CloudCatcher
                                     case "ONGOING":
                                     case "Started":
                                         // ONGOING counts as in progress only while the device
-                                        // itself reports INPROGRESS. Otherwise it is shown as
+                                        // itself reports InProgress. Otherwise it is shown as
                                         // error 153.
                                         if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null
-                                            && HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.INPROGRESS.ToString()))
+                                            && HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()))
                                         {
                                             servCtrl.SetBackupStatus(BackupStatus.INPROGRESS, string.Empty);
                                         }
                                         else
                                         {
-                                            // Upon power-up this service is ONGOING and the
-                                            // device is not in the BACKUP_ONGOING state
+                                            // Upon power-up this service is Started and the
+                                            // device is not InProgress
                                             servCtrl.SetBackupStatus(BackupStatus.ERROR,
                                                                  Common.GetErrorMessage("153",
                                                                  Properties.Resources.ResourceManager.GetString("PluginName_" + servCtrl.ServiceId.Replace("-", ""))));
