@@ -579,7 +579,7 @@ namespace SelleTor.CloudCatcher
             {
                 ServiceSettings serviceObj = serCtrl.ServiceObject;
                 if (serviceObj.GetSetting("service.backupState").ToString()
-                    == BackupStatus.ERROR.ToString())
+                    == BackupStatus.ERROR.ToString() || serviceObj.GetSetting("service.backupState").ToString() == BackupStatus.Error.ToString())
                 {
                     sebForm.DisplayMessageIcon(true);
                 }

@@ -74,6 +74,11 @@ namespace SelleTor.CloudCatcher
                 {
                     mainForm.WindowState = FormWindowState.Normal;
                     mainForm.BringToFront();
+                    // The bubbles it owns stay above it, with no window manager (Mono on X) too.
+                    foreach (Form owned in mainForm.OwnedForms)
+                    {
+                        owned.BringToFront();
+                    }
                 }
                 else
                 {
