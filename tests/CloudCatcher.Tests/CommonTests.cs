@@ -54,9 +54,23 @@ namespace CloudCatcher.Tests
         [Fact]
         public void LoggedExceptionReachesTheRollingLogFile()
         {
+            // A domain of its own gets a new listener from App.config, before anything else logs.
+            AppDomain domain = AppDomain.CreateDomain("log", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(LogAndReadBack);
+                Assert.Equal(true, domain.GetData("found"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        static void LogAndReadBack()
+        {
             string marker = "logged-" + Guid.NewGuid();
-            // Mono ignores the listener's location attributes in App.config (other tests move the
-            // user's data folder, where Mono puts the log by default): place it as configured.
+            // Mono ignores the listener's location attributes in App.config: place it as configured.
             string logs = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs")).FullName;
             foreach (TraceListener listener in Trace.Listeners)
             {
@@ -81,7 +95,7 @@ namespace CloudCatcher.Tests
                     }
                 }
             }
-            Assert.True(found);
+            AppDomain.CurrentDomain.SetData("found", found);
         }
     }
 }
