@@ -41,23 +41,35 @@ namespace SelleTor.CloudCatcher
             }
         }
 
+        /// <summary>
+        /// The choice is handed on once the dialog has closed: under a modal dialog the program
+        /// can't exit, and the landing that follows may show this form again.
+        /// </summary>
         private void RaiseControlClicked(string action)
         {
-            if (OnControlClicked != null)
+            DialogResult = DialogResult.OK;
+            BeginInvoke(new MethodInvoker(delegate
             {
-                ControlButtonsClickEventHandler e = new ControlButtonsClickEventHandler();
-                e.Action = action;
-                OnControlClicked(e, this);
-            }
+                if (OnControlClicked != null)
+                {
+                    ControlButtonsClickEventHandler e = new ControlButtonsClickEventHandler();
+                    e.Action = action;
+                    OnControlClicked(e, this);
+                }
+            }));
         }
 
         private void btnUpgrade_Click(object sender, EventArgs e)
         {
-            // The update is downloaded in the background; the restart follows its completion.
+            // The update is downloaded in the background and the program restarts once it is
+            // ready: the dialog just closes, as the device would be offered again modally and the
+            // program can't exit under a modal dialog. With no update, the device is offered again.
             AppUpdateManager updateManager = new AppUpdateManager(Owner != null ? (Control)Owner : this);
             if (updateManager.IsUpgradeAvailable() == 1)
             {
                 updateManager.StartDownload();
+                DialogResult = DialogResult.OK;
+                return;
             }
             RaiseControlClicked("ApplicationUpgrade");
         }

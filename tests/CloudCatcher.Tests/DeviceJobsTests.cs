@@ -155,7 +155,16 @@ namespace CloudCatcher.Tests
         {
             SetUpBefore(usb1, "Unlocked", "9.0.0.0", string.Empty);
             Start();
-            Run("NewerVersionRemoved", usb1);
+            Run("NewerVersionRemoved", usb1, Path.Combine(root, "UpdateSource"));
+        }
+
+        [Fact]
+        public void ExitFromTheNewerVersionOfferEndsTheProgram()
+        {
+            SetUpBefore(usb1, "Unlocked", "9.0.0.0", string.Empty);
+            Start();
+            Run("NewerVersionExit");
+            Assert.True(program.Join(30000), "the program did not end");
         }
     }
 
@@ -312,20 +321,29 @@ namespace CloudCatcher.Tests
             Assert.True(new DeviceManager().CheckDeviceKey(device, HostController.Instance.GetAKEK(drive)));
         }
 
-        public static void NewerVersionRemoved(string drive)
+        public static void NewerVersionRemoved(string drive, string source)
         {
             JALREMEXMainForm form = Started();
             UnSupportedVersionForm offer = Shown<UnSupportedVersionForm>(form);
-            OnUi(form, () =>
-            {
-                Assert.Equal(drive, offer.DriveLetter);
-                Assert.True(Field<Button>(offer, "btnUpgrade").Visible && Field<Button>(offer, "btnExit").Visible);
-                Field<Button>(offer, "btnRemoveDevice").PerformClick();
-                return true;
-            });
-            WaitFor(() => OnUi(form, () => !offer.Visible && Field<AppMessagePane>(form, "ctrlAppMessagePane").Visible), "the view without a device");
+            // With no newer version at the update source, Upgrade offers the device again.
+            Directory.CreateDirectory(source);
+            File.WriteAllText(Path.Combine(source, "version.txt"), HostController.Instance.AppSettings.GetSetting("app.Version") + "\nCloudCatcherSetup.exe\n");
+            HostController.Instance.AppSettings.SetSetting("appUpdate.sourceURL", source);
+            Assert.Equal(drive, OnUi(form, () => offer.DriveLetter));
+            Click(form, Field<Button>(offer, "btnUpgrade"));
+            UnSupportedVersionForm again = null;
+            WaitFor(() => (again = Shown<UnSupportedVersionForm>(form)) != offer, "the device to be offered again");
+            Click(form, Field<Button>(again, "btnRemoveDevice"));
+            WaitFor(() => OnUi(form, () => !again.Visible && Field<AppMessagePane>(form, "ctrlAppMessagePane").Visible), "the view without a device");
             Assert.Null(HostController.Instance.GetDevice(drive));
             Assert.Equal("9.0.0.0", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.version"));
+        }
+
+        public static void NewerVersionExit()
+        {
+            JALREMEXMainForm form = Started();
+            UnSupportedVersionForm offer = Shown<UnSupportedVersionForm>(form);
+            Click(form, Field<Button>(offer, "btnExit"));
         }
 
         /// <summary>
@@ -387,6 +405,21 @@ namespace CloudCatcher.Tests
         static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A mouse click as the X server hands it in: posted to the control's window, so the
+        /// message loop dispatches it and then sees a dialog it closed (a call through Invoke
+        /// runs under Mono where the loop does not look).
+        /// </summary>
+        static void Click(Control ui, Control control)
+        {
+            Type message = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), message, typeof(IntPtr), typeof(IntPtr) }, null);
+            IntPtr handle = OnUi(ui, () => control.Handle);
+            IntPtr at = (IntPtr)(((control.Height / 2) << 16) | (control.Width / 2));
+            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0201), (IntPtr)1, at });
+            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0202), IntPtr.Zero, at });
         }
 
         static T Field<T>(object owner, string name)
