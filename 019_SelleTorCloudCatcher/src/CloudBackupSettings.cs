@@ -611,7 +611,7 @@ namespace SelleTor.CloudCatcher
             }
 
             //Launch at startup
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            RegistryKey rk = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
             if (isLaunchAtStartupClicked)
             {
                 appSettings.SetSetting("app.launchAtStartup", "true");
