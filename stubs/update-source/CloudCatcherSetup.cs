@@ -4,6 +4,7 @@
 // Arguments: the program's process id, the program's path.
 using System;
 using System.Diagnostics;
+using System.Threading;
 
 namespace Selletor.CloudBackup.Stubs
 {
@@ -11,13 +12,19 @@ namespace Selletor.CloudBackup.Stubs
     {
         public static void Main(string[] args)
         {
+            // Mono's WaitForExit returns at once for a process this one did not start: the
+            // program is looked up until it is gone.
             try
             {
-                Process.GetProcessById(int.Parse(args[0])).WaitForExit();
+                while (true)
+                {
+                    Process.GetProcessById(int.Parse(args[0])).Dispose();
+                    Thread.Sleep(200);
+                }
             }
             catch (ArgumentException)
             {
-                // The program has already exited.
+                // The program has exited.
             }
             ProcessStartInfo start = new ProcessStartInfo(args[1]);
             start.UseShellExecute = false;

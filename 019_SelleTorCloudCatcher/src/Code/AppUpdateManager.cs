@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Selletor.CloudBackup.BootStrapper;
 using Selletor.CloudBackup.Common.DomainModel;
@@ -96,11 +97,23 @@ namespace SelleTor.CloudCatcher.Code
                 // queued and the program keeps running.
                 agent.ProcessAutoUpgrade();
                 // Exit is posted to the control's UI thread because the download completion may be
-                // raised on another thread.
+                // raised on another thread. Under Mono a modal dialog's loop keeps the exit to
+                // itself, so open dialogs are closed first and the exit follows from the main loop.
                 control.BeginInvoke(new MethodInvoker(() =>
                 {
-                    Logger.LogMessage("Exit cloudcatcher");
-                    Application.Exit();
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList())
+                    {
+                        dialog.Close();
+                    }
+                    Timer exit = new Timer();
+                    exit.Interval = 200;
+                    exit.Tick += delegate
+                    {
+                        exit.Stop();
+                        Logger.LogMessage("Exit cloudcatcher");
+                        Application.Exit();
+                    };
+                    exit.Start();
                 }));
             }
             catch (System.Exception ex)
