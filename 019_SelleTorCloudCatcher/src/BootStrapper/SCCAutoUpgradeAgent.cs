@@ -30,6 +30,8 @@ namespace Selletor.CloudBackup.BootStrapper
 
         private string downloadedPackage;
 
+        private string downloadedVersion;
+
         /// <summary>
         /// 1 when the source offers a version newer than the one given, 0 otherwise. A source
         /// that can't be read throws.
@@ -66,14 +68,16 @@ namespace Selletor.CloudBackup.BootStrapper
                     return;
                 }
                 downloadedPackage = package;
+                downloadedVersion = latest[0];
                 RaiseDownloadComplete(1);
             };
             client.DownloadFileAsync(new Uri(GetSource(), latest[1]), package);
         }
 
         /// <summary>
-        /// Starts the downloaded package with this process's id and the program's path, so that
-        /// it installs once the program has exited and starts the program again.
+        /// Starts the downloaded package with this process's id, the program's path and the version
+        /// it installs, so that it installs once the program has exited and starts the program
+        /// again.
         /// </summary>
         public void ProcessAutoUpgrade()
         {
@@ -81,7 +85,7 @@ namespace Selletor.CloudBackup.BootStrapper
             {
                 throw new InvalidOperationException("No update has been downloaded.");
             }
-            ProcessStartInfo start = new ProcessStartInfo(downloadedPackage, string.Format("{0} \"{1}\"", Process.GetCurrentProcess().Id, Assembly.GetEntryAssembly().Location));
+            ProcessStartInfo start = new ProcessStartInfo(downloadedPackage, string.Format("{0} \"{1}\" {2}", Process.GetCurrentProcess().Id, Assembly.GetEntryAssembly().Location, downloadedVersion));
             start.UseShellExecute = false;
             Process.Start(start);
         }
