@@ -12,6 +12,7 @@ using SelleTor.CloudCatcher;
 using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.Host;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -23,59 +24,30 @@ namespace CloudCatcher.Tests
     /// </summary>
     public class AppStartTests : IDisposable
     {
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-app-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        readonly AppDomain domain;
-        Thread program;
+        readonly ProgramUnderTest app = new ProgramUnderTest("app", typeof(AppScenarios), "AtStart", "Added");
 
         public AppStartTests()
         {
-            Directory.CreateDirectory(Path.Combine(root, "AtStart"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']"))
-                .SetAttribute("value", Path.Combine(root, "AtStart") + ";" + Path.Combine(root, "Added"));
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("app-start", null, setup);
+            Directory.CreateDirectory(app.Folder("AtStart"));
         }
 
         public void Dispose()
         {
-            if (program != null && program.IsAlive)
-            {
-                Run("Quit");
-                program.Join(20000);
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Directory.Delete(root, true);
+            app.Dispose();
         }
 
         void Start(bool minimized)
         {
-            Run("SetMinimized", minimized);
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.IsBackground = true;
-            program.Start();
-        }
-
-        void Run(string scenario, params object[] args)
-        {
-            AppScenarioRunner runner = (AppScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(AppScenarioRunner).Assembly.FullName, typeof(AppScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
+            app.Run("SetMinimized", minimized);
+            app.Start();
         }
 
         Process StartProcess(string arguments)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(build, "SelleTor.CloudCatcher.exe") + "\" " + arguments);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(app.Build, "SelleTor.CloudCatcher.exe") + "\" " + arguments);
             start.UseShellExecute = false;
-            start.WorkingDirectory = build;
-            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(root, "AppData");
+            start.WorkingDirectory = app.Build;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(app.Root, "AppData");
             return Process.Start(start);
         }
 
@@ -83,14 +55,14 @@ namespace CloudCatcher.Tests
         public void StartShowsTheSplashThenTheMainWindowAndTheTrayIcon()
         {
             Start(false);
-            Run("SplashThenMainWindow");
+            app.Run("SplashThenMainWindow");
         }
 
         [Fact]
         public void StartedMinimizedShowsOnlyTheTrayIcon()
         {
             Start(true);
-            Run("OnlyTrayIcon");
+            app.Run("OnlyTrayIcon");
         }
 
         [Fact]
@@ -100,7 +72,7 @@ namespace CloudCatcher.Tests
             try
             {
                 // The first copy holds its lock once it reads the user's settings.
-                string settings = Path.Combine(root, "AppData", "SCC", "ApplicationConfig.xml");
+                string settings = Path.Combine(app.Root, "AppData", "SCC", "ApplicationConfig.xml");
                 for (int i = 0; i < 300 && !File.Exists(settings); i++)
                 {
                     Thread.Sleep(100);
@@ -126,42 +98,22 @@ namespace CloudCatcher.Tests
         public void DevicesAttachedAtStartOrWhileRunningAreListedAndRemovedOnesDropped()
         {
             Start(false);
-            Run("DevicesComeAndGo", root);
+            app.Run("DevicesComeAndGo", app.Root);
         }
 
         [Fact]
         public void ExitFromTheTrayAsksWhileBackupsAreQueuedAndEndsTheProgram()
         {
             Start(false);
-            Run("ExitWithQueuedBackup", Path.Combine(root, "AtStart"));
-            Assert.True(program.Join(30000), "the program did not end");
+            app.Run("ExitWithQueuedBackup", app.Folder("AtStart"));
+            Assert.True(app.Ended(30000), "the program did not end");
         }
 
         [Fact]
         public void EveryScreenOpensWithoutAMissingResource()
         {
             Start(false);
-            Run("Screens");
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of AppScenarios in the program's AppDomain and hands back its failure as
-    /// text.
-    /// </summary>
-    public class AppScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(AppScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
+            app.Run("Screens");
         }
     }
 
@@ -171,23 +123,9 @@ namespace CloudCatcher.Tests
     /// </summary>
     public static class AppScenarios
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         public static void SetMinimized(bool minimized)
         {
             JalremexApp().GetField("HideMainWindow").SetValue(null, minimized);
-        }
-
-        /// <summary>
-        /// Exits through the tray menu (with no backups queued, at once).
-        /// </summary>
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                form.BeginInvoke(new MethodInvoker(TrayExit((JALREMEXMainForm)form).PerformClick));
-            }
         }
 
         public static void SplashThenMainWindow()
@@ -244,12 +182,12 @@ namespace CloudCatcher.Tests
             ToolStripMenuItem exit = TrayExit(form);
 
             // Cancel keeps the program running.
-            form.BeginInvoke(new MethodInvoker(exit.PerformClick));
+            Post(form, new MethodInvoker(exit.PerformClick));
             ExitConfirmationForm confirmation = Answer(form, "btnCancel");
             WaitFor(() => !OnUi(form, () => confirmation.Visible), "the confirmation to close");
             Assert.False(OnUi(form, () => form.IsDisposed || !form.UIReady), "the program ended on Cancel");
 
-            form.BeginInvoke(new MethodInvoker(exit.PerformClick));
+            Post(form, new MethodInvoker(exit.PerformClick));
             Answer(form, "btnExit");
             WaitFor(() => form.IsDisposed, "the main window to close");
         }
@@ -282,7 +220,7 @@ namespace CloudCatcher.Tests
         {
             ExitConfirmationForm confirmation = null;
             WaitFor(() => (confirmation = OnUi(form, () => Application.OpenForms.OfType<ExitConfirmationForm>().FirstOrDefault(open => open.Visible))) != null, "the exit confirmation");
-            confirmation.BeginInvoke(new MethodInvoker(((Button)typeof(ExitConfirmationForm).GetField(button, Private).GetValue(confirmation)).PerformClick));
+            Post(confirmation, new MethodInvoker(((Button)typeof(ExitConfirmationForm).GetField(button, Private).GetValue(confirmation)).PerformClick));
             return confirmation;
         }
 
@@ -326,24 +264,6 @@ namespace CloudCatcher.Tests
                 drives.Sort(StringComparer.Ordinal);
                 return drives.ToArray();
             });
-        }
-
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            return (T)control.Invoke(call);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

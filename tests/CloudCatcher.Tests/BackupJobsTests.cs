@@ -14,6 +14,7 @@ using Selletor.CloudBackup.DeviceInterface;
 using Selletor.CloudBackup.Host;
 using Selletor.CloudBackup.Host.Common;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -25,50 +26,28 @@ namespace CloudCatcher.Tests
     /// </summary>
     public class BackupJobsTests : IDisposable
     {
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-backup-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly ProgramUnderTest app = new ProgramUnderTest("backup", typeof(BackupScenarios), "USB");
         readonly string drive;
-        readonly AppDomain domain;
-        Thread program;
 
         public BackupJobsTests()
         {
-            drive = Path.Combine(root, "USB");
+            drive = app.Folder("USB");
             Directory.CreateDirectory(drive);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(build, "..", "stubs", "accounts"));
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(app.Build, "..", "stubs", "accounts"));
             Environment.SetEnvironmentVariable("SCC_CLOUD_LATENCY_MS", "400");
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", drive);
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("backup-jobs", null, setup);
         }
 
         public void Dispose()
         {
-            if (program != null && program.IsAlive)
-            {
-                Run("Quit");
-                program.Join(20000);
-            }
-            AppDomain.Unload(domain);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
-            Environment.SetEnvironmentVariable("SCC_CLOUD_LATENCY_MS", null);
-            Directory.Delete(root, true);
+            app.Dispose();
         }
 
         [Fact]
         public void BackupNowRunsTheServicesInServiceListOrderShowingProgressThenSuccess()
         {
             LayOut("sample");
-            Start();
-            Run("BackupNow", drive);
+            app.Start();
+            app.Run("BackupNow", drive);
         }
 
         [Fact]
@@ -76,8 +55,8 @@ namespace CloudCatcher.Tests
         {
             // Google Docs reports its failure as Completed with the code, Gmail its success as Success.
             LayOut("nobody");
-            Start();
-            Run("Failure", drive);
+            app.Start();
+            app.Run("Failure", drive);
         }
 
         [Fact]
@@ -85,8 +64,8 @@ namespace CloudCatcher.Tests
         {
             Environment.SetEnvironmentVariable("SCC_CLOUD_LATENCY_MS", "1500");
             LayOut("sample");
-            Start();
-            Run("Stop", drive);
+            app.Start();
+            app.Run("Stop", drive);
         }
 
         [Fact]
@@ -120,7 +99,7 @@ namespace CloudCatcher.Tests
             device.SetSetting("device.isConfigured", "true");
             device.SetSetting("device.mode", "Unlocked");
             device.SetSetting("device.culture", "en-US");
-            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"]);
+            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(app.Build, "ApplicationConfigBase.xml")))["app.Version"]);
             device.SetSetting("device.backupStatus", BackupStatus.Success.ToString());
             device.SetSetting("device.backupInProgress", "false");
             device.SetSetting("device.lastBackupError", string.Empty);
@@ -148,39 +127,6 @@ namespace CloudCatcher.Tests
             service.SetSetting("service.legend", "C0504D");
             return service;
         }
-
-        void Start()
-        {
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.Start();
-        }
-
-        void Run(string scenario, params object[] args)
-        {
-            BackupScenarioRunner runner = (BackupScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(BackupScenarioRunner).Assembly.FullName, typeof(BackupScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of BackupScenarios in the program's AppDomain and hands back its failure as
-    /// text.
-    /// </summary>
-    public class BackupScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(BackupScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
-        }
     }
 
     /// <summary>
@@ -191,18 +137,7 @@ namespace CloudCatcher.Tests
     {
         public const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
         public const string DocsId = "8E6D117A-F91C-4fc4-9A77-A0739981BCA0";
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly ResourceManager Resources = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly);
-
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                // As the tray's Exit does once confirmed.
-                form.BeginInvoke(new MethodInvoker(() => typeof(JALREMEXMainForm).GetMethod("ProcessExitConfirmation", Private).Invoke(form, new object[] { true })));
-            }
-        }
 
         public static void BackupNow(string drive)
         {
@@ -350,49 +285,11 @@ namespace CloudCatcher.Tests
             return form;
         }
 
-        static IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T found in Find<T>(child))
-                {
-                    yield return found;
-                }
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
         static bool Click(Control control)
         {
             Assert.True(control.Enabled, control.Name + " is disabled");
             typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
             return true;
-        }
-
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            return (T)control.Invoke(call);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

@@ -15,6 +15,7 @@ using Selletor.CloudBackup.DeviceInterface;
 using Selletor.CloudBackup.Host;
 using Selletor.CloudBackup.Host.Common;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -28,49 +29,24 @@ namespace CloudCatcher.Tests
     {
         const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
         const string Password = "pass1234";
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-data-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly ProgramUnderTest app = new ProgramUnderTest("data", typeof(DataScenarios), "USB");
         readonly string drive;
-        readonly AppDomain domain;
-        Thread program;
 
         public DataJobsTests()
         {
-            drive = Path.Combine(root, "USB");
-            string appData = Path.Combine(root, "AppData", "SCC");
+            drive = Path.Combine(app.Root, "USB");
+            string appData = Path.Combine(app.Root, "AppData", "SCC");
             Directory.CreateDirectory(appData);
             XmlDocument settings = new XmlDocument();
-            settings.Load(Path.Combine(build, "ApplicationConfigBase.xml"));
+            settings.Load(Path.Combine(app.Build, "ApplicationConfigBase.xml"));
             settings.SelectSingleNode("//setting[@name='appUpdate.checkUpdate']/value").InnerText = "false";
             settings.Save(Path.Combine(appData, "ApplicationConfig.xml"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(build, "..", "stubs", "accounts"));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", drive);
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("data-jobs", null, setup);
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(app.Build, "..", "stubs", "accounts"));
         }
 
         public void Dispose()
         {
-            if (program != null && program.IsAlive)
-            {
-                Run("Quit");
-            }
-            // A program that did not end is left to the process's end: unloading it would wait on
-            // the message box its start shows for the abort.
-            if (program == null || program.Join(20000))
-            {
-                AppDomain.Unload(domain);
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
-            Directory.Delete(root, true);
+            app.Dispose();
         }
 
         [Fact]
@@ -86,10 +62,10 @@ namespace CloudCatcher.Tests
         {
             LayOut(true);
             Start();
-            string target = Path.Combine(root, "Export");
+            string target = Path.Combine(app.Root, "Export");
             Directory.CreateDirectory(target);
             Run("Export", drive, GmailId, Password, target);
-            string account = Path.Combine(build, "..", "stubs", "accounts", "gmail", "sample");
+            string account = Path.Combine(app.Build, "..", "stubs", "accounts", "gmail", "sample");
             Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Messages", "welcome.eml")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Messages", "welcome.eml")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Contacts", "bob.vcf")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Contacts", "bob.vcf")));
             Assert.Contains("<a href=\"Messages/index.htm\">", File.ReadAllText(Path.Combine(target, "Gmail", "index.htm")));
@@ -101,9 +77,9 @@ namespace CloudCatcher.Tests
             LayOut(true);
             Directory.CreateDirectory(Path.Combine(drive, "Cloud Catcher", "Gmail"));
             Start();
-            string target = Path.Combine(root, "Export");
+            string target = Path.Combine(app.Root, "Export");
             Directory.CreateDirectory(target);
-            Run("RefusedExports", GmailId, Password, Path.Combine(root, "Missing"), Path.Combine(drive, "Cloud Catcher"), target);
+            Run("RefusedExports", GmailId, Password, Path.Combine(app.Root, "Missing"), Path.Combine(drive, "Cloud Catcher"), target);
             Assert.Empty(Directory.GetFileSystemEntries(target));
         }
 
@@ -112,9 +88,9 @@ namespace CloudCatcher.Tests
         {
             Start();
             XmlDocument links = new XmlDocument();
-            links.Load(Path.Combine(build, "ApplicationLinks.xml"));
+            links.Load(Path.Combine(app.Build, "ApplicationLinks.xml"));
             Func<string, string> link = name => links.SelectSingleNode("//setting[@name='" + name + "']/value").InnerText;
-            string version = new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"].ToString();
+            string version = new XMLParser().Parse(File.ReadAllText(Path.Combine(app.Build, "ApplicationConfigBase.xml")))["app.Version"].ToString();
             Run("AboutHelpAndLinks", version, link("app.selletorWebURL"), link("app.ccHomePageURL"), link("app.getNewDeviceURL"));
         }
 
@@ -130,7 +106,7 @@ namespace CloudCatcher.Tests
             device.SetSetting("device.isConfigured", "true");
             device.SetSetting("device.mode", locked ? "locked" : "Unlocked");
             device.SetSetting("device.culture", "en-US");
-            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"]);
+            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(app.Build, "ApplicationConfigBase.xml")))["app.Version"]);
             device.SetSetting("device.backupStatus", "Success");
             device.SetSetting("device.backupInProgress", "false");
             device.SetSetting("device.lastBackupError", string.Empty);
@@ -159,35 +135,12 @@ namespace CloudCatcher.Tests
 
         void Start()
         {
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.Start();
+            app.Start();
         }
 
         void Run(string scenario, params object[] args)
         {
-            DataScenarioRunner runner = (DataScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(DataScenarioRunner).Assembly.FullName, typeof(DataScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of DataScenarios in the program's AppDomain and hands back its failure as
-    /// text.
-    /// </summary>
-    public class DataScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(DataScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
+            app.Run(scenario, args);
         }
     }
 
@@ -197,26 +150,8 @@ namespace CloudCatcher.Tests
     /// </summary>
     public static class DataScenarios
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly ResourceManager Resources = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly);
         static readonly List<string> started = new List<string>();
-
-        /// <summary>
-        /// Ends the program as the tray's Exit does once nothing is left to ask about: the main
-        /// form's close is let through, then every form closes.
-        /// </summary>
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                form.BeginInvoke(new MethodInvoker(() =>
-                {
-                    form.GetType().GetField("formIsClosing", Private).SetValue(form, true);
-                    Application.Exit();
-                }));
-            }
-        }
 
         /// <summary>
         /// Backs the device up with Backup now, then opens the service's data. The page renders
@@ -326,7 +261,7 @@ namespace CloudCatcher.Tests
             new HarmonyLib.Harmony("data-jobs").Patch(typeof(Process).GetMethod("Start", new[] { typeof(string) }), new HarmonyLib.HarmonyMethod(typeof(DataScenarios).GetMethod("RecordStart", BindingFlags.NonPublic | BindingFlags.Static)));
             JALREMEXMainForm form = Ready();
             TopPane top = Field<TopPane>(form, "ctrlTopPane");
-            form.BeginInvoke(new MethodInvoker(() => Click(Field<Label>(top, "lblAbout"))));
+            Post(form, new MethodInvoker(() => Click(Field<Label>(top, "lblAbout"))));
             AboutForm about = null;
             WaitFor(() => (about = OnUi(form, () => Application.OpenForms.OfType<AboutForm>().FirstOrDefault(open => open.Visible))) != null, "the About box");
             Assert.Equal("Version " + version, OnUi(form, () => Field<Label>(about, "lblVersion").Text));
@@ -352,7 +287,7 @@ namespace CloudCatcher.Tests
             LockModePasswordForm prompt = null;
             WaitFor(() => (prompt = OnUi(form, () => Application.OpenForms.OfType<LockModePasswordForm>().FirstOrDefault(open => open.Visible))) != null, "the password prompt");
             OnUi(form, () => Field<CustomTextBox>(prompt, "txtPassword").Text = password);
-            prompt.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(prompt, "btnOk"))));
+            Post(prompt, new MethodInvoker(() => Click(Field<Control>(prompt, "btnOk"))));
             WaitFor(() => OnUi(form, () => prompt.IsDisposed || !prompt.Visible), "the password prompt to close");
         }
 
@@ -388,7 +323,7 @@ namespace CloudCatcher.Tests
                 Assert.True(Field<Control>(pane, "btnExport").Enabled, "Export is disabled");
                 return true;
             });
-            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(pane, "btnExport"))));
+            Post(form, new MethodInvoker(() => Click(Field<Control>(pane, "btnExport"))));
         }
 
         static ServiceControl Tile(JALREMEXMainForm form, string serviceId)
@@ -404,26 +339,6 @@ namespace CloudCatcher.Tests
             return form;
         }
 
-        static IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T found in Find<T>(child))
-                {
-                    yield return found;
-                }
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
         static bool Click(Control control)
         {
             Assert.True(control.Enabled, control.Name + " is disabled");
@@ -435,24 +350,6 @@ namespace CloudCatcher.Tests
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0], MouseButtons.Left) });
             return true;
-        }
-
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            return (T)control.Invoke(call);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

@@ -12,6 +12,7 @@ using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.DeviceInterface;
 using Selletor.CloudBackup.Host;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -23,65 +24,30 @@ namespace CloudCatcher.Tests
     /// </summary>
     public class DeviceJobsTests : IDisposable
     {
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-device-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly ProgramUnderTest app = new ProgramUnderTest("device", typeof(DeviceScenarios), "USB1", "USB2");
         readonly string usb1;
         readonly string usb2;
-        readonly AppDomain domain;
-        Thread program;
-        bool mounted;
 
         public DeviceJobsTests()
         {
-            usb1 = Path.Combine(root, "USB1");
-            usb2 = Path.Combine(root, "USB2");
+            usb1 = Path.Combine(app.Root, "USB1");
+            usb2 = Path.Combine(app.Root, "USB2");
             Directory.CreateDirectory(usb1);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", usb1 + ";" + usb2);
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("device-jobs", null, setup);
         }
 
         public void Dispose()
         {
-            if (program != null && program.IsAlive)
-            {
-                Run("Quit");
-                program.Join(20000);
-            }
-            if (mounted)
-            {
-                Shell("umount", usb2);
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Directory.Delete(root, true);
-        }
-
-        static int Shell(string command, string arguments)
-        {
-            Process process = Process.Start(command, arguments);
-            process.WaitForExit();
-            return process.ExitCode;
+            app.Dispose();
         }
 
         void Start()
         {
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.IsBackground = true;
-            program.Start();
+            app.Start();
         }
 
         void Run(string scenario, params object[] args)
         {
-            DeviceScenarioRunner runner = (DeviceScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(DeviceScenarioRunner).Assembly.FullName, typeof(DeviceScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
+            app.Run(scenario, args);
         }
 
         /// <summary>
@@ -120,15 +86,7 @@ namespace CloudCatcher.Tests
         {
             // A drive with less free room than setup asks for (900 KB): a 512 KB file system of its
             // own (Mono's DriveInfo skips a tmpfs) mounted on the device folder.
-            string image = Path.Combine(root, "small.img");
-            using (FileStream file = File.Create(image))
-            {
-                file.SetLength(512 * 1024);
-            }
-            Directory.CreateDirectory(usb2);
-            Assert.Equal(0, Shell("mkfs.ext2", "-q -m 0 " + image));
-            Assert.Equal(0, Shell("mount", "-o loop " + image + " " + usb2));
-            mounted = true;
+            app.Mount(usb2, 512 * 1024);
             Start();
             Run("SetUpLocked", usb1, usb2);
         }
@@ -155,7 +113,7 @@ namespace CloudCatcher.Tests
         {
             SetUpBefore(usb1, "Unlocked", "9.0.0.0", string.Empty);
             Start();
-            Run("NewerVersionRemoved", usb1, Path.Combine(root, "UpdateSource"));
+            Run("NewerVersionRemoved", usb1, Path.Combine(app.Root, "UpdateSource"));
         }
 
         [Fact]
@@ -164,26 +122,7 @@ namespace CloudCatcher.Tests
             SetUpBefore(usb1, "Unlocked", "9.0.0.0", string.Empty);
             Start();
             Run("NewerVersionExit");
-            Assert.True(program.Join(30000), "the program did not end");
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of DeviceScenarios in the program's AppDomain and hands back its failure.
-    /// </summary>
-    public class DeviceScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(DeviceScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
+            Assert.True(app.Ended(30000), "the program did not end");
         }
     }
 
@@ -193,7 +132,6 @@ namespace CloudCatcher.Tests
     /// </summary>
     public static class DeviceScenarios
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
         /// The device key HostController derives for the device's mode and password.
@@ -201,15 +139,6 @@ namespace CloudCatcher.Tests
         public static byte[] Key(DeviceSettings device)
         {
             return (byte[])typeof(HostController).GetMethod("GetDeviceKey", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { device });
-        }
-
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                form.BeginInvoke(new MethodInvoker(Field<ToolStripMenuItem>(form, "toolStripMenuItmExit").PerformClick));
-            }
         }
 
         public static void SetUpPlain(string drive)
@@ -307,7 +236,7 @@ namespace CloudCatcher.Tests
 
             // Setting up a device already set up asks first.
             DeviceViewerPane pane = SetupPane(form);
-            form.BeginInvoke(new MethodInvoker(Field<Button>(pane, "btnNext").PerformClick));
+            Post(form, new MethodInvoker(Field<Button>(pane, "btnNext").PerformClick));
             LockModeConfirmationForm confirmation = Shown<LockModeConfirmationForm>(form);
             OnUi(form, () =>
             {
@@ -420,34 +349,6 @@ namespace CloudCatcher.Tests
             IntPtr at = (IntPtr)(((control.Height / 2) << 16) | (control.Width / 2));
             post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0201), (IntPtr)1, at });
             post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0202), IntPtr.Zero, at });
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
-        /// <summary>
-        /// Runs the call on the UI thread; a call that a modal dialog keeps from returning fails.
-        /// </summary>
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            IAsyncResult result = control.BeginInvoke(call);
-            Assert.True(result.AsyncWaitHandle.WaitOne(30000), "the UI thread did not come back");
-            return (T)control.EndInvoke(result);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

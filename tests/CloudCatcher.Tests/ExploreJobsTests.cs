@@ -15,6 +15,7 @@ using Selletor.CloudBackup.DeviceInterface;
 using Selletor.CloudBackup.Host;
 using Selletor.CloudBackup.Host.Common;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -28,48 +29,19 @@ namespace CloudCatcher.Tests
     {
         const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
         const string PicasaId = "1B862A5C-1BD5-4e14-85B5-8390869C402F";
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-explore-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly ProgramUnderTest app = new ProgramUnderTest("explore", typeof(ExploreScenarios), "USB");
         readonly string drive;
-        readonly AppDomain domain;
-        Thread program;
-        bool mounted;
 
         public ExploreJobsTests()
         {
-            drive = Path.Combine(root, "USB");
+            drive = Path.Combine(app.Root, "USB");
             Directory.CreateDirectory(drive);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(build, "..", "stubs", "accounts"));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']")).SetAttribute("value", drive);
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("explore-jobs", null, setup);
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.Combine(app.Build, "..", "stubs", "accounts"));
         }
 
         public void Dispose()
         {
-            if (program != null && program.IsAlive)
-            {
-                Run("Quit");
-                program.Join(20000);
-            }
-            if (program == null || !program.IsAlive)
-            {
-                AppDomain.Unload(domain);
-            }
-            if (mounted)
-            {
-                Shell("umount", "\"" + drive + "\"");
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
-            Directory.Delete(root, true);
+            app.Dispose();
         }
 
         [Fact]
@@ -93,11 +65,7 @@ namespace CloudCatcher.Tests
         public void AnAlmostFullDeviceShowsItsBubbleUntilClosed()
         {
             // A 2 MB drive: a file system of its own (no space kept back) mounted on the device folder.
-            string image = Path.Combine(root, "usb.img");
-            File.WriteAllBytes(image, new byte[2 << 20]);
-            Assert.Equal(0, Shell("mkfs.ext2", "-q -m 0 \"" + image + "\""));
-            Assert.Equal(0, Shell("mount", "-o loop \"" + image + "\" \"" + drive + "\""));
-            mounted = true;
+            app.Mount(drive, 2 << 20);
             LayOut("Success", string.Empty);
             WriteFile("Gmail/big.eml", (int)new DriveInfo(drive).AvailableFreeSpace - 40000);
             Start();
@@ -135,7 +103,7 @@ namespace CloudCatcher.Tests
             device.SetSetting("device.isConfigured", "true");
             device.SetSetting("device.mode", "Unlocked");
             device.SetSetting("device.culture", "en-US");
-            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(build, "ApplicationConfigBase.xml")))["app.Version"]);
+            device.SetSetting("device.version", new XMLParser().Parse(File.ReadAllText(Path.Combine(app.Build, "ApplicationConfigBase.xml")))["app.Version"]);
             device.SetSetting("device.backupStatus", backupStatus);
             device.SetSetting("device.backupInProgress", "false");
             device.SetSetting("device.lastBackupError", lastBackupError);
@@ -162,13 +130,6 @@ namespace CloudCatcher.Tests
             return service;
         }
 
-        static int Shell(string command, string arguments)
-        {
-            Process process = Process.Start(command, arguments);
-            process.WaitForExit();
-            return process.ExitCode;
-        }
-
         void WriteFile(string path, int length)
         {
             string file = Path.Combine(drive, "Cloud Catcher", path);
@@ -178,35 +139,12 @@ namespace CloudCatcher.Tests
 
         void Start()
         {
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.Start();
+            app.Start();
         }
 
         void Run(string scenario, params object[] args)
         {
-            ExploreScenarioRunner runner = (ExploreScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(ExploreScenarioRunner).Assembly.FullName, typeof(ExploreScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of ExploreScenarios in the program's AppDomain and hands back its failure
-    /// as text.
-    /// </summary>
-    public class ExploreScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(ExploreScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
+            app.Run(scenario, args);
         }
     }
 
@@ -216,20 +154,7 @@ namespace CloudCatcher.Tests
     /// </summary>
     public static class ExploreScenarios
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly ResourceManager Resources = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", typeof(JALREMEXMainForm).Assembly);
-
-        /// <summary>
-        /// Exit from the tray menu.
-        /// </summary>
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                form.BeginInvoke(new MethodInvoker(Field<ToolStripMenuItem>(form, "toolStripMenuItmExit").PerformClick));
-            }
-        }
 
         public static void Explore(string drive, string service)
         {
@@ -286,22 +211,22 @@ namespace CloudCatcher.Tests
             Control page = OnUi(form, () => Field<Panel>(form, "pnlServiceSettings").Controls[0]);
             OnUi(form, () => Field<CustomTextBox>(page, "txtboxGmailUserName").Text = "sample");
             OnUi(form, () => Field<CustomTextBox>(page, "txtBoxGmailPassword").Text = "secret");
-            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
+            Post(form, new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
             WaitFor(() => tile().GetState() && File.Exists(saved), "the service to be added");
 
             // Edit: the data viewer's settings link opens the page again; the service is disabled.
             page = OpenSettings(form);
             OnUi(form, () => LinkClick(Field<LinkLabel>(page, "linkDisable")));
-            form.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
+            Post(form, new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
             WaitFor(() => File.ReadAllText(saved).Contains("<setting name=\"service.enabled\" type=\"String\"><value>false</value>"), "the service to be saved disabled");
             Assert.True(tile().GetState());
 
             // Remove: terminate, confirmed on the pop-up the page shows.
             page = OpenSettings(form);
-            form.BeginInvoke(new MethodInvoker(() => LinkClick(Field<LinkLabel>(page, "lblTerminateBackupGmailService"))));
+            Post(form, new MethodInvoker(() => LinkClick(Field<LinkLabel>(page, "lblTerminateBackupGmailService"))));
             Form confirmation = null;
             WaitFor(() => (confirmation = OnUi(form, () => Application.OpenForms.Cast<Form>().SingleOrDefault(open => open.Name == "GmailDeleteBackupConfirmationForm" && open.Visible))) != null, "the confirmation");
-            confirmation.BeginInvoke(new MethodInvoker(() => Click(Field<Control>(confirmation, "lnkDelete"))));
+            Post(confirmation, new MethodInvoker(() => Click(Field<Control>(confirmation, "lnkDelete"))));
             WaitFor(() => !tile().GetState() && !File.Exists(saved), "the service to be removed");
             Assert.Empty(OnUi(form, () => HostController.Instance.CurrentDevice.ServiceSettings));
         }
@@ -360,26 +285,6 @@ namespace CloudCatcher.Tests
             return Application.OpenForms.OfType<T>().Where(open => open.Visible);
         }
 
-        static IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T found in Find<T>(child))
-                {
-                    yield return found;
-                }
-            }
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
         static bool Click(Control control)
         {
             Assert.True(control.Enabled, control.Name + " is disabled");
@@ -391,24 +296,6 @@ namespace CloudCatcher.Tests
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0], MouseButtons.Left) });
             return true;
-        }
-
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            return (T)control.Invoke(call);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

@@ -12,6 +12,7 @@ using Selletor.CloudBackup.Common;
 using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.Host;
 using Xunit;
+using static CloudCatcher.Tests.Ui;
 
 namespace CloudCatcher.Tests
 {
@@ -22,84 +23,36 @@ namespace CloudCatcher.Tests
     /// </summary>
     public class SettingsJobsTests : IDisposable
     {
-        readonly string build = AppDomain.CurrentDomain.BaseDirectory;
-        readonly string root = Path.Combine(Path.GetTempPath(), "scc-settings-" + Guid.NewGuid().ToString("N"));
-        readonly string oldAppData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        readonly AppDomain domain;
-        Thread program;
+        readonly ProgramUnderTest app = new ProgramUnderTest("settings", typeof(SettingsScenarios), "USB1");
 
         public SettingsJobsTests()
         {
-            Directory.CreateDirectory(Path.Combine(root, "USB1"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "AppData"));
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.GetFullPath(Path.Combine(build, "..", "stubs", "accounts")));
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(build, "SelleTor.CloudCatcher.exe.config"));
-            ((XmlElement)config.SelectSingleNode("/configuration/appSettings/add[@key='StandInDeviceFolders']"))
-                .SetAttribute("value", Path.Combine(root, "USB1"));
-            config.Save(Path.Combine(root, "app.config"));
-            AppDomainSetup setup = new AppDomainSetup();
-            setup.ApplicationBase = build;
-            setup.ConfigurationFile = Path.Combine(root, "app.config");
-            domain = AppDomain.CreateDomain("settings-jobs", null, setup);
-            program = new Thread(() => domain.ExecuteAssembly(Path.Combine(build, "SelleTor.CloudCatcher.exe")));
-            program.Start();
+            Directory.CreateDirectory(app.Folder("USB1"));
+            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", Path.GetFullPath(Path.Combine(app.Build, "..", "stubs", "accounts")));
+            app.Start();
         }
 
         public void Dispose()
         {
-            if (program.IsAlive)
-            {
-                Run("Quit");
-                program.Join(20000);
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldAppData);
-            Environment.SetEnvironmentVariable("SCC_CLOUD_ACCOUNTS", null);
-            Directory.Delete(root, true);
-        }
-
-        void Run(string scenario, params object[] args)
-        {
-            SettingsScenarioRunner runner = (SettingsScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(SettingsScenarioRunner).Assembly.FullName, typeof(SettingsScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
-            Assert.True(failure == null, failure);
+            app.Dispose();
         }
 
         [Fact]
         public void TheSettingsDialogSavesScheduleBandwidthUpdatesStartupLaunchAndANewDevicePassword()
         {
-            Run("SettingsAreSaved", Path.Combine(root, "USB1"));
+            app.Run("SettingsAreSaved", app.Folder("USB1"));
         }
 
         [Fact]
         public void AWeeklyScheduleStartsTheBackupOnItsDayOnly()
         {
-            Run("ScheduleStartsBackup", Path.Combine(root, "USB1"));
+            app.Run("ScheduleStartsBackup", app.Folder("USB1"));
         }
 
         [Fact]
         public void TheDialogFindsTheNewerVersionAndUpdateNowDownloadsIt()
         {
-            Run("UpdateIsDownloaded", Path.Combine(build, "update-source"), Path.Combine(root, "AppData", "SCC", "Update"));
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario of SettingsScenarios in the program's AppDomain and hands back its failure.
-    /// </summary>
-    public class SettingsScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(SettingsScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
+            app.Run("UpdateIsDownloaded", Path.Combine(app.Build, "update-source"), Path.Combine(app.Root, "AppData", "SCC", "Update"));
         }
     }
 
@@ -109,19 +62,7 @@ namespace CloudCatcher.Tests
     /// </summary>
     public static class SettingsScenarios
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         const string RunKey = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
-
-        public static void Quit()
-        {
-            Form form = Splasher.Instance().MainForm;
-            if (form != null && !form.IsDisposed)
-            {
-                // As the tray's Exit does once confirmed: the main window then closes instead of hiding.
-                typeof(JALREMEXMainForm).GetField("formIsClosing", Private).SetValue(form, true);
-                form.BeginInvoke(new MethodInvoker(Application.Exit));
-            }
-        }
 
         public static void SettingsAreSaved(string drive)
         {
@@ -252,7 +193,7 @@ namespace CloudCatcher.Tests
         /// </summary>
         static void AddGmail(JALREMEXMainForm form)
         {
-            form.BeginInvoke(new MethodInvoker(() => Find<ServiceControl>(form).First(service => service.ServiceName == "Gmail").SelectControl()));
+            Post(form, new MethodInvoker(() => Find<ServiceControl>(form).First(service => service.ServiceName == "Gmail").SelectControl()));
             Control page = null;
             WaitFor(() => (page = OnUi(form, () => Find<Control>(form).FirstOrDefault(c => c.GetType().Name == "GmailSettings" && c.Visible))) != null, "the Gmail settings page");
             OnUi(form, () => Field<CustomTextBox>(page, "txtboxGmailUserName").Text = "sample");
@@ -290,14 +231,14 @@ namespace CloudCatcher.Tests
         static void Click(Control owner, string name)
         {
             Control control = Field<Control>(owner, name);
-            owner.BeginInvoke(new MethodInvoker(() => OnClick(control)));
+            Post(owner, new MethodInvoker(() => OnClick(control)));
             OnUi(owner, () => true);
         }
 
         static void ClickLink(Control owner, string name)
         {
             LinkLabel link = Field<LinkLabel>(owner, name);
-            owner.BeginInvoke(new MethodInvoker(() => typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
+            Post(owner, new MethodInvoker(() => typeof(LinkLabel).GetMethod("OnLinkClicked", Private).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
             OnUi(owner, () => true);
         }
 
@@ -328,50 +269,12 @@ namespace CloudCatcher.Tests
             OnUi(form, () => true);
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
-        }
-
-        static System.Collections.Generic.IEnumerable<T> Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T found in Find<T>(child))
-                {
-                    yield return found;
-                }
-            }
-        }
-
         static JALREMEXMainForm Ready()
         {
             WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
             JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
             WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
             return form;
-        }
-
-        static T OnUi<T>(Control control, Func<T> call)
-        {
-            return (T)control.Invoke(call);
-        }
-
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 300; i++)
-            {
-                if (condition())
-                {
-                    return;
-                }
-                Thread.Sleep(100);
-            }
-            Assert.Fail("Timed out waiting for " + what);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace CloudCatcher.Tests
         public void Run(string scenario, params object[] args)
         {
             ScenarioRunner runner = (ScenarioRunner)domain.CreateInstanceAndUnwrap(typeof(ScenarioRunner).Assembly.FullName, typeof(ScenarioRunner).FullName);
-            string failure = runner.Run(scenario, args);
+            string failure = runner.Run(typeof(SettingsPageScenarios).FullName, scenario, args);
             Assert.True(failure == null, failure);
         }
 
@@ -135,25 +135,6 @@ namespace CloudCatcher.Tests
         public void FacebookGetAccessOpensItsAuthenticationForm()
         {
             fixture.Run("Facebook");
-        }
-    }
-
-    /// <summary>
-    /// Runs a scenario inside the pages' AppDomain and hands back its failure as text.
-    /// </summary>
-    public class ScenarioRunner : MarshalByRefObject
-    {
-        public string Run(string scenario, object[] args)
-        {
-            try
-            {
-                typeof(SettingsPageScenarios).GetMethod(scenario).Invoke(null, args);
-                return null;
-            }
-            catch (TargetInvocationException error)
-            {
-                return error.InnerException.ToString();
-            }
         }
     }
 

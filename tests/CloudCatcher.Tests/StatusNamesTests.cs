@@ -42,9 +42,9 @@ namespace CloudCatcher.Tests
             gmail.SetSetting("service.backupState", "Started");
             gmail.SetSetting("service.backupError", error);
             manager.SetServiceSettings(gmail, device, null, key);
-            Call("Start");
+            Get<ProgramUnderTest>("app").Start();
 
-            StatusNamesProbe probe = (StatusNamesProbe)Get<AppDomain>("domain").CreateInstanceAndUnwrap(typeof(StatusNamesProbe).Assembly.FullName, typeof(StatusNamesProbe).FullName);
+            StatusNamesProbe probe = (StatusNamesProbe)Get<ProgramUnderTest>("app").Domain.CreateInstanceAndUnwrap(typeof(StatusNamesProbe).Assembly.FullName, typeof(StatusNamesProbe).FullName);
             string details = probe.TopPaneDetails();
             // The top pane shortens a long message with "...".
             Assert.StartsWith(probe.Message("153", BackupScenarios.GmailId).Substring(0, 30), details);
@@ -71,20 +71,10 @@ namespace CloudCatcher.Tests
         /// </summary>
         public string TopPaneDetails()
         {
-            for (int i = 0; i < 300; i++)
-            {
-                JALREMEXMainForm form = Splasher.Instance().MainForm as JALREMEXMainForm;
-                if (form != null && form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() => form.UIReady)))
-                {
-                    return (string)form.Invoke(new Func<string>(() =>
-                    {
-                        object top = typeof(JALREMEXMainForm).GetField("ctrlTopPane", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                        return ((Label)top.GetType().GetField("lblDetails", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top)).Text;
-                    }));
-                }
-                Thread.Sleep(100);
-            }
-            return "the main window never became ready";
+            Ui.WaitFor(() => Splasher.Instance().MainForm != null, "the main window");
+            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
+            Ui.WaitFor(() => Ui.OnUi(form, () => form.UIReady), "the main window to be ready");
+            return Ui.OnUi(form, () => Ui.Field<Label>(Ui.Field<TopPane>(form, "ctrlTopPane"), "lblDetails").Text);
         }
 
         public string Message(string code, string serviceId)
