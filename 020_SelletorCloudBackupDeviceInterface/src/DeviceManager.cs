@@ -322,7 +322,8 @@ namespace Selletor.CloudBackup.DeviceInterface
         /// <summary>
         /// Count and Size of the files under folderPath, by media type (file extension; the
         /// extension stays in clear on a locked device). For the device's backup folder
-        /// (isCloudBackupFolder) the device's own Settings folder is left out.
+        /// (isCloudBackupFolder) the device's own Settings folder is left out; so is stats.txt, the
+        /// bookkeeping file PluginChannelServerV2 keeps in each service folder.
         /// </summary>
         public Dictionary<MediaTypes, Dictionary<string, long>> GetStorageDetailsByMedia(string folderPath, bool isCloudBackupFolder)
         {
@@ -334,7 +335,9 @@ namespace Selletor.CloudBackup.DeviceInterface
             string settingsFolder = Path.Combine(folderPath, SETTINGS_FOLDER) + Path.DirectorySeparatorChar;
             foreach (string file in Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories))
             {
-                if (isCloudBackupFolder && file.StartsWith(settingsFolder, StringComparison.OrdinalIgnoreCase))
+                string parent = Path.GetDirectoryName(file);
+                if ((isCloudBackupFolder && file.StartsWith(settingsFolder, StringComparison.OrdinalIgnoreCase))
+                    || (Path.GetFileName(file) == "stats.txt" && (isCloudBackupFolder ? Path.GetDirectoryName(parent) : parent) == folderPath.TrimEnd(Path.DirectorySeparatorChar)))
                 {
                     continue;
                 }

@@ -406,7 +406,7 @@ static const char *leaf(const char *path)
 
 /* Backs up the account's items (the selected data types, newer than downloadSince): each data
    type is a folder on the device with its items and their Data.xml, listed in the service
-   folder's Data.xml with its item count. */
+   folder's Data.xml with its item count and its newest item's date. */
 static int run_backup(Handle *h, const char *user, const char *types, const char *since, const char *pluginRoot,
                       const char *cek, const char *drive, int locked, const char *culture, char *err)
 {
@@ -432,7 +432,7 @@ static int run_backup(Handle *h, const char *user, const char *types, const char
     int nf = scandir(dir, &folders, visible, alphasort), ret = 1, pointer = 0;
     for (int i = 0; i < nf; i++) {
         const char *folder = folders[i]->d_name;
-        char sub[4400], dataFolder[1024], xml[2048], name[600];
+        char sub[4400], dataFolder[1024], xml[2048], name[600], latest[32] = "";
         struct stat st;
         snprintf(sub, sizeof sub, "%s/%s", dir, folder);
         if (ret == 1 && !stat(sub, &st) && S_ISDIR(st.st_mode) && (!*types || selected(types, folder))) {
@@ -442,11 +442,13 @@ static int run_backup(Handle *h, const char *user, const char *types, const char
             snprintf(dataFolder, sizeof dataFolder, "%s/%s/", leaf(pluginRoot), folder);
             struct dirent **files;
             int n = scandir(sub, &files, visible, alphasort), total = 0;
+            time_t newest = 0;
             for (int j = 0; j < n; j++) {
                 char src[4700];
                 snprintf(src, sizeof src, "%s/%s", sub, files[j]->d_name);
                 if (!stat(src, &st) && S_ISREG(st.st_mode)) {
                     total++;
+                    newest = st.st_mtime > newest ? st.st_mtime : newest;
                     if (ret == 1 && st.st_mtime >= from)
                         ret = wait_item(h) ? send_item(&c, k, ch, h, src, folder, files[j]->d_name, dataFolder, ++pointer)
                                            : 501;
@@ -456,10 +458,13 @@ static int run_backup(Handle *h, const char *user, const char *types, const char
             if (n > 0)
                 free(files);
             xml_escaped(name, sizeof name, folder);
+            if (newest)
+                strftime(latest, sizeof latest, "%m/%d/%Y", localtime(&newest));
             snprintf(xml, sizeof xml,
                      "<entry template=\"Folder\"><id>%s</id><name>%s</name><type>Folder</type>"
-                     "<physicalFileName>%s/index.htm</physicalFileName><totalItems>%d</totalItems></entry>",
-                     name, name, name, total);
+                     "<physicalFileName>%s/index.htm</physicalFileName><totalItems>%d</totalItems>"
+                     "<latestUpdatedDate>%s</latestUpdatedDate></entry>",
+                     name, name, name, total, latest);
             if (ret == 1)
                 root_entry(&c, k, ch, pluginRoot, xml);
             if (ret == 1 && c.failed)

@@ -64,8 +64,9 @@ namespace CloudCatcher.Tests
             Start();
             string target = Path.Combine(app.Root, "Export");
             Directory.CreateDirectory(target);
-            Run("Export", drive, GmailId, Password, target);
             string account = Path.Combine(app.Build, "..", "stubs", "accounts", "gmail", "sample");
+            DateTime newest = new[] { "Messages", "Contacts" }.SelectMany(folder => Directory.GetFiles(Path.Combine(account, folder))).Max(file => File.GetLastWriteTime(file));
+            Run("Export", drive, GmailId, Password, target, newest);
             Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Messages", "welcome.eml")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Messages", "welcome.eml")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(account, "Contacts", "bob.vcf")), File.ReadAllBytes(Path.Combine(target, "Gmail", "Contacts", "bob.vcf")));
             Assert.Contains("<a href=\"Messages/index.htm\">", File.ReadAllText(Path.Combine(target, "Gmail", "index.htm")));
@@ -204,9 +205,10 @@ namespace CloudCatcher.Tests
 
         /// <summary>
         /// Opens the locked device, backs it up, opens the service's data (the export pane, its
-        /// counts read from the obfuscated, encrypted files) and exports it to target.
+        /// counts read from the obfuscated, encrypted files, without the service's stats.txt, and
+        /// the date of its newest item) and exports it to target.
         /// </summary>
-        public static void Export(string drive, string serviceId, string password, string target)
+        public static void Export(string drive, string serviceId, string password, string target, DateTime newest)
         {
             JALREMEXMainForm form = Ready();
             Unlock(form, password);
@@ -216,6 +218,8 @@ namespace CloudCatcher.Tests
             Assert.StartsWith(string.Format(Resources.GetString("DataExportPane_NumberOfItems"), "Gmail", string.Empty), items);
             Assert.Contains("1 " + Resources.GetString("DataViewerPane_MediaTypes_Messages"), items);
             Assert.Contains("1 " + Resources.GetString("DataViewerPane_MediaTypes_Contacts"), items);
+            Assert.DoesNotContain(Resources.GetString("DataViewerPane_MediaTypes_Docs"), items);
+            Assert.Equal(string.Format(Resources.GetString("DataExportPane_MostUpdated"), SelleTor.CloudCatcher.Common.GetDateInJALREMEXFormat(newest.Date)), OnUi(form, () => Field<Label>(pane, "lblMostUpdated").Text));
 
             ClickExport(form, pane, password, target);
             DataExportProgressForm progress = null;

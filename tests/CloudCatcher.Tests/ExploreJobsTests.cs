@@ -86,6 +86,8 @@ namespace CloudCatcher.Tests
             LayOut("Success", string.Empty, Service(GmailId, "Gmail", "Success", string.Empty, "C0504D"), Service(PicasaId, "Picasa", "Success", string.Empty, "F79646"));
             WriteFile("Gmail/Messages/a.eml", 6000);
             WriteFile("Gmail/Contacts/b.vcf", 2000);
+            // The service's own bookkeeping, no backed-up document.
+            WriteFile("Gmail/stats.txt", 300);
             WriteFile("Picasa/Album/p.jpg", 4000);
             Start();
             Run("Zoom", Path.Combine(drive, "Cloud Catcher"));
