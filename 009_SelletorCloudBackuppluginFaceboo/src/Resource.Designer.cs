@@ -444,7 +444,7 @@ namespace SelleTor.CloudBackup.Plugin.FacebookSettings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Backup is enabled.
+        ///   Looks up a localized string similar to ENABLE FACEBOOK BACKUP.
         /// </summary>
         internal static string FacebookSetting_lnkBackupEnable_Text {
             get {

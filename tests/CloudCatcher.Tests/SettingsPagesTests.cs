@@ -136,6 +136,12 @@ namespace CloudCatcher.Tests
         {
             fixture.Run("Facebook");
         }
+
+        [Fact]
+        public void ADisabledFacebookBackupOffersToEnableIt()
+        {
+            fixture.Run("FacebookDisabled");
+        }
     }
 
     /// <summary>
@@ -374,6 +380,17 @@ namespace CloudCatcher.Tests
 
                 Assert.Equal("FacebookAuthenticationForm", host.PopUps[0].GetType().Name);
                 Assert.False(Field<Panel>(host.Page, "pnlError").Visible);
+            });
+        }
+
+        public static void FacebookDisabled()
+        {
+            ServiceSettings configured = Configure("Facebook");
+            OnUiThread(delegate(PageHost host)
+            {
+                host.Load("Facebook", configured);
+                LinkClick(Field<LinkLabel>(host.Page, "linkDisable"));
+                Assert.Equal("ENABLE FACEBOOK BACKUP", Field<LinkLabel>(host.Page, "linkDisable").Text);
             });
         }
 
