@@ -37,8 +37,12 @@ namespace SelleTor.CloudCatcher
                 {
                     // A service that has never been backed up shows setup information instead of
                     // data. lastServiceControl is still recorded so that StartBackupNow can
-                    // reselect it.
-                    if (((DomainModel.Settings)sender.ServiceObject).GetSetting("service.backupState").ToString() == BackupStatus.None.ToString())
+                    // reselect it. The plug-ins store NotStarted (Facebook, Twitter, YouTube),
+                    // NOT_STARTED (Picasa), Inprogress (Google Docs) or Completed (Gmail) for a new
+                    // service; Completed, which Facebook and Google Docs also store after a backup,
+                    // counts only while the service has no index page (below).
+                    string backupState = ((DomainModel.Settings)sender.ServiceObject).GetSetting("service.backupState").ToString();
+                    if (backupState == BackupStatus.NotStarted.ToString() || backupState == BackupStatus.NOT_STARTED.ToString() || backupState == BackupStatus.Inprogress.ToString())
                     {
                         ShowServiceSetupInformation();
                         ctrlAppMessagePane.SrvSettings = sender.ServiceObject;
@@ -78,7 +82,7 @@ namespace SelleTor.CloudCatcher
                         ctrldataViewerPane.ServiceHistory.Clear();
                         ctrldataViewerPane.ClearBreadCrumbs();
 
-                        if (!File.Exists(fileName) && ((DomainModel.Settings)sender.ServiceObject).GetSetting("service.backupState").ToString() == BackupStatus.None.ToString())
+                        if (!File.Exists(fileName) && backupState == BackupStatus.Completed.ToString())
                         {
                             ShowServiceSetupInformation();
                             ctrlAppMessagePane.SrvSettings = sender.ServiceObject;

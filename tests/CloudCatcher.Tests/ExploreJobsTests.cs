@@ -29,6 +29,7 @@ namespace CloudCatcher.Tests
     {
         const string GmailId = "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790";
         const string PicasaId = "1B862A5C-1BD5-4e14-85B5-8390869C402F";
+        const string DocsId = "8E6D117A-F91C-4fc4-9A77-A0739981BCA0";
         readonly ProgramUnderTest app = new ProgramUnderTest("explore", typeof(ExploreScenarios), "USB");
         readonly string drive;
 
@@ -78,6 +79,14 @@ namespace CloudCatcher.Tests
             LayOut("NoServicesConfigured", string.Empty);
             Start();
             Run("AddEditRemove", drive, GmailId);
+        }
+
+        [Fact]
+        public void AServiceAddedButNotBackedUpShowsItsSetupInformation()
+        {
+            LayOut("NoServicesConfigured", string.Empty);
+            Start();
+            Run("AddedNotBackedUp", drive, DocsId);
         }
 
         [Fact]
@@ -208,16 +217,10 @@ namespace CloudCatcher.Tests
             string saved = Path.Combine(drive, "Cloud Catcher", "Settings", id + ".xml");
             Func<ServiceControl> tile = () => OnUi(form, () => Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Single(control => control.ServiceId == id));
 
-            // Add: the tile opens the service's settings page; Done tests the account and saves it.
-            OnUi(form, () => Click(tile()));
-            Control page = OnUi(form, () => Field<Panel>(form, "pnlServiceSettings").Controls[0]);
-            OnUi(form, () => Field<CustomTextBox>(page, "txtboxGmailUserName").Text = "sample");
-            OnUi(form, () => Field<CustomTextBox>(page, "txtBoxGmailPassword").Text = "secret");
-            Post(form, new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
-            WaitFor(() => tile().GetState() && File.Exists(saved), "the service to be added");
+            Add(form, tile, saved, "Gmail", "btnDone");
 
-            // Edit: the data viewer's settings link opens the page again; the service is disabled.
-            page = OpenSettings(form);
+            // Edit: the setup information's settings link opens the page again; the service is disabled.
+            Control page = OpenSettings(form);
             OnUi(form, () => LinkClick(Field<LinkLabel>(page, "linkDisable")));
             Post(form, new MethodInvoker(() => Click(Field<Control>(page, "btnDone"))));
             WaitFor(() => File.ReadAllText(saved).Contains("<setting name=\"service.enabled\" type=\"String\"><value>false</value>"), "the service to be saved disabled");
@@ -231,6 +234,26 @@ namespace CloudCatcher.Tests
             Post(confirmation, new MethodInvoker(() => Click(Field<Control>(confirmation, "lnkDelete"))));
             WaitFor(() => !tile().GetState() && !File.Exists(saved), "the service to be removed");
             Assert.Empty(OnUi(form, () => HostController.Instance.CurrentDevice.ServiceSettings));
+        }
+
+        /// <summary>
+        /// A service added and not backed up: its tile, clicked once another service's page is
+        /// open, shows the service's setup information.
+        /// </summary>
+        public static void AddedNotBackedUp(string drive, string id)
+        {
+            JALREMEXMainForm form = Ready();
+            Func<ServiceControl> tile = () => OnUi(form, () => Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Single(control => control.ServiceId == id));
+            Add(form, tile, Path.Combine(drive, "Cloud Catcher", "Settings", id + ".xml"), "GoogleDocs", "picBtnDone");
+            OnUi(form, () => Click(Find<ServiceControl>(Field<ServicePane>(form, "serPane")).First(control => !control.GetState())));
+            OnUi(form, () => Click(tile()));
+            OnUi(form, () =>
+            {
+                AppMessagePane message = Field<AppMessagePane>(form, "ctrlAppMessagePane");
+                Assert.True(message.Visible && !Field<DataViewerPane>(form, "ctrldataViewerPane").Visible, "the setup information is not shown");
+                Assert.Equal(string.Format(Resources.GetString("AppMessage_NoDataAvilableMsg"), "Google Docs"), Field<Label>(message, "lblNoServiceDataMesg").Text);
+                return true;
+            });
         }
 
         public static void Zoom(string cloudFolder)
@@ -263,13 +286,28 @@ namespace CloudCatcher.Tests
         }
 
         /// <summary>
-        /// Selects the service's tile, then follows the data viewer's link to its settings page.
+        /// Adds the service: its tile opens its settings page; Done tests the sample account and
+        /// saves it.
+        /// </summary>
+        static void Add(JALREMEXMainForm form, Func<ServiceControl> tile, string saved, string service, string done)
+        {
+            OnUi(form, () => Click(tile()));
+            Control settings = OnUi(form, () => Field<Panel>(form, "pnlServiceSettings").Controls[0]);
+            OnUi(form, () => Field<CustomTextBox>(settings, "txtbox" + service + "UserName").Text = "sample");
+            OnUi(form, () => Field<CustomTextBox>(settings, "txtBox" + service + "Password").Text = "secret");
+            Post(form, new MethodInvoker(() => Click(Field<Control>(settings, done))));
+            WaitFor(() => tile().GetState() && File.Exists(saved), "the service to be added");
+        }
+
+        /// <summary>
+        /// Follows the link of the service's setup information (it is not backed up yet) to its
+        /// settings page.
         /// </summary>
         static Control OpenSettings(JALREMEXMainForm form)
         {
             return OnUi(form, () =>
             {
-                LinkClick(Field<LinkLabel>(Field<DataViewerPane>(form, "ctrldataViewerPane"), "linkServiceSettings"));
+                LinkClick(Field<LinkLabel>(Field<AppMessagePane>(form, "ctrlAppMessagePane"), "lnkServiceSetup"));
                 return Field<Panel>(form, "pnlServiceSettings").Controls[0];
             });
         }
