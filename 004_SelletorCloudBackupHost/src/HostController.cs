@@ -166,7 +166,7 @@ namespace Selletor.CloudBackup.Host
             {
                 if (GetDevice(driveLetter) == null)
                 {
-                    AddDevice(driveLetter);
+                    AddDevice(driveLetter, true);
                 }
             }
 
@@ -199,13 +199,14 @@ namespace Selletor.CloudBackup.Host
 
         /// <summary>
         /// Called when a drive is attached or removed (WM_DEVICECHANGE on Windows, the stand-in
-        /// folders' watcher here). An attached device is loaded before OnDeviceEvent is raised.
+        /// folders' watcher here). An attached device is loaded before OnDeviceEvent is raised; it
+        /// is not made current, as the main window shows it only while no device is current.
         /// </summary>
         public void DeviceAttachedOrDettached(bool attached, string driveLetter)
         {
             if (attached && GetDevice(driveLetter) == null)
             {
-                AddDevice(driveLetter);
+                AddDevice(driveLetter, false);
             }
             DeviceOperation handler = OnDeviceEvent;
             if (handler != null)
@@ -383,7 +384,7 @@ namespace Selletor.CloudBackup.Host
         /// Loads the device's settings and, unless it is locked, its services; a device whose
         /// services don't open with its key is marked with device.encryptionError.
         /// </summary>
-        private void AddDevice(string driveLetter)
+        private void AddDevice(string driveLetter, bool makeCurrent)
         {
             DeviceSettings device = deviceManager.GetDeviceSettings(driveLetter);
             lock (sync)
@@ -393,7 +394,7 @@ namespace Selletor.CloudBackup.Host
                 {
                     driveLetters.Add(driveLetter);
                 }
-                if (currentDevice == null)
+                if (currentDevice == null && makeCurrent)
                 {
                     currentDevice = device;
                 }

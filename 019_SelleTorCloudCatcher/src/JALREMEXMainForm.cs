@@ -587,7 +587,13 @@ namespace SelleTor.CloudCatcher
                     }
                     else
                     {
+                        // The explored device pulled out brings back the landing screen.
+                        bool explored = deviceLetter == ((Settings)Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString();
                         Selletor.CloudBackup.Host.HostController.Instance.RemoveDevice(deviceLetter);
+                        if (explored)
+                        {
+                            this.BeginInvoke(new SetLandingScenariosCallback(this.SetUILandingScenarios), new object[] { string.Empty, true });
+                        }
                     }
                 }
                 else if (isInserted)

@@ -90,6 +90,14 @@ namespace CloudCatcher.Tests
         }
 
         [Fact]
+        public void TheExploredDevicePulledOutBringsBackTheLandingScreenAndIsShownAgainWhenPutBack()
+        {
+            LayOut("Success", string.Empty, Service(GmailId, "Gmail", "Success", string.Empty, "C0504D"));
+            Start();
+            Run("PullOutAndPutBack", drive, GmailId);
+        }
+
+        [Fact]
         public void TheZoomViewShowsStorageByMediaAndByService()
         {
             LayOut("Success", string.Empty, Service(GmailId, "Gmail", "Success", string.Empty, "C0504D"), Service(PicasaId, "Picasa", "Success", string.Empty, "F79646"));
@@ -254,6 +262,22 @@ namespace CloudCatcher.Tests
                 Assert.Equal(string.Format(Resources.GetString("AppMessage_NoDataAvilableMsg"), "Google Docs"), Field<Label>(message, "lblNoServiceDataMesg").Text);
                 return true;
             });
+        }
+
+        /// <summary>
+        /// The explored device's folder removed, then put back.
+        /// </summary>
+        public static void PullOutAndPutBack(string drive, string id)
+        {
+            JALREMEXMainForm form = Ready();
+            Func<bool> explored = () => OnUi(form, () => Field<Panel>(form, "pnlLeftCenter").Visible && !Field<Panel>(form, "pnlDeviceViewer").Visible
+                && Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Any(control => control.ServiceId == id && control.GetState()));
+            Assert.True(explored(), "the device is not explored");
+            Directory.Move(drive, drive + "-out");
+            AppMessagePane message = Field<AppMessagePane>(form, "ctrlAppMessagePane");
+            WaitFor(() => OnUi(form, () => message.Visible && Field<Panel>(message, "pnlNoDeviceConnected").Visible && !Field<Panel>(form, "pnlLeftCenter").Visible), "the landing screen");
+            Directory.Move(drive + "-out", drive);
+            WaitFor(explored, "the device to be shown again");
         }
 
         public static void Zoom(string cloudFolder)

@@ -223,6 +223,8 @@ namespace CloudCatcher.Tests
             device.SetSetting("device.culture", "en-US");
             new DeviceManager().SetDeviceSettings(device, HostController.Instance.GetAKEK(drive));
             HostController.Instance.DeviceAttachedOrDettached(true, drive);
+            // Made current as the main window does when it shows the device.
+            HostController.Instance.CurrentDevice = HostController.Instance.GetDevice(drive);
         }
 
         public static void Credentials(string service, string user, string password, string done)
