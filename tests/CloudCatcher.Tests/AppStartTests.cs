@@ -220,7 +220,7 @@ namespace CloudCatcher.Tests
         {
             ExitConfirmationForm confirmation = null;
             WaitFor(() => (confirmation = OnUi(form, () => Application.OpenForms.OfType<ExitConfirmationForm>().FirstOrDefault(open => open.Visible))) != null, "the exit confirmation");
-            Post(confirmation, new MethodInvoker(((Button)typeof(ExitConfirmationForm).GetField(button, Private).GetValue(confirmation)).PerformClick));
+            MouseClick(confirmation, Field<Button>(confirmation, button));
             return confirmation;
         }
 

@@ -259,10 +259,10 @@ namespace CloudCatcher.Tests
             File.WriteAllText(Path.Combine(source, "version.txt"), HostController.Instance.AppSettings.GetSetting("app.Version") + "\nCloudCatcherSetup.exe\n");
             HostController.Instance.AppSettings.SetSetting("appUpdate.sourceURL", source);
             Assert.Equal(drive, OnUi(form, () => offer.DriveLetter));
-            Click(form, Field<Button>(offer, "btnUpgrade"));
+            MouseClick(form, Field<Button>(offer, "btnUpgrade"));
             UnSupportedVersionForm again = null;
             WaitFor(() => (again = Shown<UnSupportedVersionForm>(form)) != offer, "the device to be offered again");
-            Click(form, Field<Button>(again, "btnRemoveDevice"));
+            MouseClick(form, Field<Button>(again, "btnRemoveDevice"));
             WaitFor(() => OnUi(form, () => !again.Visible && Field<AppMessagePane>(form, "ctrlAppMessagePane").Visible), "the view without a device");
             Assert.Null(HostController.Instance.GetDevice(drive));
             Assert.Equal("9.0.0.0", new DeviceManager().GetDeviceSettings(drive).GetSetting("device.version"));
@@ -272,7 +272,7 @@ namespace CloudCatcher.Tests
         {
             JALREMEXMainForm form = Started();
             UnSupportedVersionForm offer = Shown<UnSupportedVersionForm>(form);
-            Click(form, Field<Button>(offer, "btnExit"));
+            MouseClick(form, Field<Button>(offer, "btnExit"));
         }
 
         /// <summary>
@@ -334,21 +334,6 @@ namespace CloudCatcher.Tests
         static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// A mouse click as the X server hands it in: posted to the control's window, so the
-        /// message loop dispatches it and then sees a dialog it closed (a call through Invoke
-        /// runs under Mono where the loop does not look).
-        /// </summary>
-        static void Click(Control ui, Control control)
-        {
-            Type message = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-            MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), message, typeof(IntPtr), typeof(IntPtr) }, null);
-            IntPtr handle = OnUi(ui, () => control.Handle);
-            IntPtr at = (IntPtr)(((control.Height / 2) << 16) | (control.Width / 2));
-            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0201), (IntPtr)1, at });
-            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0202), IntPtr.Zero, at });
         }
     }
 }

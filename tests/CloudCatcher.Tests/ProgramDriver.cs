@@ -64,8 +64,22 @@ namespace CloudCatcher.Tests
             mounted.Add(folder);
         }
 
+        /// <summary>
+        /// Starts the program. Unless the test wrote them, the user's settings are the first
+        /// run's with the weekly update check on another day than today: the stand-in update
+        /// source offers a newer version, which the program would install and exit for.
+        /// </summary>
         public void Start()
         {
+            string settings = Path.Combine(Root, "AppData", "SCC", "ApplicationConfig.xml");
+            if (!File.Exists(settings))
+            {
+                XmlDocument document = new XmlDocument();
+                document.Load(Path.Combine(Build, "ApplicationConfigBase.xml"));
+                document.SelectSingleNode("//setting[@name='appUpdate.dayOfWeek']/value").InnerText = DateTime.Today.AddDays(1).DayOfWeek.ToString();
+                Directory.CreateDirectory(Path.GetDirectoryName(settings));
+                document.Save(settings);
+            }
             program = new Thread(() => Domain.ExecuteAssembly(Path.Combine(Build, "SelleTor.CloudCatcher.exe")));
             program.IsBackground = true;
             program.Start();
@@ -78,26 +92,34 @@ namespace CloudCatcher.Tests
 
         public void Run(string scenario, params object[] args)
         {
-            ScenarioRunner runner = (ScenarioRunner)Domain.CreateInstanceAndUnwrap(typeof(ScenarioRunner).Assembly.FullName, typeof(ScenarioRunner).FullName);
-            string failure = runner.Run(scenarios.FullName, scenario, args);
+            string failure = Run(scenarios, scenario, args);
             Assert.True(failure == null, failure);
         }
 
+        string Run(Type type, string scenario, params object[] args)
+        {
+            ScenarioRunner runner = (ScenarioRunner)Domain.CreateInstanceAndUnwrap(typeof(ScenarioRunner).Assembly.FullName, typeof(ScenarioRunner).FullName);
+            return runner.Run(type.FullName, scenario, args);
+        }
+
         /// <summary>
-        /// Ends the program (Ui.Quit) and unloads it. A program that does not end fails the test
-        /// and is left to the process's end: unloading it would wait on the message box its start
-        /// shows for the abort.
+        /// Ends the program (Ui.Quit) and unloads it. A program that does not end fails the test;
+        /// its message loop is then ended all the same, as unloading it, or the process's end,
+        /// would abort it into the message box its start shows for the abort, and wait on it.
         /// </summary>
         public void Dispose()
         {
             string failure = null;
             if (program != null && program.IsAlive)
             {
-                ScenarioRunner runner = (ScenarioRunner)Domain.CreateInstanceAndUnwrap(typeof(ScenarioRunner).Assembly.FullName, typeof(ScenarioRunner).FullName);
-                failure = runner.Run(typeof(Ui).FullName, "Quit", new object[0]);
+                failure = Run(typeof(Ui), "Quit");
             }
             bool ended = program == null || program.Join(60000);
-            if (ended)
+            if (!ended)
+            {
+                Run(typeof(Ui), "EndMessageLoop");
+            }
+            if (program == null || program.Join(30000))
             {
                 AppDomain.Unload(Domain);
             }
@@ -148,6 +170,11 @@ namespace CloudCatcher.Tests
         public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
+        /// The UI thread's, as the last call there found it.
+        /// </summary>
+        static SynchronizationContext ui;
+
+        /// <summary>
         /// Ends the program as the tray's Exit does once confirmed. A dialog or message box that a
         /// failed step left open is closed first: its modal loop would keep the program running.
         /// </summary>
@@ -163,6 +190,17 @@ namespace CloudCatcher.Tests
                     return dialogs.Count == 0;
                 }), "the dialogs to close");
                 Post(form, new MethodInvoker(() => typeof(JALREMEXMainForm).GetMethod("ProcessExitConfirmation", Private).Invoke(form, new object[] { true })));
+            }
+        }
+
+        /// <summary>
+        /// Ends the UI thread's message loop, whatever is left on it.
+        /// </summary>
+        public static void EndMessageLoop()
+        {
+            if (ui != null)
+            {
+                ui.Post(delegate { Application.ExitThread(); }, null);
             }
         }
 
@@ -186,6 +224,7 @@ namespace CloudCatcher.Tests
             {
                 if (Interlocked.Exchange(ref taken, 1) == 0)
                 {
+                    ui = SynchronizationContext.Current;
                     try
                     {
                         result = call();
@@ -230,6 +269,21 @@ namespace CloudCatcher.Tests
                     Thread.Sleep(100);
                 }
             }
+        }
+
+        /// <summary>
+        /// A mouse click as the X server hands it in: posted to the control's window, so the
+        /// message loop dispatches it and then sees a dialog it closed (a call through Invoke
+        /// runs under Mono where the loop does not look).
+        /// </summary>
+        public static void MouseClick(Control ui, Control control)
+        {
+            Type message = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new Type[] { typeof(IntPtr), message, typeof(IntPtr), typeof(IntPtr) }, null);
+            IntPtr handle = OnUi(ui, () => control.Handle);
+            IntPtr at = (IntPtr)(((control.Height / 2) << 16) | (control.Width / 2));
+            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0201), (IntPtr)1, at });
+            post.Invoke(null, new object[] { handle, Enum.ToObject(message, 0x0202), IntPtr.Zero, at });
         }
 
         public static void WaitFor(Func<bool> condition, string what)

@@ -202,12 +202,17 @@ namespace CloudCatcher.Tests
             WaitFor(() => HostController.Instance.CurrentDevice.ServiceSettings.Any(service => service.GetSetting("service.enabled").ToString() == "true"), "the Gmail backup to be added");
         }
 
+        /// <summary>
+        /// Opens the settings dialog and waits for its update check, which refuses the dialog's
+        /// close while it runs.
+        /// </summary>
         static CloudBackupSettings OpenSettings(JALREMEXMainForm form)
         {
             TopPane top = Field<TopPane>(form, "ctrlTopPane");
             Click(top, "lblSettings");
             CloudBackupSettings dialog = null;
             WaitFor(() => (dialog = OnUi(form, () => Application.OpenForms.OfType<CloudBackupSettings>().FirstOrDefault(open => open.Visible))) != null, "the settings dialog");
+            WaitFor(() => !Field<Thread>(dialog, "checkForUpdateThread").IsAlive, "the update check");
             return dialog;
         }
 
