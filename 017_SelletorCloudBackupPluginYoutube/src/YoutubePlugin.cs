@@ -778,6 +778,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                     // that each Location can be inspected. The cookies from the sign-in response
                     // are carried into the download request.
                     url = resp.Headers["Location"];
+                    // Closed once read, so the connection goes back to the host's limited pool.
+                    sr.Close();
+                    resp.Close();
                     while (!string.IsNullOrEmpty(url) & !this.isBackupStopped)
                     {
                         // Once the chain lands on the home page, the session is considered signed
@@ -801,6 +804,8 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                             sr = new System.IO.StreamReader(resp.GetResponseStream());
 
                             url = resp.Headers["Location"];
+                            sr.Close();
+                            resp.Close();
                             // Any Location other than the my_videos ytsession page is taken to be
                             // the actual file address, and the download starts from it.
                             if (!url.StartsWith("http://www.youtube.com/my_videos?ytsession") && !url.StartsWith(siteUrl + "my_videos?ytsession"))

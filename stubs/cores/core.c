@@ -7,7 +7,8 @@
  * "password", for gmail "imap" (on or off), and one folder per data type (picasa: per album) with
  * the items. A token names the account (authenticate returns the user; facebook's access token
  * and twitter's token are the user, twitter's token secret is the password).
- * $SCC_CLOUD_LATENCY_MS (optional) is the time the service takes to send one item.
+ * $SCC_CLOUD_LATENCY_MS (optional) is the time the service takes to send one item;
+ * $SCC_CLOUD_PAUSE_MINUTES (optional, default 60) is YouTube's pause between runs (getPauseInterval).
  *
  * Items reach the device through Selletor.CloudBackup.HostServices.PluginChannelServerV2, created
  * in the running Mono process with the embedding API, as the real core does through COM, so
@@ -531,7 +532,11 @@ EXPORT int getServiceCEK(void *h, char *out, char *err) { return put(out, ""); }
 EXPORT int getLegend(void *h, char *out, char *err) { return put(out, svc()->legend); }
 EXPORT int getSupportedDataTypes(void *h, char *out, char *err) { return put(out, svc()->types); }
 EXPORT void getKeywords(char *out) { put(out, ""); }
-EXPORT int getPauseInterval(void *h, char *out, char *err) { return put(out, "60"); }
+EXPORT int getPauseInterval(void *h, char *out, char *err)
+{
+    const char *minutes = getenv("SCC_CLOUD_PAUSE_MINUTES");
+    return put(out, minutes && *minutes ? minutes : "60");
+}
 
 EXPORT int getApplicationID(void *h, char *out, char *err) { return encrypted("stand-in-application-id", out, err); }
 EXPORT int getConsumerKey(void *h, char *out, char *err) { return encrypted("stand-in-consumer-key", out, err); }
@@ -615,9 +620,26 @@ EXPORT int backup(void *h, const char *db, const char *token, const char *tokenS
     return r;
 }
 #elif THIS == SVC_youtube
-/* Lists the account's videos newer than downloadSince as "id|name;" entries and records them in
-   the service folder's Data.xml; the plug-in then downloads each as <id>.mp4 from the site (the
-   stand-in site in stubs/youtube serves the same account folders). */
+/* The account's file "backedUpVideos": the videos the plug-in reported (saveVideoBackupMetadata),
+   one "id restricted" a line; the service leaves them out of the next list. */
+static int backed_up(const char *dir, const char *id)
+{
+    char path[4200], line[512];
+    int found = 0;
+    snprintf(path, sizeof path, "%s/backedUpVideos", dir);
+    FILE *f = fopen(path, "r");
+    while (f && !found && fgets(line, sizeof line, f)) {
+        line[strcspn(line, " \n")] = 0;
+        found = !strcmp(line, id);
+    }
+    if (f)
+        fclose(f);
+    return found;
+}
+
+/* Lists the account's videos newer than downloadSince and not backed up yet as "id|name;" entries
+   and records them in the service folder's Data.xml; the plug-in then downloads each as <id>.mp4
+   from the site (the stand-in site in stubs/youtube serves the same account folders). */
 EXPORT int backup(void *h, const char *db, const char *token, const char *since, char *videoIds,
                   const char *pluginRoot, const char *cek, const char *drive, int locked, const char *culture,
                   char *err)
@@ -646,7 +668,7 @@ EXPORT int backup(void *h, const char *db, const char *token, const char *since,
         snprintf(id, sizeof id, "%s", files[i]->d_name);
         if (strrchr(id, '.'))
             *strrchr(id, '.') = 0;
-        if (ch && !stat(src, &st) && S_ISREG(st.st_mode) && st.st_mtime >= from &&
+        if (ch && !stat(src, &st) && S_ISREG(st.st_mode) && st.st_mtime >= from && !backed_up(dir, id) &&
             used + 2 * strlen(files[i]->d_name) + 3 < 8192) {
             char xml[2048], name[1024];
             used += (size_t)sprintf(videoIds + used, "%s|%s;", id, files[i]->d_name);
@@ -673,5 +695,23 @@ EXPORT int getUniqueFileName(void *h, const char *videoId, unsigned char *name, 
     return 1;
 }
 
-EXPORT int saveVideoBackupMetadata(void *h, const char *videoId, int restricted, char *err) { return 1; }
+/* Records the video in the signed-in account's backedUpVideos, as the service keeps it. */
+EXPORT int saveVideoBackupMetadata(void *h, const char *videoId, int restricted, char *err)
+{
+    char dir[4096], path[4200], user[256] = "";
+    int code;
+    pthread_mutex_lock(&lock);
+    if (live(h))
+        strcpy(user, ((Handle *)h)->user);
+    pthread_mutex_unlock(&lock);
+    if (!account(user, dir, sizeof dir, &code))
+        return fail(err, code, "Unknown account");
+    snprintf(path, sizeof path, "%s/backedUpVideos", dir);
+    FILE *f = fopen(path, "a");
+    if (!f)
+        return fail(err, 500, path);
+    fprintf(f, "%s %d\n", videoId, restricted != 0);
+    fclose(f);
+    return 1;
+}
 #endif

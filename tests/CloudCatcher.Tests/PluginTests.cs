@@ -261,6 +261,32 @@ namespace CloudCatcher.Tests
             Assert.True(File.Exists(Path.Combine(outcome.ServiceFolder, "Data.xml")));
         }
 
+        [Fact]
+        public void TheYouTubeRerunBacksUpTheVideosTheFirstRunLeftWithoutATimeOut()
+        {
+            // A run takes two videos and pauses for the service's limit; the rerun takes the rest.
+            string account = Path.Combine(fixture.Accounts, "youtube", "four"), videos = Path.Combine(account, "Videos");
+            Directory.CreateDirectory(videos);
+            File.WriteAllText(Path.Combine(account, "password"), "secret");
+            for (int i = 1; i <= 4; i++)
+            {
+                File.WriteAllBytes(Path.Combine(videos, "video" + i + ".mp4"), Enumerable.Repeat((byte)i, 1000 * i).ToArray());
+            }
+
+            Outcome first = fixture.Load(YoutubeId).Backup(drive, "four", "secret", false, string.Empty, false);
+            Outcome rerun = fixture.Load(YoutubeId).Backup(drive, "four", "secret", false, string.Empty, false);
+
+            Assert.Equal("Paused", first.Status);
+            Assert.Equal("SERVICE_LIMITATION", first.Detail);
+            Assert.Equal(2, first.Count);
+            Assert.Equal("Done", rerun.Status);
+            Assert.Equal(2, rerun.Count);
+            foreach (string video in Directory.GetFiles(videos))
+            {
+                Assert.Equal(File.ReadAllBytes(video), File.ReadAllBytes(Path.Combine(rerun.ServiceFolder, Path.GetFileName(video))));
+            }
+        }
+
         [Theory]
         [InlineData(GmailId)]
         [InlineData(GdocId)]
