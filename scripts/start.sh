@@ -4,7 +4,8 @@
 #   program runs to plug a second drive in, remove it to pull the drive out;
 # - the cloud accounts: a copy of stubs/accounts in build/Accounts ($SCC_CLOUD_ACCOUNTS);
 # - the Twitter and Facebook sign-in (stubs/signin, port 8790) and the YouTube site (stubs/youtube,
-#   ports 8125-8127), stopped when the program ends.
+#   ports 8125-8127), stopped when the program ends; after an update they stay while the stand-in
+#   installer (given the program's path) and the program it starts again run.
 # Arguments go to the program (e.g. Minimized). Without a display the program runs under Xvfb.
 set -e
 cd "$(dirname "$0")/.."
@@ -17,7 +18,7 @@ python3 stubs/signin/signin.py --port 8790 --consumer stand-in-consumer-key:stan
 SIGNIN=$!
 mono build/YouTubeSite.exe http://localhost:8125/ http://localhost:8126/ http://localhost:8127/ "$SCC_CLOUD_ACCOUNTS" > /dev/null &
 YOUTUBE=$!
-trap 'kill $SIGNIN $YOUTUBE' EXIT
+trap 'while pgrep -f "$(pwd -P)/SelleTor.CloudCatcher.exe" > /dev/null; do sleep 1; done; kill $SIGNIN $YOUTUBE' EXIT
 cd build
 if [ -n "$DISPLAY" ]; then
     mono SelleTor.CloudCatcher.exe "$@"
