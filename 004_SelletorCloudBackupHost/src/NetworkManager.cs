@@ -7,8 +7,9 @@ namespace Selletor.CloudBackup.Host
 {
     /// <summary>
     /// Watches the network throughput while a backup runs (backup politeness): it reports false
-    /// once the throughput of the active interfaces falls below the threshold, and true once it
-    /// is back at or above it.
+    /// (the connection is busy, the backup pauses) once the throughput of the active interfaces,
+    /// loopback included, is at or above the threshold, and true (the backup resumes) once it is
+    /// back below it. The backup's own traffic counts too.
     /// </summary>
     public class NetworkManager
     {
@@ -93,11 +94,12 @@ namespace Selletor.CloudBackup.Host
         }
 
         /// <summary>
-        /// Reports a change of state only: a drop below the threshold, or the recovery after one.
+        /// Reports a change of state only: a rise to or above the threshold, or the drop below it
+        /// after one.
         /// </summary>
         private void OnThroughputMeasured(double kbps)
         {
-            bool up = kbps >= thresholdKbps;
+            bool up = kbps < thresholdKbps;
             NetworkBandwidthChanged handler;
             lock (sync)
             {
@@ -119,10 +121,12 @@ namespace Selletor.CloudBackup.Host
             long bytes = 0;
             foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
             {
-                if (networkInterface.OperationalStatus == OperationalStatus.Up && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                // Mono on Linux reports the loopback's state as Unknown. Each byte on the loopback
+                // is both sent and received there, so it is counted once.
+                if (networkInterface.OperationalStatus == OperationalStatus.Up || networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback)
                 {
                     IPv4InterfaceStatistics statistics = networkInterface.GetIPv4Statistics();
-                    bytes += statistics.BytesReceived + statistics.BytesSent;
+                    bytes += statistics.BytesReceived + (networkInterface.NetworkInterfaceType == NetworkInterfaceType.Loopback ? 0 : statistics.BytesSent);
                 }
             }
             return bytes;

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -261,32 +263,42 @@ namespace CloudCatcher.Tests
         }
 
         [Fact]
-        public void WithPolitenessABandwidthDropPausesTheBackupAndRecoveryResumesIt()
+        public void WithPolitenessLoopbackTrafficAboveTheThresholdPausesTheBackupAndQuietResumesIt()
         {
             string drive = SetUpDevice(string.Empty);
             FakePlugin plugin = FakePlugin.Register();
             HostController.Instance.SaveDeviceServiceSettings(drive, Service(plugin.Id, true));
             ApplicationSettings app = HostController.Instance.AppSettings;
             app.SetSetting("backup.politeness", "true");
-            app.SetSetting("backup.politenessThreshhold_kbps", "100");
+            app.SetSetting("backup.politenessThreshhold_kbps", "1000");
             ServiceFacade facade = new ServiceFacade();
             List<BackupEventArgs> finished = new List<BackupEventArgs>();
             facade.OnBackupFinished += delegate(BackupEventArgs args) { lock (finished) { finished.Add(args); } };
             facade.EnableNetworkManager(true);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
             try
             {
                 facade.BackUp(HostController.Instance.GetDevice(drive).ServiceSettings[0], drive);
                 WaitUntil(() => plugin.Begins.Count == 1);
-                NetworkManager monitor = (NetworkManager)typeof(BackupEngine).GetField("networkMonitor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(BackupEngine.Instance);
-                // The throughputs below stand for the measured ones.
-                monitor.StopNetworkMonitor();
-                MethodInfo measured = typeof(NetworkManager).GetMethod("OnThroughputMeasured", BindingFlags.NonPublic | BindingFlags.Instance);
-
-                measured.Invoke(monitor, new object[] { 20.0 });
-                Assert.True(BackupEngine.Instance.IsBackupPaused());
+                // Another program's traffic on the loopback, until the monitor's next sample.
+                using (TcpClient client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+                using (TcpClient server = listener.AcceptTcpClient())
+                {
+                    byte[] chunk = new byte[1 << 16];
+                    WaitUntil(delegate
+                    {
+                        client.GetStream().Write(chunk, 0, chunk.Length);
+                        for (int read = 0; read < chunk.Length; read += server.GetStream().Read(chunk, read, chunk.Length - read)) { }
+                        return BackupEngine.Instance.IsBackupPaused();
+                    });
+                }
                 Assert.Equal(BackupStatus.Paused, finished[0].BackupStatus);
 
-                measured.Invoke(monitor, new object[] { 500.0 });
+                NetworkManager monitor = (NetworkManager)typeof(BackupEngine).GetField("networkMonitor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(BackupEngine.Instance);
+                // The throughput below stands for a quiet measure.
+                monitor.StopNetworkMonitor();
+                typeof(NetworkManager).GetMethod("OnThroughputMeasured", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(monitor, new object[] { 20.0 });
                 WaitUntil(() => plugin.Begins.Count == 2);
                 Assert.False(BackupEngine.Instance.IsBackupPaused());
                 plugin.Finish(BackupStatus.Finished);
@@ -294,6 +306,7 @@ namespace CloudCatcher.Tests
             }
             finally
             {
+                listener.Stop();
                 facade.EnableNetworkManager(false);
                 app.SetSetting("backup.politeness", "false");
             }
