@@ -335,14 +335,6 @@ namespace CloudCatcher.Tests
             return Find<ServiceControl>(Field<ServicePane>(form, "serPane")).Single(tile => tile.ServiceId == serviceId);
         }
 
-        static JALREMEXMainForm Ready()
-        {
-            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
-            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
-            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
-            return form;
-        }
-
         static bool Click(Control control)
         {
             Assert.True(control.Enabled, control.Name + " is disabled");

@@ -336,14 +336,6 @@ namespace CloudCatcher.Tests
             });
         }
 
-        static JALREMEXMainForm Ready()
-        {
-            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
-            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
-            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
-            return form;
-        }
-
         static IEnumerable<T> OpenForms<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Where(open => open.Visible);

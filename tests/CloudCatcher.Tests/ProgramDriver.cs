@@ -205,6 +205,17 @@ namespace CloudCatcher.Tests
         }
 
         /// <summary>
+        /// The program's main window once it is ready.
+        /// </summary>
+        public static JALREMEXMainForm Ready()
+        {
+            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
+            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
+            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
+            return form;
+        }
+
+        /// <summary>
         /// Runs the call on the control's UI thread (at once on that thread) and hands back its
         /// result, or throws what it threw. A call queued on a window that Mono then makes anew
         /// (as the main form does when it is first activated) is lost, so one not started within

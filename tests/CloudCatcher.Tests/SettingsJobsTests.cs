@@ -273,13 +273,5 @@ namespace CloudCatcher.Tests
             typeof(JALREMEXMainForm).GetMethod("timerScheduler_Elapsed", Private).Invoke(form, new object[] { null, null });
             OnUi(form, () => true);
         }
-
-        static JALREMEXMainForm Ready()
-        {
-            WaitFor(() => Splasher.Instance().MainForm != null && Splasher.Instance().MainForm.IsHandleCreated, "the main window");
-            JALREMEXMainForm form = (JALREMEXMainForm)Splasher.Instance().MainForm;
-            WaitFor(() => OnUi(form, () => form.UIReady), "the main window to be ready");
-            return form;
-        }
     }
 }
