@@ -199,6 +199,13 @@ namespace CloudCatcher.Tests
                 plugin.StopBackup();
             }
             done.WaitOne(30000);
+            // The run ends once its thread has released the native object after the done event,
+            // as it has before the host starts the service again.
+            Thread run = (Thread)plugin.GetType().GetField("backupThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
+            if (run != null)
+            {
+                run.Join(30000);
+            }
             plugin.OnStatusUpdate -= progress;
             plugin.OnBackupDone -= finished;
             return outcome;
@@ -279,7 +286,7 @@ namespace CloudCatcher.Tests
             Assert.Equal("Paused", first.Status);
             Assert.Equal("SERVICE_LIMITATION", first.Detail);
             Assert.Equal(2, first.Count);
-            Assert.Equal("Done", rerun.Status);
+            Assert.True(rerun.Status == "Done", rerun.Status + " " + rerun.Detail);
             Assert.Equal(2, rerun.Count);
             foreach (string video in Directory.GetFiles(videos))
             {
