@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using SelleTor.CloudCatcher;
 using Selletor.CloudBackup.Common.DomainModel;
 using Selletor.CloudBackup.DeviceInterface;
