@@ -111,6 +111,11 @@ namespace Selletor.CloudBackup.Common
 
             foreach (Control childControl in tblpnlGrid.Controls)
             {
+                // The weekday labels were already rescaled above.
+                if (childControl is Label)
+                {
+                    continue;
+                }
                 childControl.Font = new System.Drawing.Font(childControl.Font.Name, childControl.Font.Size * currentScaleFactor, childControl.Font.Style, GraphicsUnit.Point);
             }
         }
@@ -303,13 +308,22 @@ namespace Selletor.CloudBackup.Common
                     else
                     {
                         DrawCalendarForDate(date);
+                        Show();
                     }
                 }
                 else
                 {
                     // This uses the same index formula as DrawCalendarForDate. The shortcut only
                     // works when the cells are already drawn for this month and year, which the
-                    // enclosing checks establish.
+                    // check below establishes.
+                    if (int.Parse(lblMonth.Tag.ToString(), CultureInfo.InvariantCulture) != date.Month
+                        || int.Parse(lblMonth.Text.Substring(lblMonth.Text.Length - 5), CultureInfo.InvariantCulture) != date.Year)
+                    {
+                        m_CurrentSelectedDate = date;
+                        DrawCalendarForDate(date);
+                        Show();
+                        return;
+                    }
                     WeekDay weekDay = (WeekDay)Enum.Parse(typeof(WeekDay), new DateTime(date.Year, date.Month, 1).DayOfWeek.ToString());
 
                     // New 
@@ -342,6 +356,7 @@ namespace Selletor.CloudBackup.Common
                 m_CurrentSelectedDate = date;
                 // A different month or year needs a full redraw, because the cell offsets change.
                 DrawCalendarForDate(date);
+                Show();
             }
         }
         #endregion
