@@ -18,6 +18,7 @@ namespace Selletor.CloudBackup.Common
             try
             {
                 System.Diagnostics.Process.Start(url);
+                retVal = true;
             }
             catch (Exception ex)
             {
@@ -27,6 +28,7 @@ namespace Selletor.CloudBackup.Common
                     {
                         System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("IExplore.exe", url);
                         System.Diagnostics.Process.Start(psi);
+                        retVal = true;
                         psi = null;
                     }
                     catch (Exception) { }
