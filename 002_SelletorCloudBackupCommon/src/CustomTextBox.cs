@@ -212,6 +212,10 @@ namespace Selletor.CloudBackup.Common
             }
             if (IsPassword)
             {
+                if (!string.IsNullOrEmpty(this.WatermarkText) && this.ctrlTextBox.Text.Equals(this.WatermarkText))
+                {
+                    this.ctrlTextBox.Text = "";
+                }
                 if (this.UseSystemPasswordChar)
                 {
                     // When UseSystemPasswordChar is true it takes precedence over PasswordChar.
