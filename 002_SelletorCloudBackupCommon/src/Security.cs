@@ -249,7 +249,13 @@ namespace Selletor.CloudBackup.Common
                     byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
                     // Start decrypting.
-                    decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                    decryptedByteCount = 0;
+                    int bytesRead;
+                    while (decryptedByteCount < plainTextBytes.Length &&
+                           (bytesRead = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+                    {
+                        decryptedByteCount += bytesRead;
+                    }
                     byte[] result = new byte[decryptedByteCount];
 
                     Array.Copy(plainTextBytes, result, decryptedByteCount);
@@ -313,7 +319,13 @@ namespace Selletor.CloudBackup.Common
                     byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
                     // Start decrypting.
-                    decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                    decryptedByteCount = 0;
+                    int bytesRead;
+                    while (decryptedByteCount < plainTextBytes.Length &&
+                           (bytesRead = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+                    {
+                        decryptedByteCount += bytesRead;
+                    }
                     byte[] result = new byte[decryptedByteCount];
 
                     Array.Copy(plainTextBytes, result, decryptedByteCount);
