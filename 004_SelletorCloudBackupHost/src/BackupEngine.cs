@@ -291,10 +291,10 @@ namespace Selletor.CloudBackup.Host
                                 isNetworkUp = true;
                                 networkMonitor.StartNetworkMonitor();
                             }
-                            new Thread(new ParameterizedThreadStart(ProcessNextBackUpRequest)) { Name = "Backup Queue processor" }.Start(backupRequest);
                             backupRequestCounter--;
                             backupRequestInProgress = backupRequest;
                             backupRequest.IsBackupInProgress = true;
+                            new Thread(new ParameterizedThreadStart(ProcessNextBackUpRequest)) { Name = "Backup Queue processor" }.Start(backupRequest);
                         }
                     }
             }
@@ -397,15 +397,11 @@ namespace Selletor.CloudBackup.Host
                         }
                         else
                         {
-                            this.backupRequestQueue.DeQueue();
-                            this.backupRequestCounter--;
                             this.BackupEngine_OnPluginError(new ExceptionEventArgs("Error during load plugin", JALREMEXExceptionCode.BACKUPENGINE_PLUGIN_LOADING_ERROR));
                        }
                     }
                     catch (Exception e)
                     {
-                        this.backupRequestQueue.DeQueue();
-                        this.backupRequestCounter--;
                         Logger.LogMessage("Error in backup engine process next backup " + e.Message + " " + e.StackTrace);
                         BackupEventArgs objBckEventArgs = new BackupEventArgs(BackupStatus.Error, request.ServiceSettings.GetSetting("service.name").ToString());
                         objBckEventArgs.DeviceSettings = request.DeviceSettings;
@@ -416,8 +412,6 @@ namespace Selletor.CloudBackup.Host
                 }
                 else
                 {
-                    this.backupRequestQueue.DeQueue();
-                    this.backupRequestCounter--;
                     Logger.LogMessage("Device - Service Combo is not valid");
                     this.BackupEngine_OnPluginError(new ExceptionEventArgs("Invalid Device/Service Combo", JALREMEXExceptionCode.BACKUP_NO_SERVICE_ASSOCIATION_FOUND));
                 }
@@ -659,7 +653,7 @@ namespace Selletor.CloudBackup.Host
                                 scheduler.Value.StopThread();
                                 implicitSchedulesWaitList.Remove(scheduler.Key);
 
-                                this.backupIsStopedForcefully = true;
+                                backupEventArgs.BackupStoppedForceFully = true;
                                 // backupEventArgs is reused, so each removed schedule raises
                                 // OnBackupFinished carrying its own settings with status Error and
                                 // detail "501".
@@ -701,7 +695,7 @@ namespace Selletor.CloudBackup.Host
                 foreach (KeyValuePair<string, Scheduler> scheduler in implicitSchedulesWaitList)
                 {
                     if (scheduler.Value.ImplicitBackupRequest.DeviceSettings.GetSetting("device.driveletter").ToString().Equals(driveLetter) &&
-                        scheduler.Value.ImplicitBackupRequest.DeviceSettings.GetSetting("service.serviceId").ToString().Equals(serviceId))
+                        scheduler.Value.ImplicitBackupRequest.ServiceSettings.GetSetting("service.serviceId").ToString().Equals(serviceId))
                     {
                         idsTobeRemoved.Add(scheduler.Key);
                         scheduler.Value.StopThread();
