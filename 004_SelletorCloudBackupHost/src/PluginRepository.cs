@@ -252,7 +252,7 @@ namespace Selletor.CloudBackup.Host
         public void UnloadPlugin(Settings pluginSettings)
         {
             // Remove does nothing when no key equals the given value.
-            plugIns.Remove(pluginSettings.GetSetting("service.name").ToString());
+            plugIns.Remove(pluginSettings.GetSetting("service.serviceId").ToString());
 
         }
 
