@@ -84,9 +84,9 @@ namespace Selletor.CloudBackup.Host
         {         
             theTimer.Elapsed += new ElapsedEventHandler(theTimer_Elapsed);
             // Interval must be above zero and at most Int32.MaxValue ms, about 24.8 days. A past
-            // NextRunTime throws ArgumentException. For example, a run 90 minutes ahead gives
+            // or current NextRunTime fires after 1 ms. For example, a run 90 minutes ahead gives
             // 5,400,000 ms.
-            theTimer.Interval = (request.NextRunTime - DateTime.Now).TotalMilliseconds;
+            theTimer.Interval = Math.Max(1.0, (request.NextRunTime - DateTime.Now).TotalMilliseconds);
             Logger.LogMessage(   "Timer started for scheduling service :" + 
                                 (request.ServiceSettings.GetSetting("service.name")).ToString() + 
                                 " for time interval : " + theTimer.Interval.ToString() + 
