@@ -268,15 +268,21 @@ namespace Selletor.CloudBackup.Host.Common
                                 string timePart = mainParts[2].Substring(mainParts[2].IndexOf(" "));
                                 mainParts[2] = mainParts[2].Replace(timePart, "");
                                 string[] timeParts = timePart.Split(':');
-                                // The hour is taken as written and AM/PM is never applied. From
-                                // "2/3/2008 9:00:00 PM" this builds 3 Feb 2008 09:00:00 with month
-                                // 2 and day 3, because the seconds part "00 PM" trimmed fails
-                                // int.Parse and the value is rejected. Only times whose seconds
-                                // part is purely numeric succeed.
+                                // An AM/PM marker after the seconds is removed and applied to the
+                                // hour, so "2/3/2008 9:00:00 PM" builds 3 Feb 2008 21:00:00 with
+                                // month 2 and day 3. Without a marker the hour is taken as written.
+                                int hour = int.Parse(timeParts[0].Trim());
+                                string secondsPart = timeParts[2].Trim();
+                                bool isPm = secondsPart.EndsWith("PM", StringComparison.OrdinalIgnoreCase);
+                                if (isPm || secondsPart.EndsWith("AM", StringComparison.OrdinalIgnoreCase))
+                                    {
+                                    secondsPart = secondsPart.Substring(0, secondsPart.Length - 2).Trim();
+                                    hour = hour % 12 + (isPm ? 12 : 0);
+                                    }
                                 results = new DateTime(int.Parse(mainParts[2]),
                                                        int.Parse(mainParts[0]), int.Parse(mainParts[1]),
-                                                       int.Parse(timeParts[0].Trim()), int.Parse(timeParts[1].Trim()),
-                                                       int.Parse(timeParts[2].Trim()));
+                                                       hour, int.Parse(timeParts[1].Trim()),
+                                                       int.Parse(secondsPart));
                                 }
                             }
                         break;
