@@ -122,7 +122,11 @@ namespace Selletor.CloudBackup.HostServices
                     memoryStream = new MemoryStream(cipherTextBytes);
                     cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
                     var plainTextBytesTemp = new byte[cipherTextBytes.Length];
-                    decryptedByteCount = cryptoStream.Read(plainTextBytesTemp, 0, plainTextBytesTemp.Length);
+                    decryptedByteCount = 0;
+                    int bytesRead;
+                    while (decryptedByteCount < plainTextBytesTemp.Length &&
+                           (bytesRead = cryptoStream.Read(plainTextBytesTemp, decryptedByteCount, plainTextBytesTemp.Length - decryptedByteCount)) > 0)
+                        decryptedByteCount += bytesRead;
                     var plainTextBytes = new byte[decryptedByteCount];
                     Array.Copy(plainTextBytesTemp, plainTextBytes, decryptedByteCount);
                     memoryStream.Close();
