@@ -349,8 +349,9 @@ namespace Selletor.CloudBackup.HostServices
             catch (Exception e)
             {
                 EventLog.WriteEntry("JALREMEX HOST", e.Message + " *** " + e.StackTrace);
+                errorDetails = e.Message;
             }
-            return 1;
+            return 0;
         }
 
         public int WriteFile(int filePointer, byte[] fileData, int length, out string errorDetails, bool updateExtension)
@@ -370,8 +371,9 @@ namespace Selletor.CloudBackup.HostServices
             catch (Exception e)
             {
                 EventLog.WriteEntry("JALREMEX HOST", e.Message + " *** " + e.StackTrace);
+                errorDetails = e.Message;
             }
-            return 1;
+            return 0;
         }
 
         public int WriteFolderDataXML(string filePath, string dataXML, out string errorDetails)
@@ -383,6 +385,11 @@ namespace Selletor.CloudBackup.HostServices
             catch (Exception e)
             {
                 errorDetails = e.Message + " " + e.StackTrace;
+                return 0;
+            }
+            if (!IsInsidePluginRoot(filePath))
+            {
+                errorDetails = "The path is outside the plugin folder.";
                 return 0;
             }
             Result res = HostService.WriteDataFile(filePath, dataXML, dataXML.Length);
@@ -519,6 +526,11 @@ namespace Selletor.CloudBackup.HostServices
             indexFilePath += data.Substring(sIndex + 8);
             indexFilePath = ApplyCultureToPath(indexFilePath);
             indexFilePath += "Data.xml";
+            if (!IsInsidePluginRoot(indexFilePath))
+            {
+                errorDetails = "The path is outside the plugin folder.";
+                return 0;
+            }
 
             data = data.Substring(0, sIndex + 8);
             // Modify the child xml elements.
@@ -806,6 +818,8 @@ namespace Selletor.CloudBackup.HostServices
             catch (Exception ex)
             {
                 EventLog.WriteEntry("JALREMEX HOST", ex.Message + " *** " + ex.StackTrace);
+                errorDetails = ex.Message;
+                return 0;
             }
             errorDetails = "";
             return 1;
@@ -863,6 +877,11 @@ namespace Selletor.CloudBackup.HostServices
         {
             string path = System.Text.Encoding.UTF8.GetString(filePath);
             path = ApplyCultureToPath(path);
+            if (!IsInsidePluginRoot(path))
+            {
+                errorDetails = "The path is outside the plugin folder.";
+                return 0;
+            }
             string name = System.Text.Encoding.UTF8.GetString(XMLElementName);
             string value = System.Text.Encoding.UTF8.GetString(XMLElementValue);
             string id = System.Text.Encoding.UTF8.GetString(entryId);
