@@ -324,7 +324,26 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
             // object.
             if (ptrObject == IntPtr.Zero)
             {
-                Initialize();
+                try
+                {
+                    Initialize();
+                }
+                catch (Exception excInit)
+                {
+                    exMgr.LogException(new JALREMEXException("Error in initializing in ProcessBackup", excInit));
+                    if (backupParams is BackupParameters)
+                    {
+                        srvSettings = ((BackupParameters)backupParams).ServiceSettings;
+                        deviceSettings = ((BackupParameters)backupParams).DeviceSettings;
+                        BackupEventArgs initArgs = new BackupEventArgs(BackupStatus.Completed, srvSettings.GetSetting("service.name").ToString());
+                        srvSettings.SetSetting("service.backupState", BackupStatus.Completed.ToString());
+                        initArgs.ServiceSettings = srvSettings;
+                        initArgs.DeviceSettings = deviceSettings;
+                        initArgs.Detail = "500";
+                        RaiseBackupDoneEvent(initArgs);
+                    }
+                    return;
+                }
             }
             StringBuilder sErrorInfo = new StringBuilder(2048);
 
