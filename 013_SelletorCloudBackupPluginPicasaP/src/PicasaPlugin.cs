@@ -306,10 +306,6 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
         /// </summary>
         private void ProcessBackup(object backupParams)
         {
-            if (ptrObject == IntPtr.Zero)
-            {
-                this.Initialize();
-            }
             StringBuilder sErrorInfo = new StringBuilder(2048);
             // Parameter validation
             if (backupParams is BackupParameters)
@@ -324,10 +320,14 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                 // Start Backup Updater Thread which will periodically poll plugin-core for progress
                 base.StartUpdater(this.UpdaterTimeInterval, deviceSettings);
 
-                base.DeviceDriveLetter = deviceSettings.GetSetting("device.driveletter").ToString();
-
                 try
                 {
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        this.Initialize();
+                    }
+                    base.DeviceDriveLetter = deviceSettings.GetSetting("device.driveletter").ToString();
+
                     string culture = deviceSettings.GetSetting("device.culture").ToString();
 
                     // get the resource manager
@@ -371,9 +371,10 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                             eventArgs.Detail = "501"; // Backup Stopped
                             eventArgs.ServiceSettings = this.srvSettings;
                             eventArgs.DeviceSettings = this.deviceSettings;
-                            // After this stopped event Authtoken stays empty, so the empty-token
-                            // branch below raises a second done event for the same run.
+                            // After this stopped event the run ends here, so the empty-token
+                            // branch below raises no second done event for the same run.
                             base.RaiseBackupDoneEvent(eventArgs);
+                            return;
                         }
                     }
                     catch (Exception authEx)
@@ -488,7 +489,8 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                     base.StopUpdater();
                     // The native object is freed on every outcome, so a later StopBackup sees a
                     // zero handle and raises its own 501 event.
-                    deleteOject(ptrObject, sErrorInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        deleteOject(ptrObject, sErrorInfo);
                     ptrObject = IntPtr.Zero;
                 }
             }
