@@ -302,7 +302,7 @@ namespace SelleTor.CloudBackup.Plugin.YouTubeSettings.Controls
         /// <param name="e">EventArgs</param>
         private void SetupYouTubeBackupCtrl_Click(object sender, EventArgs e)
         {
-            if (ctrlCalendar.Visible == true)
+            if (ctrlCalendar.Visible == true && string.IsNullOrEmpty(this.txtBoxCalendar.Text.Trim()))
             {
                 isBackupDateClicked = false;
                 picBoxBackupOnlyItamNewerThan.Image = Resource.YouTubeSetting_CheckBoxNoCheck;
@@ -488,7 +488,7 @@ namespace SelleTor.CloudBackup.Plugin.YouTubeSettings.Controls
                 Security security = new Security();
                 // A new CEK is generated only when none is stored, so an existing key is never
                 // replaced here.
-                string strCEK = this.srvSettings.GetSetting("service.CEK").ToString();
+                string strCEK = Convert.ToString(this.srvSettings.GetSetting("service.CEK"));
                 if ((strCEK == null) || (strCEK == String.Empty))
                 {
                     strCEK = security.GetNewUserDataSaltValue();
