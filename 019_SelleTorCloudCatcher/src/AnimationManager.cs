@@ -200,10 +200,11 @@ namespace SelleTor.CloudCatcher
                 animationTimer = null;
                 if (aniType == ANIMATION_TYPE.TRAY)
                 {
-                    // Destroys the native handles of the cloned tray icons before the list is
-                    // dropped.
+                    // Disposes the cloned tray icons, except the one the tray still shows, before
+                    // the list is dropped.
                     foreach (Icon currIcon in trayAniIcons)
-                        DestroyIcon(currIcon.Handle);
+                        if (!(controlToAnimate is NotifyIcon) || ((NotifyIcon)controlToAnimate).Icon != currIcon)
+                            currIcon.Dispose();
                     if (trayAniIcons != null)
                     {
                         trayAniIcons.Clear();
