@@ -128,6 +128,12 @@ namespace SelleTor.CloudCatcher.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                refresher.Stop();
+                refresher.Tick -= TimerOnTick;
+                refresher.Dispose();
+            }
             base.Dispose(disposing);
         }
 
