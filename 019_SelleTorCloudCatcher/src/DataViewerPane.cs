@@ -289,7 +289,7 @@ namespace SelleTor.CloudCatcher
                         {
                             // Albums mixed with loose audio or video are reported as one combined
                             // count, labelled as folders.
-                            sb.Append(string.Format(Properties.Resources.DataViewerPane_lblStatus_Common, (mediaItems[MediaTypes.Album] + mediaItems[MediaTypes.Audio] + mediaItems[MediaTypes.Video]), Properties.Resources.DataViewerPane_MediaTypes_Folder));
+                            sb.Append(string.Format(Properties.Resources.DataViewerPane_lblStatus_Common, (mediaItems[MediaTypes.Album] + (mediaItems.ContainsKey(MediaTypes.Audio) ? mediaItems[MediaTypes.Audio] : 0) + (mediaItems.ContainsKey(MediaTypes.Video) ? mediaItems[MediaTypes.Video] : 0)), Properties.Resources.DataViewerPane_MediaTypes_Folder));
                         }
                         else
                         {
@@ -822,6 +822,7 @@ namespace SelleTor.CloudCatcher
                 {
                     shortenDriveStr.Replace(".", String.Empty);
                     shortenDriveStr += "...";
+                    break;
                 }
                 temp.Text = shortenDriveStr;
             }
