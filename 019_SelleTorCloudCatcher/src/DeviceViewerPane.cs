@@ -39,6 +39,7 @@ namespace SelleTor.CloudCatcher
         public void SetDevices(bool isForDevicesetup)
         {
             isForDeviceSetup = isForDevicesetup;
+            isExploreUI = false;
 
             // Cleared before rebuilding so a device from an earlier listing cannot stay current.
             // AddDeviceControl sets it again to the top row.
