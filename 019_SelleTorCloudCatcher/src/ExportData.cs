@@ -584,6 +584,11 @@ namespace SelleTor.CloudCatcher
                 // StopExport ends up here; the abort is logged and no event is raised.
                 Logger.LogMessage("EXPORT EXCEPTION - " + ex.Message + " STACK TRACE " + ex.StackTrace);
             }
+            catch (Exception ex)
+            {
+                Logger.LogMessage("EXPORT EXCEPTION - " + ex.Message + " STACK TRACE " + ex.StackTrace);
+                OnFileDecrypted(totalNoOfFilesDecrypted, totalFileSize, false, "500");
+            }
         }
         #endregion
 
@@ -654,8 +659,8 @@ namespace SelleTor.CloudCatcher
                 // missing parents, so the full tree still results.
                 foreach (DirectoryInfo df in dirSrc.GetDirectories())
                 {
-                    // A name that fails to decode throws here, and the catch below ends this
-                    // folder, so its remaining subfolders and files are not exported.
+                    // A name that fails to decode throws here, and the catch below passes it up,
+                    // so the export ends without reporting completion.
                     string dirName = GetOriginalFileName(df.Name, false);
                     string dirPath = destPath + Path.DirectorySeparatorChar + dirName;
                     // A subfolder whose decoded name points outside destPath is skipped together
@@ -682,9 +687,11 @@ namespace SelleTor.CloudCatcher
             }
             catch (IOException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
