@@ -81,10 +81,10 @@ namespace SelleTor.CloudCatcher
                     // as a number. For example, "21st" becomes "21". Convert.ToInt16 below throws
                     // FormatException if what is left is not numeric, and nothing in this method
                     // catches it.
-                    backupScheduleDay = backupScheduleDay.Substring(0, backupScheduleDay.Length - 2);
-                    if (lastBackupdate.Month <= DateTime.Now.Month)
+                    string scheduleDayNumber = backupScheduleDay.Substring(0, backupScheduleDay.Length - 2);
+                    if (lastBackupdate.Date < DateTime.Today)
                     {
-                        if (Convert.ToInt16(backupScheduleDay) == DateTime.Now.Day)
+                        if (Convert.ToInt16(scheduleDayNumber) == DateTime.Now.Day)
                         {
                             StartDeviceScheduledBackup(deviceSettings);
                         }
