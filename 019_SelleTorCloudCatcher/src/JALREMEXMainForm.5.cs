@@ -376,7 +376,7 @@ namespace SelleTor.CloudCatcher
         private void InitializeTopPaneCtrl()
         {
             DateTime lastBackupDate = DateTime.MinValue;
-            string driveLetter = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
+            string driveLetter = HostController.Instance.CurrentDevice != null ? HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString() : null;
 
 
             try
