@@ -429,7 +429,7 @@ namespace SelleTor.CloudCatcher
 
                 // A locked device whose data is on screen switches the viewer to its busy locked
                 // state.
-                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().Equals("locked") && ctrldataViewerPane.Visible)
+                if (HostController.Instance.CurrentDevice != null && ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().Equals("locked") && ctrldataViewerPane.Visible)
                 {
                     ctrldataViewerPane.SetDataViewerForLockedMode(true); ;
                 }
