@@ -43,7 +43,7 @@ namespace SelleTor.CloudCatcher
                         string status = string.Empty;
                         // An empty status is treated as InProgress, so a device with no recorded
                         // status is still sent a stop.
-                        if (!string.IsNullOrEmpty(theDevice.GetSetting("device.backupStatus").ToString()))
+                        if (!string.IsNullOrEmpty(Convert.ToString(theDevice.GetSetting("device.backupStatus"))))
                         {
                             status =
                                 theDevice.GetSetting("device.backupStatus").ToString();
@@ -143,7 +143,7 @@ namespace SelleTor.CloudCatcher
                       
                         DeviceSettings attachedDevice = HostController.Instance.GetDevice(driveLetter);
                         string status = string.Empty;
-                        if (!string.IsNullOrEmpty(attachedDevice.GetSetting("device.backupStatus").ToString()))
+                        if (!string.IsNullOrEmpty(Convert.ToString(attachedDevice.GetSetting("device.backupStatus"))))
                         {
                             status =
                                 attachedDevice.GetSetting("device.backupStatus").ToString();
