@@ -608,6 +608,11 @@ namespace SelleTor.CloudCatcher
                     if (frmDeviceFullNotification != null)
                     {
                         frmDeviceFullNotification.Close();
+                        Move -= frmDeviceFullNotification.ParentMoved;
+                        FormClosing -= frmDeviceFullNotification.ParentFormClosing;
+                        Resize -= frmDeviceFullNotification.ParentFormResize;
+                        VisibleChanged -= frmDeviceFullNotification.VisibleChanged;
+                        frmDeviceFullNotification = null;
                     }
                     deviceViewerPane.BringToFront();
                     // This value doubles as the marker ShowFormInNormalState checks to restore the
