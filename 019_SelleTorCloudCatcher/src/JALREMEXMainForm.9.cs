@@ -152,18 +152,18 @@ namespace SelleTor.CloudCatcher
                     // month.
                     if (DateTime.Now.Day > Convert.ToInt16(weekDay))
                     {
-                        nextRun = new DateTime(year, month, Convert.ToInt16(weekDay));
+                        nextRun = new DateTime(year, month, Math.Min(Convert.ToInt16(weekDay), DateTime.DaysInMonth(year, month)));
                     }
                     else if ((DateTime.Now.Day == Convert.ToInt16(weekDay)) && (DateTime.Now.TimeOfDay > Convert.ToDateTime(time).TimeOfDay))
                     {
-                        nextRun = new DateTime(year, month, Convert.ToInt16(weekDay));
+                        nextRun = new DateTime(year, month, Math.Min(Convert.ToInt16(weekDay), DateTime.DaysInMonth(year, month)));
 
                     }
                     else
                     {
                         // The day has not come yet, or it is today and the time has not passed, so
                         // the run is in the current month and year.
-                        nextRun = new DateTime(DateTime.Now.Year, DateTime.Now.Month, Convert.ToInt16(weekDay));
+                        nextRun = new DateTime(DateTime.Now.Year, DateTime.Now.Month, Math.Min(Convert.ToInt16(weekDay), DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month)));
                     }
 
                 }
@@ -626,9 +626,11 @@ namespace SelleTor.CloudCatcher
                         break;
                     }
                 // This message is handled exactly like a double-click on the tray icon. The
-                // handler does not read its null arguments.
+                // handler does not read its null arguments. Mono sends this number when the mouse
+                // enters the window, and no other copy of the program can send it there.
                 case 0x0401: // WM_USER + 1
-                    notiIconTray_MouseDoubleClick(null, null);
+                    if (Type.GetType("Mono.Runtime") == null)
+                        notiIconTray_MouseDoubleClick(null, null);
                     break;
                 case USBDeviceEventHelper.WM_DEVICECHANGE:                    
                     switch (m.WParam.ToInt32())
@@ -758,6 +760,7 @@ namespace SelleTor.CloudCatcher
                     //if no valid device found dont allow
                     if (notiIconTray.ContextMenuStrip.Tag.ToString().ToLower().Equals("disabled"))
                     {
+                        registerTrayIconClick = true;
                         return;
                     }
                     // While the lock-mode password form is up and only one drive is attached, the
@@ -765,6 +768,7 @@ namespace SelleTor.CloudCatcher
                     // landing UI rebuilt.
                     if (LockModePasswordfrm != null && HostController.Instance.GetDriveLettersCollection().Count == 1)
                     {
+                        registerTrayIconClick = true;
                         return;
                     }
 
