@@ -305,7 +305,7 @@ namespace SelleTor.CloudCatcher
             this.MinimizeBox = false;
             this.Name = "LockModePasswordForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultBounds;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultLocation;
             this.Text = "LockModePasswordForm";
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.LockModePasswordForm_Paint);
             this.Shown += new System.EventHandler(this.LockModePasswordForm_Shown);
