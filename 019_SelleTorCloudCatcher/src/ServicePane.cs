@@ -691,8 +691,8 @@ namespace SelleTor.CloudCatcher
                 // form is hidden.
                 serNotificationBubble.Visible = this.ParentForm.Visible;
 
-                // The counter wraps back to 1 after it reaches lstService.Count.
-                if (iControlCount == lstService.Count)
+                // The counter wraps back to 1 after it reaches pnlUnConfigured.Controls.Count.
+                if (iControlCount >= pnlUnConfigured.Controls.Count)
                 {
                     iControlCount = 1;
                 }
