@@ -517,18 +517,18 @@ namespace SelleTor.CloudCatcher
 
                     if (DateTime.Now.Day > Convert.ToInt16(weekday))
                     {
-                        backUptime = new DateTime(year, month, Convert.ToInt16(weekday));
+                        backUptime = new DateTime(year, month, Math.Min(Convert.ToInt16(weekday), DateTime.DaysInMonth(year, month)));
                     }
                     else if (DateTime.Now.Day == Convert.ToInt16(weekday) && DateTime.Now.TimeOfDay > Convert.ToDateTime(timeOfDay).TimeOfDay)
                     {
 
-                        backUptime = new DateTime(year, month, Convert.ToInt16(weekday));
+                        backUptime = new DateTime(year, month, Math.Min(Convert.ToInt16(weekday), DateTime.DaysInMonth(year, month)));
                     }
 
                     else
                     {
 
-                        backUptime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, Convert.ToInt16(weekday));
+                        backUptime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, Math.Min(Convert.ToInt16(weekday), DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month)));
                     }
 
 
