@@ -501,6 +501,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                             bea1.ServiceSettings = srvSettings;
                             bea1.DeviceSettings = deviceSettings;
                             RaiseBackupDoneEvent(bea1);
+                            return;
                         }
                         
                     }

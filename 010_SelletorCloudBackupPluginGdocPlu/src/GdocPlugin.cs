@@ -415,6 +415,7 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                                 bkpArgsStopped.ServiceSettings = srvSettings;
                                 bkpArgsStopped.DeviceSettings = deviceSettings;
                                 RaiseBackupDoneEvent(bkpArgsStopped);
+                                return;
                             }
 
                         }

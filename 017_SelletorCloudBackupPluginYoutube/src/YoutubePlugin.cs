@@ -371,6 +371,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                             arg.DeviceSettings = deviceSettings;
 
                             RaiseBackupDoneEvent(arg);
+                            return;
                         }
                     }
                     catch (Exception ex)
