@@ -422,8 +422,6 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
         {
             // This runs on the backup thread. An Authenticate call on another thread deletes the
             // same handle field, so the two should not overlap.
-            if (ptrObject == IntPtr.Zero)
-                Initialize();
 
             StringBuilder sErrorInfo = new StringBuilder(2048);
 
@@ -448,10 +446,12 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
 
 
                 
-                base.DeviceDriveLetter = ((Object)deviceSettings.GetSetting("device.driveletter")).ToString();
 
                 try
                 {                   
+                    if (ptrObject == IntPtr.Zero)
+                        Initialize();
+                    base.DeviceDriveLetter = ((Object)deviceSettings.GetSetting("device.driveletter")).ToString();
                     string deviceUserProfileCulture = ((Object)deviceSettings.GetSetting("device.culture")).ToString();
                     // The folder name is read from the host application's resources in the
                     // device's culture, so the backup folder name follows the user's language.
@@ -613,7 +613,8 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                     base.StopUpdater();
                     // Clearing the handle after deletion tells StopBackup that no native backup is
                     // running.
-                    deleteOject(ptrObject, sErrorInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        deleteOject(ptrObject, sErrorInfo);
                     ptrObject = IntPtr.Zero;
                 }
             }

@@ -170,11 +170,6 @@ namespace Selletor.Cloudbackup.Plugin.FacebookPlugin
 
         private void ProcessBackup(object backupParams)
         {
-            //1. Create an Object
-            if (this.ptrObject == IntPtr.Zero)
-            {
-                Initialize();
-            }
             StringBuilder sErrorInfo = new StringBuilder(2048);
             if (backupParams is BackupParameters)
             {
@@ -186,12 +181,17 @@ namespace Selletor.Cloudbackup.Plugin.FacebookPlugin
                 // trailing ";" after each item, for example ["Photos","Videos"] becomes
                 // "Photos;Videos;".
                 List<string> userSelectedDataTypeTemp = (List<string>)this.srvSettings.GetSetting("service.userSelectedDataType");
-                this.DeviceDriveLetter = this.deviceSettings.GetSetting("device.driveletter").ToString();
                 // The progress updater starts before the try so that the finally block always
                 // stops it, on success, error or early exit.
                 this.StartUpdater(UpdaterTimeInterval, this.deviceSettings);
                 try
                 {
+                    //1. Create an Object
+                    if (this.ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    this.DeviceDriveLetter = this.deviceSettings.GetSetting("device.driveletter").ToString();
                     string culture = this.deviceSettings.GetSetting("device.culture").ToString();
                     ResourceManager rm = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
                     string cloudBkpFolder = rm.GetString("CloudBackup_FolderName", new CultureInfo(culture));
@@ -312,7 +312,8 @@ namespace Selletor.Cloudbackup.Plugin.FacebookPlugin
                     // The native object is deleted after every backup, whatever the outcome, and
                     // ptrObject is reset to zero so the next ProcessBackup re-creates it through
                     // Initialize and StopBackup can tell that no backup is running.
-                    deleteOject(ptrObject, sErrorInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        deleteOject(ptrObject, sErrorInfo);
                     ptrObject = IntPtr.Zero;
                 }
             }

@@ -174,24 +174,23 @@ namespace Selletor.CloudBackup.Plugin.Twitter
         /// </summary>
         private void ProcessBackup(object backupParams)
         {
-            //we need to call Initialize if that is not called yet
-            if (ptrObject == IntPtr.Zero)
-            {
-                Initialize();
-            }
             StringBuilder sErrorInfo = new StringBuilder(2048);
             if (backupParams is BackupParameters)
             {
                 string backupMetaDataConnectionString = ((BackupParameters)backupParams).BackupMetaDataConnectionString;
                 this.srvSettings = ((BackupParameters)backupParams).ServiceSettings;
                 this.deviceSettings = ((BackupParameters)backupParams).DeviceSettings;
-                // The progress updater starts before the try block, but the finally block always
-                // stops it. If reading the drive letter throws, the exception leaves this thread
-                // with the updater still running.
+                // The progress updater starts before the try block, and the finally block always
+                // stops it.
                 StartUpdater(UpdaterTimeInterval, this.deviceSettings);
-                DeviceDriveLetter = this.deviceSettings.GetSetting("device.driveletter").ToString();
                 try
                 {
+                    //we need to call Initialize if that is not called yet
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    DeviceDriveLetter = this.deviceSettings.GetSetting("device.driveletter").ToString();
                     //Get device culture
                     string deviceCulture = this.deviceSettings.GetSetting("device.culture").ToString();
                     ResourceManager resManager = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
@@ -298,7 +297,8 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                     // and the native object is released exactly once per run.
                     StopUpdater();
                     //DeleteObject to clean up twittercore.dll object
-                    TwitterPlugin.deleteOject(ptrObject, sErrorInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        TwitterPlugin.deleteOject(ptrObject, sErrorInfo);
                     // Zeroing the pointer makes StopBackup take its no-object branch and makes the
                     // next ProcessBackup call Initialize again.
                     ptrObject = IntPtr.Zero;

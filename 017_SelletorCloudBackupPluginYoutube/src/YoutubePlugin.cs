@@ -308,10 +308,6 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         // Process the backup
         private void ProcessBackup(object backupParams)
         {
-            if (ptrObject == IntPtr.Zero)
-            {
-                Initialize();
-            }
             StringBuilder sErrInfo = new StringBuilder(2048);
 
 
@@ -336,6 +332,10 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
 
                 try
                 {
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
                     culture = deviceSettings.GetSetting("device.culture").ToString();
 
                     System.Resources.ResourceManager rm = new System.Resources.ResourceManager("SelleTor.CloudCatcher.Properties.Resources", System.Reflection.Assembly.GetEntryAssembly());
@@ -504,7 +504,8 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                     // The updater is stopped and the native object released on every exit from the
                     // run, including the early returns in the catch blocks.
                     StopUpdater();
-                    deleteOject(ptrObject, sErrInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        deleteOject(ptrObject, sErrInfo);
                     ptrObject = IntPtr.Zero;
                 }
 
