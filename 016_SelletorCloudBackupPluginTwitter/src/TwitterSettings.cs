@@ -588,7 +588,7 @@ namespace Selletor.CloudBackup.Plugin.TwitterSettings
             {
                 Security cryptoInterface = new Security();
                 string CEK;
-                CEK = srvSettings.GetSetting("service.CEK").ToString();
+                CEK = Convert.ToString(srvSettings.GetSetting("service.CEK"));
                 if (CEK == null || CEK == string.Empty)
                 {
                     CEK = cryptoInterface.GetNewUserDataSaltValue();

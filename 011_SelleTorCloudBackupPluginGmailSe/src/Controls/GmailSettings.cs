@@ -480,7 +480,7 @@ namespace SelleTor.CloudBackup.Plugin.GmailSettings.Controls
             if (deviceInLockMode)
             {
                 Security security = new Security();
-                String strCEK = srvSettings.GetSetting("service.CEK").ToString();
+                String strCEK = Convert.ToString(srvSettings.GetSetting("service.CEK"));
                 // In lock mode a CEK is generated once and kept; an existing value is never
                 // replaced here.
                 if (strCEK == null || strCEK == String.Empty)

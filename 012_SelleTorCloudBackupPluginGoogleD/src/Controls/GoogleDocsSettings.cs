@@ -513,7 +513,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
             if (deviceLocked)
             {
                 Security security = new Security();
-                string strEncryptionKey = srvSettings.GetSetting("service.CEK").ToString();
+                string strEncryptionKey = Convert.ToString(srvSettings.GetSetting("service.CEK"));
                 if (strEncryptionKey == null || strEncryptionKey == String.Empty)
                 {
                     strEncryptionKey = security.GetNewUserDataSaltValue();

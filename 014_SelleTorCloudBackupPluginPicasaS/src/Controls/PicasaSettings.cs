@@ -458,7 +458,7 @@ namespace SelleTor.CloudBackup.Plugin.PicasaSettings.Controls
             if (deviceInLockMode)
             {
                 Security objSecurity = new Security();
-                string strCEK = srvSettings.GetSetting("service.CEK").ToString();
+                string strCEK = Convert.ToString(srvSettings.GetSetting("service.CEK"));
                 if (strCEK == null || strCEK == string.Empty)
                 {
                     strCEK = objSecurity.GetNewUserDataSaltValue();
