@@ -119,6 +119,14 @@ namespace CloudCatcher.Tests
         }
 
         [Fact]
+        public void AWriteToAFileThatIsNotOpenIsReportedAsFailed()
+        {
+            string error;
+            Assert.Equal(0, Channel(false).WriteFile(9, Utf8("lost"), out error, false));
+            Assert.NotEmpty(error);
+        }
+
+        [Fact]
         public void OpeningAnEncryptedFileContinuesItsContent()
         {
             PluginChannelServerV2 channel = Channel(true);
