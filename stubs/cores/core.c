@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native service cores selletor.cloudbackup.plugin.<x>core.dll that the plug-ins
- * 001 (gmail), 008 (facebook), 010 (gdocs), 013 (picasa), 015 (twitter) and 017 (youtube) call.
+ * Selletor.CloudBackup.Plugin.<Gmail|Facebook|Gdoc|Picasa|Twitter|Youtube>Plugin call.
  * One source, built once per core with -DSERVICE=<x> (see Core.targets).
  *
  * The cloud service behind a core is an account folder: $SCC_CLOUD_ACCOUNTS/<x>/<user>/ holding

@@ -2,7 +2,7 @@
  * Stand-in for the Windows API functions that the program calls through DllImport: kernel32
  * SetProcessShutdownParameters, user32 SendMessage, EnumThreadWindows, SetForegroundWindow,
  * ShowWindowAsync, IsIconic, DestroyIcon, gdi32 CreateRoundRectRgn and wininet
- * InternetSetOption. Built by 019's csproj into build/libcloudcatcher_winapi.so and mapped with
+ * InternetSetOption. Built by SelleTor.CloudCatcher.csproj into build/libcloudcatcher_winapi.so and mapped with
  * <dllmap> in SelleTor.CloudCatcher.exe.config (wininet also in the Facebook settings page's
  * config).
  *

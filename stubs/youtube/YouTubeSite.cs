@@ -1,4 +1,4 @@
-// Stand-in for the YouTube web site from which the YouTube plug-in (017, YoutubePlugin.cs
+// Stand-in for the YouTube web site from which the YouTube plug-in (YoutubePlugin.cs
 // ProcessVideo, GetVideoUrl, DownloadVideo) downloads the user's videos. Like the real site it
 // answers on three hosts (here three ports): the sign-in host sets the session cookie and
 // redirects to the site root, the site's download_my_video redirects to the video's file on the
