@@ -8,6 +8,6 @@ namespace SelleTor.CloudBackup.Plugin.GmailSettings
         /// <summary>
         /// The plug-in was found (GetPlugin returns 1).
         /// </summary>
-        internal const int ERROR_SUCCESS = 1;
+        internal const int PLUGIN_FOUND = 1;
     }
 }

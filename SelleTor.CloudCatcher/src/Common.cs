@@ -112,8 +112,8 @@ namespace SelleTor.CloudCatcher
             StringBuilder CloudUxStringBuilder = new StringBuilder();
             // The invariant month abbreviation is only a resource key, e.g. "Mar_Text", so the
             // lookup works under any UI culture.
-            string imonth = lastSuccessfulBackupDate.ToString("MMM", CultureInfo.InvariantCulture);
-            string sLastBackupMonth = Properties.Resources.ResourceManager.GetString(imonth+"_Text");
+            string monthAbbreviation = lastSuccessfulBackupDate.ToString("MMM", CultureInfo.InvariantCulture);
+            string sLastBackupMonth = Properties.Resources.ResourceManager.GetString(monthAbbreviation+"_Text");
             CloudUxStringBuilder.Append(sLastBackupMonth);
             CloudUxStringBuilder.Append(" ");
             // Going through a number drops the leading zero, so "05" is shown as 5.

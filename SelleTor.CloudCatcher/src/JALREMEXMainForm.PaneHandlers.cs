@@ -370,7 +370,7 @@ namespace SelleTor.CloudCatcher
             try
             {
                 Control settingClickedcontrol = (Control)sender;
-                List<ServiceSettings> serviceCount = null;
+                List<ServiceSettings> deviceServices = null;
                 switch (settingClickedcontrol.Tag.ToString())
                 {
                     case "Done":
@@ -412,7 +412,7 @@ namespace SelleTor.CloudCatcher
                                 return;
                             }
 
-                            serviceCount = HostController.Instance.CurrentDevice.ServiceSettings;
+                            deviceServices = HostController.Instance.CurrentDevice.ServiceSettings;
                             this.serPane.SetConfiguredServicesList(serviceId, this.isInitialized);
                             this.EnableStartBackup(true);
                             // An empty stored status falls back to NoServicesConfigured, because
@@ -506,10 +506,10 @@ namespace SelleTor.CloudCatcher
                     case "Cancel":
                         this.pnlServiceSettings.Visible = false;
                         this.pnlServiceSettings.Controls.Clear();
-                        serviceCount = HostController.Instance.CurrentDevice.ServiceSettings;
+                        deviceServices = HostController.Instance.CurrentDevice.ServiceSettings;
                         // A null or empty service list shows the setup information, the same as
                         // after removing the last service.
-                        if (serviceCount == null || serviceCount.Count == 0)
+                        if (deviceServices == null || deviceServices.Count == 0)
                         {
                             this.serPane.SetConfiguredServicesList(String.Empty, this.isInitialized);
                             this.ShowServiceSetupInformation();

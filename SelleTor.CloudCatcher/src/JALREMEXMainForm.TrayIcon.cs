@@ -423,8 +423,8 @@ namespace SelleTor.CloudCatcher
                 // Any exception is logged and swallowed. status keeps whatever it held, so the
                 // tooltip may show only the application name.
                 Logger.LogMessage(ex.StackTrace);
-                JALREMEXException SCBausenerios = new JALREMEXException("Exception inside compute device status method.", ex);
-                exMgr.LogException(SCBausenerios);
+                JALREMEXException jalremexEx = new JALREMEXException("Exception inside compute device status method.", ex);
+                exMgr.LogException(jalremexEx);
             }
 
         }

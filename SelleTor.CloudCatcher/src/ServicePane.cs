@@ -224,7 +224,7 @@ namespace SelleTor.CloudCatcher
         /// <param name="lstServices">The lst services.</param>
         private void LoadServiceControls(List<string> lstServices, bool isInitialized)
         {
-            int iCnfgduIcon = 0;
+            int iConfiguredTop = 0;
             string strServiceName = string.Empty;
             // The rotation restarts at the first unconfigured control each time the list is
             // rebuilt.
@@ -261,10 +261,10 @@ namespace SelleTor.CloudCatcher
                         servCtrl.SetState(false);
                         pnlUnConfigured.Controls.Add(servCtrl);
                         servCtrl.Visible = true;
-                        servCtrl.Top = iCnfgduIcon;
+                        servCtrl.Top = iConfiguredTop;
                         // Controls are stacked with a 3-pixel gap. For controls 40 pixels high,
                         // the tops are 0, 43, 86.
-                        iCnfgduIcon = iCnfgduIcon + servCtrl.Height + 3;
+                        iConfiguredTop = iConfiguredTop + servCtrl.Height + 3;
                     }
                     catch (Exception ex)
                     {
@@ -303,8 +303,8 @@ namespace SelleTor.CloudCatcher
 
         private void LoadServiceControls(string serviceIdToSelect, bool isInitialized)
         {
-            int iCnfgduIcon = 0;
-            int iUnCnfgduIcon = 0;
+            int iConfiguredTop = 0;
+            int iUnConfiguredTop = 0;
             string strServiceName = string.Empty;
             pnlDivider.Visible = false;
             // The unconfigured panel and the divider stay hidden until at least one unconfigured
@@ -348,7 +348,7 @@ namespace SelleTor.CloudCatcher
                             servCtrl.MouseLeave += new MouseLeaveEventHandler(servControl_MouseLeave);
 
                             pnlConfigured.Controls.Add(servCtrl);
-                            servCtrl.Top = iCnfgduIcon;
+                            servCtrl.Top = iConfiguredTop;
 
 
                             // A disabled service shows STOPPED whatever its backupState holds.
@@ -451,7 +451,7 @@ namespace SelleTor.CloudCatcher
                             }
 
                             servCtrl.Visible = true;
-                            iCnfgduIcon = iCnfgduIcon + servCtrl.Height + 3;
+                            iConfiguredTop = iConfiguredTop + servCtrl.Height + 3;
 
                             // Only a configured service can become the selection. Unconfigured ids
                             // are never matched.
@@ -481,8 +481,8 @@ namespace SelleTor.CloudCatcher
 
                             servCtrl.SetState(false);
                             servCtrl.Visible = true;
-                            servCtrl.Top = iUnCnfgduIcon;
-                            iUnCnfgduIcon = iUnCnfgduIcon + servCtrl.Height + 3;
+                            servCtrl.Top = iUnConfiguredTop;
+                            iUnConfiguredTop = iUnConfiguredTop + servCtrl.Height + 3;
                         }
                     }
                     catch (Exception ex)
@@ -496,10 +496,10 @@ namespace SelleTor.CloudCatcher
                 if (pnlUnConfigured.Controls.Count > 0)
                 {
                     // The divider goes directly under the last configured control. For example,
-                    // with two controls 40 pixels high, iCnfgduIcon is 86. pnlConfigured.Top is 0
+                    // with two controls 40 pixels high, iConfiguredTop is 86. pnlConfigured.Top is 0
                     // + 22 + 3 = 25, so the divider sits at 111, and because the divider is 5
                     // high, pnlUnConfigured starts at 117.
-                    pnlDivider.Top = iCnfgduIcon + pnlConfigured.Top;
+                    pnlDivider.Top = iConfiguredTop + pnlConfigured.Top;
                     pnlUnConfigured.Top = pnlDivider.Top + pnlDivider.Height + 1;
                     pnlDivider.Visible = true;
                     pnlUnConfigured.Visible = true;

@@ -318,8 +318,8 @@ namespace SelleTor.CloudCatcher
                     this.lblDeviceNameAndPath.Visible = true;
                     this.lblDeviceNameAndPath.Location = new System.Drawing.Point(this.iconDeviceImage.Location.X + this.iconDeviceImage.Width + 5, this.iconDeviceImage.Location.Y + 5);
                     this.lblDetails.Visible = true;
-                    var height = GetTextLength(backupStatusData.Value["ERROR"], lblDetails); //hardcoded width 
-                    if (height > 280)
+                    var textWidth = GetTextLength(backupStatusData.Value["ERROR"], lblDetails); //hardcoded width 
+                    if (textWidth > 280)
                     {
                         string errorMessage = backupStatusData.Value["ERROR"];
                         while (GetTextLength(errorMessage, lblDetails) > 277) //hard code length 

@@ -24,10 +24,10 @@ namespace SelleTor.CloudCatcher
             string drives = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
             int cnt = 0;
 
-            int pom = mask / 2;
-            while (pom != 0)
+            int remainingMask = mask / 2;
+            while (remainingMask != 0)
             {  // while there is any bit set  
-                pom = pom / 2;
+                remainingMask = remainingMask / 2;
                 cnt++;
             }
 

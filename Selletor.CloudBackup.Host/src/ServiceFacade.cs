@@ -167,10 +167,10 @@ namespace Selletor.CloudBackup.Host
 
                     foreach (string seq in sequence)
                     {
-                        ServiceSettings sty = settings.Find(delegate(ServiceSettings setting) { return ((Settings)setting).GetSetting("service.serviceId").ToString() == seq; });
-                        if (null != sty)
+                        ServiceSettings matchingSettings = settings.Find(delegate(ServiceSettings setting) { return ((Settings)setting).GetSetting("service.serviceId").ToString() == seq; });
+                        if (null != matchingSettings)
                         {
-                            sortedSettings.Add(sty);
+                            sortedSettings.Add(matchingSettings);
                         }
                     }
                 }

@@ -497,7 +497,7 @@ namespace SelleTor.CloudBackup.Plugin.GmailSettings.Controls
             
             IPlugin mailPlugin = null;
             int ret = PluginRepository.Instance.GetPlugin(srvSettings.GetSetting("service.serviceId").ToString(), out mailPlugin);
-            if (ret == Errors.ERROR_SUCCESS)
+            if (ret == Errors.PLUGIN_FOUND)
             {
                
                 // Unconfigured services take the plugin's default settings in place of the ones
