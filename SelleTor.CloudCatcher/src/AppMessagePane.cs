@@ -158,7 +158,7 @@ namespace SelleTor.CloudCatcher
 
             lblNoServiceDataMesg.Text = string.Format(SelleTor.CloudCatcher.Properties.Resources.AppMessage_NoDataAvilableMsg, serviceName);
 
-            //Issue # 1878. To localize source folder like My Music
+            //To localize source folder like My Music
             CultureInfo culture = new CultureInfo(Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice.GetSetting("device.culture").ToString());
             // The key is the service name without spaces plus "_FolderName", looked up in the
             // device's culture. For example, "My Music" gives "MyMusic_FolderName". A missing key
@@ -182,7 +182,6 @@ namespace SelleTor.CloudCatcher
             //Note: 19 is the distance of picturebox from lnkServiceSetup
             pictBoxServiceSettings.Location = new Point(lnkServiceSetup.Location.X - 19, pictBoxServiceSettings.Location.Y);
 
-            //Issue #1536
             if (counterCtrlsInitialized == 1)
             {
                 // This font was already scaled in the constructor, so the factor applies twice. At
