@@ -72,7 +72,7 @@ namespace SelleTor.CloudCatcher
                         // In locked mode the path is mapped through deviceMgr before any
                         // File.Exists check, so every later existence test runs on the mapped path
                         // and not on the plain index.htm path.
-                        if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().Equals("locked"))
+                        if (HostController.Instance.CurrentDevice.GetSetting("device.mode").ToString().Equals("locked"))
                         {
                             fileName = deviceMgr.GetobfuscatedFilePath(fileName);
                         }
@@ -96,13 +96,13 @@ namespace SelleTor.CloudCatcher
 
                             // In locked mode the viewer never navigates to the page. It only shows
                             // the locked state, flagged busy during a backup or an update.
-                            if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().Equals("locked"))
+                            if (HostController.Instance.CurrentDevice.GetSetting("device.mode").ToString().Equals("locked"))
                             {
                                 bool isCloudBackupInProgress = false;
                                 // A missing device.backupStatus counts as not in progress.
-                                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
+                                if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null)
                                 {
-                                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                                    if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                                     {
                                         isCloudBackupInProgress = true;
                                     }
@@ -117,9 +117,9 @@ namespace SelleTor.CloudCatcher
                                 if (!File.Exists(fileName))
                                 {
                                     bool isCloudBackupInProgress = false;
-                                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
+                                    if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null)
                                     {
-                                        if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                                        if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                                         {
                                             isCloudBackupInProgress = true;
                                         }
@@ -139,11 +139,11 @@ namespace SelleTor.CloudCatcher
                 {
                     // Service settings open unless the device status is InProgress. A null
                     // status also opens them, and so does UpdateInProgress.
-                    if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null && !((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()))
+                    if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null && !HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()))
                     {
                         LoadServiceSettingUI(sender.ServiceName, sender.ServiceObject);
                     }
-                    else if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") == null)
+                    else if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") == null)
                     {
                         LoadServiceSettingUI(sender.ServiceName, sender.ServiceObject);
                     }
@@ -175,7 +175,7 @@ namespace SelleTor.CloudCatcher
             {
                 // The unconfigured panel stays disabled while a backup or an update is in progress
                 // on the current device.
-                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
+                if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.InProgress.ToString()) || HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString().Equals(BackupStatus.UpdateInProgress.ToString()))
                 {
                     serPane.EnableUnConfiguredPanel(false);
                 }
@@ -205,8 +205,8 @@ namespace SelleTor.CloudCatcher
                     // Each event that is not Started adds the device's current totals to
                     // the running sums. For example, events reading counts of 10 and then 25 leave
                     // totalBackedupItemCount at 35.
-                    totalBackedupItemCount += Convert.ToInt64(((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.totalBackupItemCount"));
-                    totalBackedupItemSize += Convert.ToDouble(((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.totalBackupItemSize"));
+                    totalBackedupItemCount += Convert.ToInt64(HostController.Instance.CurrentDevice.GetSetting("device.totalBackupItemCount"));
+                    totalBackedupItemSize += Convert.ToDouble(HostController.Instance.CurrentDevice.GetSetting("device.totalBackupItemSize"));
                 }
             }
             catch (Exception ex)
@@ -230,9 +230,9 @@ namespace SelleTor.CloudCatcher
             {
                 // A null device.backupStatus is treated as InProgress.
                 string backupStatus = string.Empty;
-                if (((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus") != null)
+                if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus") != null)
                 {
-                    backupStatus = ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString();
+                    backupStatus = HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString();
                 }
                 else
                 {
@@ -324,7 +324,7 @@ namespace SelleTor.CloudCatcher
                             Dictionary<string, string> tempDictionary = new Dictionary<string, string>();
                             servicesValue.Clear();
                             //Making order of device files(other folders) according to the service order (already configured with .conf file
-                            List<string> svcList = (List<string>)((DomainModel.Settings)HostController.Instance.AppSettings).GetSetting("ServiceList");
+                            List<string> svcList = (List<string>)HostController.Instance.AppSettings.GetSetting("ServiceList");
                             foreach (string item in svcList)
                             {
                                 serviceName = Properties.Resources.ResourceManager.GetString("PluginName_" + item.Replace("-", ""));
@@ -429,7 +429,7 @@ namespace SelleTor.CloudCatcher
 
                 // A locked device whose data is on screen switches the viewer to its busy locked
                 // state.
-                if (HostController.Instance.CurrentDevice != null && ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().Equals("locked") && ctrldataViewerPane.Visible)
+                if (HostController.Instance.CurrentDevice != null && HostController.Instance.CurrentDevice.GetSetting("device.mode").ToString().Equals("locked") && ctrldataViewerPane.Visible)
                 {
                     ctrldataViewerPane.SetDataViewerForLockedMode(true); ;
                 }
@@ -439,7 +439,7 @@ namespace SelleTor.CloudCatcher
                     if (HostController.Instance.CurrentDevice != null)
                     {
 
-                        string driveLetter = ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString();
+                        string driveLetter = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
 
                         // The per-device totals are zeroed before the run so that progress events
                         // start counting from nothing.
@@ -478,7 +478,7 @@ namespace SelleTor.CloudCatcher
                         if (((DomainModel.Settings)tempDevice).GetSetting("device.isConfigured").ToString().ToLower().Equals("true"))
                         {
                             string deviceVersion = ((DomainModel.Settings)tempDevice).GetSetting("device.version").ToString();
-                            string deviceCurrentVersion = ((DomainModel.Settings)HostController.Instance.AppSettings).GetSetting("app.Version").ToString();
+                            string deviceCurrentVersion = HostController.Instance.AppSettings.GetSetting("app.Version").ToString();
                             // A result of 2 skips the device entirely, so it gets no backup in
                             // this run. A result of 1 rewrites the device resources and stamps the
                             // app version, except on devices at "1.0.7". Any other result changes
@@ -654,7 +654,7 @@ namespace SelleTor.CloudCatcher
                             HostController.Instance.RemoveDevice(driveLetter);
                             // CurrentDevice is cleared only when it is the device just removed, so
                             // views never point at a device that is gone.
-                            if (HostController.Instance.CurrentDevice != null && ((DomainModel.Settings)HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString().Equals(driveLetter))
+                            if (HostController.Instance.CurrentDevice != null && HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString().Equals(driveLetter))
                             {
                                 HostController.Instance.CurrentDevice = null;
                             }

@@ -55,9 +55,9 @@ namespace SelleTor.CloudCatcher
         {
             // The mode is upper-cased here and passed to the storage control and settings dialog.
             // LoadServiceSettingUI compares the raw setting lower-cased against "locked".
-            strLockMode = ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().ToUpper();
+            strLockMode = HostController.Instance.CurrentDevice.GetSetting("device.mode").ToString().ToUpper();
             string strDeviceName;
-            var driveLetter = ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString();
+            var driveLetter = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
             long freeSize;
             try
             {
@@ -66,9 +66,9 @@ namespace SelleTor.CloudCatcher
                 var backupState = string.Empty;
                 // A missing backupStatus counts as in progress, so the choice between cached and
                 // freshly read sizes then rests only on the backupInProgress flag.
-                if (((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus")!=null)
+                if (HostController.Instance.CurrentDevice.GetSetting("device.backupStatus")!=null)
                 {
-                    backupState = ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.backupStatus").ToString();
+                    backupState = HostController.Instance.CurrentDevice.GetSetting("device.backupStatus").ToString();
                 }
                 else
                 {
@@ -82,17 +82,17 @@ namespace SelleTor.CloudCatcher
                     // Only BackupSize is checked, so the three cached values are expected to be
                     // written together, as they are just below. If BackupSize is absent, the
                     // device is queried once and the cache is seeded from it.
-                    if(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("BackupSize")!=null)
+                    if(HostController.Instance.CurrentDevice.GetSetting("BackupSize")!=null)
                     {
-                        lBackupSize = Convert.ToInt64(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("BackupSize"));
-                        lTotalSize = Convert.ToInt64(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("TotalSize"));
-                        freeSize = Convert.ToInt64(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("FreeSize"));
+                        lBackupSize = Convert.ToInt64(HostController.Instance.CurrentDevice.GetSetting("BackupSize"));
+                        lTotalSize = Convert.ToInt64(HostController.Instance.CurrentDevice.GetSetting("TotalSize"));
+                        freeSize = Convert.ToInt64(HostController.Instance.CurrentDevice.GetSetting("FreeSize"));
                         TextInfo currentTextInfo = CultureInfo.CurrentCulture.TextInfo;
-                        if (((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveName") != null)
+                        if (HostController.Instance.CurrentDevice.GetSetting("device.driveName") != null)
                         {
                             // Lower-casing first matters because ToTitleCase leaves all-uppercase
                             // words unchanged. "USB DRIVE" becomes "Usb Drive" only after ToLower.
-                            strDeviceName = currentTextInfo.ToTitleCase(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveName").ToString().ToLower());
+                            strDeviceName = currentTextInfo.ToTitleCase(HostController.Instance.CurrentDevice.GetSetting("device.driveName").ToString().ToLower());
                         }
                         else
                         {
@@ -117,12 +117,12 @@ namespace SelleTor.CloudCatcher
                         ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("TotalSize", this.lTotalSize.ToString());
                         ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("FreeSize", freeSize.ToString());
                         TextInfo currentTextInfo = CultureInfo.CurrentCulture.TextInfo;
-                        if (((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveName") != null)
+                        if (HostController.Instance.CurrentDevice.GetSetting("device.driveName") != null)
                         {
                             // A name stored in device.driveName replaces the one from
                             // GetStorageInfo. If none is stored, the name shown is empty. In the
                             // non-backup branch the GetStorageInfo name is kept as is.
-                            strDeviceName = currentTextInfo.ToTitleCase(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveName").ToString().ToLower());
+                            strDeviceName = currentTextInfo.ToTitleCase(HostController.Instance.CurrentDevice.GetSetting("device.driveName").ToString().ToLower());
                         }
                         else
                         {
@@ -411,7 +411,7 @@ namespace SelleTor.CloudCatcher
                     {
                         if (!pnlDeviceViewer.Visible)
                         {
-                            if (((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.encryptionError") == null || ! ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.encryptionError").ToString().ToLower().Equals("true"))
+                            if (HostController.Instance.CurrentDevice.GetSetting("device.encryptionError") == null || ! HostController.Instance.CurrentDevice.GetSetting("device.encryptionError").ToString().ToLower().Equals("true"))
                             {
                                 // 150 is the offset SetupDevice gives pnlRight for the
                                 // device-setup layout. Seeing it here means that layout is being
@@ -436,7 +436,7 @@ namespace SelleTor.CloudCatcher
                     // The encryption-error dialog appears only with exactly one configured device
                     // and a ready UI. After it closes, every overlay and the lock prompt are
                     // removed before switching to device setup.
-                    if(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.encryptionError") !=null && ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.encryptionError").ToString().ToLower().Equals("true") && HostController.Instance.GetNumberOfConfiguredDevices() == 1 && UIReady)
+                    if(HostController.Instance.CurrentDevice.GetSetting("device.encryptionError") !=null && HostController.Instance.CurrentDevice.GetSetting("device.encryptionError").ToString().ToLower().Equals("true") && HostController.Instance.GetNumberOfConfiguredDevices() == 1 && UIReady)
                     {
                         // The dialog instance is reused until disposed.
                         if(box.IsDisposed)
@@ -489,8 +489,8 @@ namespace SelleTor.CloudCatcher
                 ctrlAppMessagePane.Visible = false;
                 // The settings control is flagged as locked only when the mode is "locked" and a
                 // non-empty password is stored.
-                if (((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.mode").ToString().ToLower().Equals("locked")
-                    && !String.IsNullOrEmpty(((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.password").ToString()))
+                if (HostController.Instance.CurrentDevice.GetSetting("device.mode").ToString().ToLower().Equals("locked")
+                    && !String.IsNullOrEmpty(HostController.Instance.CurrentDevice.GetSetting("device.password").ToString()))
                 {
                     PluginSettings.DeviceInLockMode = true;
                 }
@@ -817,7 +817,7 @@ namespace SelleTor.CloudCatcher
                 frmBkupSetting.AppSettings = HostController.Instance.AppSettings;
                 frmBkupSetting.DeviceSettings = HostController.Instance.CurrentDevice;
                 frmBkupSetting.onUserAction += frmBkupSetting_onUserAction;
-                var driveLetter = ((DeviceSettings)HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString();
+                var driveLetter = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
                 // During a backup or in the device-setup view, the dialog is told the device is
                 // "Unlocked" whatever the stored mode.
                 if (backupInProgress || pnlDeviceViewer.Visible)

@@ -252,7 +252,7 @@ namespace SelleTor.CloudCatcher
                     Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice != null)
                 {
                     Selletor.CloudBackup.Common.DomainModel.DeviceSettings device = Selletor.CloudBackup.Host.HostController.Instance.GetDevice(
-                        ((Settings)Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice).GetSetting(
+                        Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice.GetSetting(
                             "device.driveletter").ToString());
                     if (device != null)
                     {
@@ -571,7 +571,7 @@ namespace SelleTor.CloudCatcher
                         // Removing the active device during a backup does nothing here. Only
                         // another device's removal clears that device's queue, stops its backup
                         // and drops it, and a letter already unknown is skipped.
-                        if (deviceLetter != ((Settings)Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString())
+                        if (deviceLetter != Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString())
                         {
                             this.BeginInvoke(new MethodInvoker(() =>
                                                                    {
@@ -588,7 +588,7 @@ namespace SelleTor.CloudCatcher
                     else
                     {
                         // The explored device pulled out brings back the landing screen.
-                        bool explored = deviceLetter == ((Settings)Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice).GetSetting("device.driveletter").ToString();
+                        bool explored = deviceLetter == Selletor.CloudBackup.Host.HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
                         Selletor.CloudBackup.Host.HostController.Instance.RemoveDevice(deviceLetter);
                         if (explored)
                         {

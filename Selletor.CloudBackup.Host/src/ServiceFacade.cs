@@ -114,7 +114,7 @@ namespace Selletor.CloudBackup.Host
             {              
                 // If the setting is missing or not a List<string>, this is logged and sequence
                 // stays null, which keeps the device's own order.
-                syncSequence = (List<string>)((Settings)HostController.Instance.AppSettings).GetSetting("ServiceList");
+                syncSequence = (List<string>)HostController.Instance.AppSettings.GetSetting("ServiceList");
             }
             catch (Exception ex)
             {

@@ -323,7 +323,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 if (ptrObject == IntPtr.Zero)
                     Initialize();
 
-                int retVal = authenticate(ptrObject, ((object)srvSettings.GetSetting("service.autheticationId")).ToString(),((object)srvSettings.GetSetting("service.authenticationPwd")).ToString(), sAuthToken,  sErrorInfo);
+                int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(),srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken,  sErrorInfo);
                 // Success needs both a return value of 1 and a non-empty token; a 1 with an empty
                 // token still counts as failure.
                 if (retVal == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
@@ -371,7 +371,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 if (ptrObject == IntPtr.Zero)
                     Initialize();
 
-                int retVal = authenticate(ptrObject, ((object)srvSettings.GetSetting("service.autheticationId")).ToString(), ((object)srvSettings.GetSetting("service.authenticationPwd")).ToString(), sAuthToken, sErrorInfo2);
+                int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo2);
                 // Callers get the authenticate return code unless the IMAP check below replaces
                 // it.
                 errorCode = retVal;
@@ -451,22 +451,22 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 {                   
                     if (ptrObject == IntPtr.Zero)
                         Initialize();
-                    base.DeviceDriveLetter = ((Object)deviceSettings.GetSetting("device.driveletter")).ToString();
-                    string deviceUserProfileCulture = ((Object)deviceSettings.GetSetting("device.culture")).ToString();
+                    base.DeviceDriveLetter = deviceSettings.GetSetting("device.driveletter").ToString();
+                    string deviceUserProfileCulture = deviceSettings.GetSetting("device.culture").ToString();
                     // The folder name is read from the host application's resources in the
                     // device's culture, so the backup folder name follows the user's language.
                     ResourceManager rm = new ResourceManager("SelleTor.CloudCatcher.Properties.Resources", Assembly.GetEntryAssembly());
                     String folderName = rm.GetString("CloudBackup_FolderName", new CultureInfo(deviceUserProfileCulture));
-                    String serviceBackupFolderPath = base.DeviceDriveLetter + Path.DirectorySeparatorChar + folderName + Path.DirectorySeparatorChar + ((Object)srvSettings.GetSetting("service.folderName")).ToString();
+                    String serviceBackupFolderPath = base.DeviceDriveLetter + Path.DirectorySeparatorChar + folderName + Path.DirectorySeparatorChar + srvSettings.GetSetting("service.folderName").ToString();
                     // The engine's own root folder has a fixed name that sits beside the service
                     // folder under the same localized parent.
                     String pluginRoot = base.DeviceDriveLetter + Path.DirectorySeparatorChar + folderName + Path.DirectorySeparatorChar + "D18C7A12-7F80-4d3f-9EE0-1F3953DC4790_Gmail";
-                    String serviceCEK = ((Object)srvSettings.GetSetting("service.CEK")).ToString() ;
+                    String serviceCEK = srvSettings.GetSetting("service.CEK").ToString() ;
                     Boolean deviceLocked;
 
                     // The mode string is lowercased before comparing, so "Locked" and "LOCKED"
                     // both count as locked.
-                    deviceLocked = ((Object)deviceSettings.GetSetting("device.mode")).ToString().ToLower().Equals("locked");
+                    deviceLocked = deviceSettings.GetSetting("device.mode").ToString().ToLower().Equals("locked");
 
                     // Every entry is followed by a semicolon, so ["Inbox","Sent"] becomes
                     // "Inbox;Sent;" and an empty selection becomes an empty string.
@@ -485,7 +485,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                         if (!isBackupStopped)
                         {
                             StringBuilder sAuthToken = new StringBuilder(2048);
-                            int retVal = authenticate(ptrObject, ((object)srvSettings.GetSetting("service.autheticationId")).ToString(), ((object)srvSettings.GetSetting("service.authenticationPwd")).ToString(), sAuthToken, sErrorInfo);
+                            int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
                             errorCode = retVal;
                             // errorDetail holds the token here, and an empty value is what routes
                             // the run to the failure branch below.
@@ -493,7 +493,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                         }
                         else
                         {
-                            BackupEventArgs bea1 = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                            BackupEventArgs bea1 = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                             srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
                             // 501 is the detail used whenever a stop request prevents or replaces
                             // the run; the same value appears in StopBackup.
@@ -508,7 +508,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                     catch (Exception ex)
                     {
                         exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                        BackupEventArgs bea3 = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                        BackupEventArgs bea3 = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                         srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
                         if (errorCode == 357 || errorCode == 304)
                         {
@@ -529,7 +529,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                         String downloadSince = "";
                         // An empty backupFrom setting leaves downloadSince as an empty string
                         // instead of converting a date.
-                        if (!String.IsNullOrEmpty(((Object)srvSettings.GetSetting("service.backupFrom")).ToString()))
+                        if (!String.IsNullOrEmpty(srvSettings.GetSetting("service.backupFrom").ToString()))
                         {
                             downloadSince = (common.GetDateFromSettingsObjectAsString(srvSettings.GetSetting("service.backupFrom"), false));
                         }
@@ -548,7 +548,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                             
                             int retVal1  = backup(ptrObject, backupMetaDataConnectionString, errorDetail, downloadSince, keywords, pluginRoot, serviceCEK,  base.DeviceDriveLetter, deviceLocked, deviceUserProfileCulture, sErrorInfo);
                             BackupEventArgs bea = new BackupEventArgs();
-                            bea.ServiceName = ((Object)srvSettings.GetSetting("service.name")).ToString();
+                            bea.ServiceName = srvSettings.GetSetting("service.name").ToString();
                             // Only a return of 1 counts as success. Any other value becomes a Hold
                             // with the raw code as its detail, and the error text is logged.
                             if (retVal1 == 1)
@@ -569,7 +569,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                         }
                         else
                         {
-                            BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                            BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                             srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
                             bea.Detail = "501";
                             bea.ServiceSettings = srvSettings;
@@ -579,7 +579,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                     }
                     else
                     {
-                        BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                        BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                         srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
                         bea.ServiceSettings = srvSettings;
                         bea.DeviceSettings = deviceSettings;
@@ -599,7 +599,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 catch (Exception ex)
                 {
                     exMgr.LogException(new JALREMEXException("Error in Backup in ProcessBackup method", ex));
-                    BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                    BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                     bea.ServiceSettings = srvSettings;
                     bea.DeviceSettings = deviceSettings; 
                     srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
@@ -656,7 +656,7 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 {
                     // srvSettings and deviceSettings are assigned only inside ProcessBackup, so
                     // this branch depends on a backup having started earlier.
-                    BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, ((Object)srvSettings.GetSetting("service.name")).ToString());
+                    BackupEventArgs bea = new BackupEventArgs(BackupStatus.Hold, srvSettings.GetSetting("service.name").ToString());
                     srvSettings.SetSetting("service.backupState", BackupStatus.Hold.ToString());
                     bea.Detail = "501";
                     bea.ServiceSettings = srvSettings;

@@ -89,7 +89,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
         {
             // The culture name comes from the application setting "app.culture". It is applied to
             // the thread and to Resource so every caption below uses it.
-            string strSelectedLanguage = ((Settings)HostController.Instance.AppSettings).GetSetting("app.culture").ToString();
+            string strSelectedLanguage = HostController.Instance.AppSettings.GetSetting("app.culture").ToString();
             CultureInfo culture = new CultureInfo(strSelectedLanguage);
 
             Thread.CurrentThread.CurrentUICulture = culture;
@@ -765,7 +765,7 @@ namespace SelleTor.CloudBackup.Plugin.GoogleDocsSettings.Controls
         {
             if (Selletor.CloudBackup.Common.Common.RaiseEvent(e))
             {
-                Selletor.CloudBackup.Common.Common.LaunchBrowser(((Settings)HostController.Instance.AppSettings).GetSetting("gdoc.setupURL").ToString());
+                Selletor.CloudBackup.Common.Common.LaunchBrowser(HostController.Instance.AppSettings.GetSetting("gdoc.setupURL").ToString());
             }
 
         }
