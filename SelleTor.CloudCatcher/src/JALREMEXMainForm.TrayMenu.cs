@@ -113,9 +113,9 @@ namespace SelleTor.CloudCatcher
                         ctrlDeviceStorage.SetStorageInfo(lBackupSize, freeSize);
                         // Percentage of the free size 
                         double lFreePer = Convert.ToDouble(freeSize) / Convert.ToDouble(lTotalSize);
-                        ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("BackupSize", this.lBackupSize.ToString());
-                        ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("TotalSize", this.lTotalSize.ToString());
-                        ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("FreeSize", freeSize.ToString());
+                        HostController.Instance.CurrentDevice.SetSetting("BackupSize", this.lBackupSize.ToString());
+                        HostController.Instance.CurrentDevice.SetSetting("TotalSize", this.lTotalSize.ToString());
+                        HostController.Instance.CurrentDevice.SetSetting("FreeSize", freeSize.ToString());
                         TextInfo currentTextInfo = CultureInfo.CurrentCulture.TextInfo;
                         if (HostController.Instance.CurrentDevice.GetSetting("device.driveName") != null)
                         {
@@ -145,9 +145,9 @@ namespace SelleTor.CloudCatcher
                     ctrlDeviceStorage.SetStorageInfo(lBackupSize, freeSize);
                     // Percentage of the free size 
                     double lFreePer = Convert.ToDouble(freeSize) / Convert.ToDouble(lTotalSize);
-                    ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("BackupSize", this.lBackupSize.ToString());
-                    ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("TotalSize", this.lTotalSize.ToString());
-                    ((DeviceSettings) HostController.Instance.CurrentDevice).SetSetting("FreeSize", freeSize.ToString());
+                    HostController.Instance.CurrentDevice.SetSetting("BackupSize", this.lBackupSize.ToString());
+                    HostController.Instance.CurrentDevice.SetSetting("TotalSize", this.lTotalSize.ToString());
+                    HostController.Instance.CurrentDevice.SetSetting("FreeSize", freeSize.ToString());
                     // See if free percentage is equal or below 5%
                     if (lFreePer <= 0.05)
                     {
