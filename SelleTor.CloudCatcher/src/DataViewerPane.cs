@@ -269,7 +269,6 @@ namespace SelleTor.CloudCatcher
                     string dataItems;
                     string modfLabel = string.Empty;
                     StringBuilder sb = new StringBuilder();
-                    string ipodDrive = HostController.Instance.CurrentDevice.GetSetting("device.driveletter").ToString();
                     bool isRecursive = true;
                     string modifiedat = string.Empty;
                     Dictionary<MediaTypes, int> mediaItems = data.GetNumberOfItemsByMedia(lnkCurrentPagePath.Tag.ToString());

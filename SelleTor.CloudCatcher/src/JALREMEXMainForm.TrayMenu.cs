@@ -103,8 +103,7 @@ namespace SelleTor.CloudCatcher
                     }
                     else
                     {
-                        Dictionary<string, string> dicDetails = new Dictionary<string, string>();
-                        dicDetails = deviceMgr.GetStorageInfo(HostController.Instance.CurrentDevice);
+                        Dictionary<string, string> dicDetails = deviceMgr.GetStorageInfo(HostController.Instance.CurrentDevice);
                         strDeviceName = dicDetails["DeviceName"];
                         lBackupSize = Convert.ToInt64(dicDetails["BackupSize"]);
                         lTotalSize = Convert.ToInt64(dicDetails["TotalSize"]);
@@ -135,8 +134,7 @@ namespace SelleTor.CloudCatcher
                 }
                 else
                 {
-                    Dictionary<string, string> dicDetails = new Dictionary<string, string>();
-                    dicDetails = deviceMgr.GetStorageInfo(HostController.Instance.CurrentDevice);
+                    Dictionary<string, string> dicDetails = deviceMgr.GetStorageInfo(HostController.Instance.CurrentDevice);
                     strDeviceName = dicDetails["DeviceName"];
                     lBackupSize = Convert.ToInt64(dicDetails["BackupSize"]);
                     lTotalSize = Convert.ToInt64(dicDetails["TotalSize"]);

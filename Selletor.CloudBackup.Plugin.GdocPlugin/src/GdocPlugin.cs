@@ -696,8 +696,7 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
             get
             {
                 Security security = new Security();
-                Byte[] ikK = security.GenerateKey(string.Empty, pluginSecuritySalt, EncryptionALGOKeySizes.AES256bits);
-                return ikK;
+                return security.GenerateKey(string.Empty, pluginSecuritySalt, EncryptionALGOKeySizes.AES256bits);
             }
         }
 

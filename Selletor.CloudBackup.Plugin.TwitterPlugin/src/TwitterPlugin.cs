@@ -443,8 +443,7 @@ namespace Selletor.CloudBackup.Plugin.Twitter
             get
             {
                 Security security = new Security();
-                byte[] pkek = security.GenerateKey(string.Empty, pluginSecuritySalt, EncryptionALGOKeySizes.KEY256);
-                return pkek;
+                return security.GenerateKey(string.Empty, pluginSecuritySalt, EncryptionALGOKeySizes.KEY256);
             }
         }
         #endregion
