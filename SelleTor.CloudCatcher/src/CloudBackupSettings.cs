@@ -618,7 +618,7 @@ namespace SelleTor.CloudCatcher
 
                 // The path is quoted so a path with spaces stays one argument. "Minimized" is
                 // passed after it as the launch argument.
-                rk.SetValue("SCC", "\"" + Application.ExecutablePath.ToString() + "\" Minimized");
+                rk.SetValue("SCC", "\"" + Application.ExecutablePath + "\" Minimized");
 
 
             }

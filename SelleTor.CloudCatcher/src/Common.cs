@@ -65,33 +65,33 @@ namespace SelleTor.CloudCatcher
             unit = "B";
             // Byte counts below 1024 are not rounded and use the current culture. Negative input
             // also lands here.
-            if (mydouble < ((double)(1 << 10)))
+            if (mydouble < (1 << 10))
             {
                 formatteddouble = mydouble.ToString();
                 unit = "B";
             }
-            else if ((mydouble >= ((double)(1 << 10))) & (mydouble < ((double)(1 << 20))))
+            else if ((mydouble >= (1 << 10)) & (mydouble < (1 << 20)))
             {
                 if (roundOffDigit == 1)
-                    formatteddouble = (mydouble / ((double)(1 << 10))).ToString("#.0", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 10)).ToString("#.0", CultureInfo.InvariantCulture);
                 else
-                    formatteddouble = (mydouble / ((double)(1 << 10))).ToString("#.00", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 10)).ToString("#.00", CultureInfo.InvariantCulture);
                 unit = "KB";
             }
-            else if ((mydouble >= ((double)(1 << 20))) & (mydouble <((double)(1 << 30))))
+            else if ((mydouble >= (1 << 20)) & (mydouble <(1 << 30)))
             {
                 if (roundOffDigit == 1)
-                    formatteddouble = (mydouble / ((double)(1 << 20))).ToString("#.0", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 20)).ToString("#.0", CultureInfo.InvariantCulture);
                 else
-                    formatteddouble = (mydouble / ((double)(1 << 20))).ToString("#.00", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 20)).ToString("#.00", CultureInfo.InvariantCulture);
                 unit = "MB";
             }
-            else if (mydouble >= ((double)(1 << 30)))
+            else if (mydouble >= (1 << 30))
             {
                 if (roundOffDigit == 1)
-                    formatteddouble = (mydouble / ((double)(1 << 30))).ToString("#.0", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 30)).ToString("#.0", CultureInfo.InvariantCulture);
                 else
-                    formatteddouble = (mydouble / ((double)(1 << 30))).ToString("#.00", CultureInfo.InvariantCulture);
+                    formatteddouble = (mydouble / (1 << 30)).ToString("#.00", CultureInfo.InvariantCulture);
                 unit = "GB";
 
             }

@@ -628,7 +628,7 @@ namespace SelleTor.CloudCatcher
                 // This message is handled exactly like a double-click on the tray icon. The
                 // handler does not read its null arguments. Mono sends this number when the mouse
                 // enters the window, and no other copy of the program can send it there.
-                case 0x0401: // WM_USER + 1
+                case WM_USER + 1:
                     if (Type.GetType("Mono.Runtime") == null)
                         notiIconTray_MouseDoubleClick(null, null);
                     break;

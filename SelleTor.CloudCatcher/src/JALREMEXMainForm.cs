@@ -146,11 +146,10 @@ namespace SelleTor.CloudCatcher
                 // 120 = 0.8, so a 10 pt font becomes 8 pt.
                 using (Graphics g = CreateGraphics())
                 {
-                    float dpiX = 0f;
-                    dpiX = g.DpiX;
-                    if (dpiX != 96)
+                    float dpiX = g.DpiX;
+                    if (dpiX != Common.DefaultDPI)
                     {
-                        Common.CurrentScaleFactor = 96f / dpiX;
+                        Common.CurrentScaleFactor = Common.DefaultDPI / dpiX;
                         SetFontFactorDPIChange();
                     }
                 }

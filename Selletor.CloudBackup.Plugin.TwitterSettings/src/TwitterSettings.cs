@@ -314,7 +314,7 @@ namespace Selletor.CloudBackup.Plugin.TwitterSettings
             }
             else
             {
-                txtBoxCalendar.Text = Common.Common.GetDateFromSettingsObjectAsString((object)date, false);
+                txtBoxCalendar.Text = Common.Common.GetDateFromSettingsObjectAsString(date, false);
                 SetCalendar(false);
             }
         }
