@@ -72,6 +72,16 @@ namespace CloudCatcher.Tests
         }
 
         [Fact]
+        public void AnExportThatCannotReadAFolderOfTheBackupEndsWithAnError()
+        {
+            LayOut(true);
+            Start();
+            string target = Path.Combine(app.Root, "Export");
+            Directory.CreateDirectory(target);
+            Run("FailedExport", drive, GmailId, Password, target);
+        }
+
+        [Fact]
         public void TheExportRefusesAMissingFolderAFolderOnTheDeviceAndAWrongPassword()
         {
             LayOut(true);
@@ -227,6 +237,22 @@ namespace CloudCatcher.Tests
             WaitFor(() => !OnUi(form, () => { if (!progress.IsDisposed) shown = Field<Label>(progress, "lblProgressInfo").Text; return !progress.IsDisposed && progress.Visible; }), "the export to end");
             Assert.StartsWith(string.Format(Resources.GetString("DataExportProgress_Update"), 2, OnUi(form, () => Field<int>(pane, "totalNumberOfFiles")), "#", "#").Split('#')[0], shown);
             Assert.False(OnUi(form, () => Field<Panel>(pane, "pnlError").Visible), "the export reported an error");
+        }
+
+        /// <summary>
+        /// Backs the locked device up, puts a folder whose name is no encoded name into the
+        /// service's folder and exports: the export ends with the unexpected-error message.
+        /// </summary>
+        public static void FailedExport(string drive, string serviceId, string password, string target)
+        {
+            JALREMEXMainForm form = Ready();
+            Unlock(form, password);
+            string indexPage = new DeviceManager().GetobfuscatedFilePath(Path.Combine(drive, "Cloud Catcher", "Gmail", "index.htm"));
+            BackUp(form, indexPage);
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(indexPage), "%%"));
+            DataExportPane pane = OpenExportPane(form, serviceId);
+            ClickExport(form, pane, password, target);
+            WaitFor(() => OnUi(form, () => Field<Label>(pane, "lblError").Text == Resources.GetString("Error_500") && Field<Panel>(pane, "pnlError").Visible), "the export's error");
         }
 
         /// <summary>
