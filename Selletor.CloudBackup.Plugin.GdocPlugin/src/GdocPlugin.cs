@@ -322,29 +322,6 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
             // Runs on the backup thread. Every path that reaches the inner try raises exactly one
             // done event. The finally block stops the progress timer and releases the native
             // object.
-            if (ptrObject == IntPtr.Zero)
-            {
-                try
-                {
-                    Initialize();
-                }
-                catch (Exception excInit)
-                {
-                    exMgr.LogException(new JALREMEXException("Error in initializing in ProcessBackup", excInit));
-                    if (backupParams is BackupParameters)
-                    {
-                        srvSettings = ((BackupParameters)backupParams).ServiceSettings;
-                        deviceSettings = ((BackupParameters)backupParams).DeviceSettings;
-                        BackupEventArgs initArgs = new BackupEventArgs(BackupStatus.Completed, srvSettings.GetSetting("service.name").ToString());
-                        srvSettings.SetSetting("service.backupState", BackupStatus.Completed.ToString());
-                        initArgs.ServiceSettings = srvSettings;
-                        initArgs.DeviceSettings = deviceSettings;
-                        initArgs.Detail = "500";
-                        RaiseBackupDoneEvent(initArgs);
-                    }
-                    return;
-                }
-            }
             StringBuilder sErrorInfo = new StringBuilder(2048);
 
 
@@ -365,6 +342,10 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                 {
                     try
                     {
+                        if (ptrObject == IntPtr.Zero)
+                        {
+                            Initialize();
+                        }
                         String strLang = deviceSettings.GetSetting("device.culture").ToString();
                         // The folder name on the device comes from the host application's
                         // resources in the device culture, so the backup folder name follows the
@@ -530,7 +511,8 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                 finally
                 {
                     StopUpdater();
-                    deleteOject(ptrObject,sErrorInfo);
+                    if (ptrObject != IntPtr.Zero)
+                        deleteOject(ptrObject,sErrorInfo);
                     ptrObject = IntPtr.Zero;
                 }
             }
