@@ -757,11 +757,16 @@ namespace SelleTor.CloudCatcher
                 string fileName;
                 foreach (FileInfo fInfo in fDirSrc)
                 {
+                    // The host's plain stats.txt (every stored name is encoded) is no backed-up file.
+                    if (fInfo.Name.Equals("stats.txt"))
+                    {
+                        continue;
+                    }
                     try
                     {
                         fileContent = File.ReadAllBytes(fInfo.FullName);
                         // Decryption runs before the name and path checks. A decryption failure
-                        // that is not one of the I/O cases below ends this file without any event.
+                        // that is not one of the I/O cases below ends the export with 500.
                         plaintext = secObj.DecryptUserDataBytes(fileContent, CEK);
                         fileName = GetOriginalFileName(fInfo.FullName, true);
                         if (!IsInsideFolder(destPath, destPath + Path.DirectorySeparatorChar + fileName))
@@ -802,6 +807,7 @@ namespace SelleTor.CloudCatcher
                     }
                     catch (JALREMEXException)
                     {
+                        OnFileDecrypted(totalNoOfFilesDecrypted, totalFileSize, false, "500");
                     }
                     catch (DirectoryNotFoundException ex)
                     {

@@ -78,7 +78,17 @@ namespace CloudCatcher.Tests
             Start();
             string target = Path.Combine(app.Root, "Export");
             Directory.CreateDirectory(target);
-            Run("FailedExport", drive, GmailId, Password, target);
+            Run("FailedExport", drive, GmailId, Password, target, false);
+        }
+
+        [Fact]
+        public void AnExportThatCannotDecryptAFileOfTheBackupEndsWithAnError()
+        {
+            LayOut(true);
+            Start();
+            string target = Path.Combine(app.Root, "Export");
+            Directory.CreateDirectory(target);
+            Run("FailedExport", drive, GmailId, Password, target, true);
         }
 
         [Fact]
@@ -241,15 +251,19 @@ namespace CloudCatcher.Tests
 
         /// <summary>
         /// Backs the locked device up, puts a folder whose name is no encoded name into the
-        /// service's folder and exports: the export ends with the unexpected-error message.
+        /// service's folder (or cuts its index page to less than a cipher block) and exports: the
+        /// export ends with the unexpected-error message.
         /// </summary>
-        public static void FailedExport(string drive, string serviceId, string password, string target)
+        public static void FailedExport(string drive, string serviceId, string password, string target, bool damagedFile)
         {
             JALREMEXMainForm form = Ready();
             Unlock(form, password);
             string indexPage = new DeviceManager().GetobfuscatedFilePath(Path.Combine(drive, "Cloud Catcher", "Gmail", "index.htm"));
             BackUp(form, indexPage);
-            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(indexPage), "%%"));
+            if (damagedFile)
+                File.WriteAllBytes(indexPage, new byte[5]);
+            else
+                Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(indexPage), "%%"));
             DataExportPane pane = OpenExportPane(form, serviceId);
             ClickExport(form, pane, password, target);
             WaitFor(() => OnUi(form, () => Field<Label>(pane, "lblError").Text == Resources.GetString("Error_500") && Field<Panel>(pane, "pnlError").Visible), "the export's error");
