@@ -41,6 +41,9 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
         /// set it back to zero.
         /// </summary>
         private IntPtr ptrObject = IntPtr.Zero;    
+        // Taken around every use of ptrObject that another thread may meet: the sign-in checks, the
+        // stop request and the deletes, so none of them uses an object that is being deleted.
+        private readonly object ptrObjectLock = new object();
 
 
         #region DLL Methods
@@ -234,36 +237,39 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
         {
             Boolean result = false;
 
-            try
+            lock (ptrObjectLock)
             {
+                try
+                {
                
-                StringBuilder authToken = new StringBuilder(2048);
-                StringBuilder sErrorInfo = new StringBuilder(2048);
-                if (ptrObject == IntPtr.Zero)
-                {
-                    Initialize();
+                    StringBuilder authToken = new StringBuilder(2048);
+                    StringBuilder sErrorInfo = new StringBuilder(2048);
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    Int32 res = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(),srvSettings.GetSetting("service.authenticationPwd").ToString(), authToken,sErrorInfo);
+                    if ((res == 1) && (string.IsNullOrEmpty(authToken.ToString()) == false))
+                    {
+                        result = true;
+                    }
+                    else 
+                    {
+                        result = false;
+                    }
                 }
-                Int32 res = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(),srvSettings.GetSetting("service.authenticationPwd").ToString(), authToken,sErrorInfo);
-                if ((res == 1) && (string.IsNullOrEmpty(authToken.ToString()) == false))
+                catch (Exception excp)
                 {
-                    result = true;
-                }
-                else 
-                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", excp));
                     result = false;
                 }
-            }
-            catch (Exception excp)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", excp));
-                result = false;
-            }
-            finally
-            {
-                // The native object is always released after a credential check. A later backup
-                // then creates a new one through Initialize.
-                deleteOject(ptrObject,sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    // The native object is always released after a credential check. A later backup
+                    // then creates a new one through Initialize.
+                    deleteOject(ptrObject,sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
 
             return result;
@@ -276,38 +282,41 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
         public override Boolean Authenticate(Settings srvSettings, out int errorCode)
         {
             Boolean result = false;
-            try
+            lock (ptrObjectLock)
             {
+                try
+                {
               
-                StringBuilder authToken = new StringBuilder(2048);
-                StringBuilder sErrorInfo = new StringBuilder(2048);
+                    StringBuilder authToken = new StringBuilder(2048);
+                    StringBuilder sErrorInfo = new StringBuilder(2048);
 
-                if (ptrObject == IntPtr.Zero)
-                {
-                    Initialize();
-                }
-                Int32 res = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), authToken, sErrorInfo);
-                errorCode = res;
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    Int32 res = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), authToken, sErrorInfo);
+                    errorCode = res;
 
-                if ((res == 1) && (string.IsNullOrEmpty(authToken.ToString()) == false))
-                {
-                    result = true;
+                    if ((res == 1) && (string.IsNullOrEmpty(authToken.ToString()) == false))
+                    {
+                        result = true;
+                    }
+                    else 
+                    {
+                        result = false;
+                    }
                 }
-                else 
+                catch (Exception excp)
                 {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", excp));
+                    errorCode = 0;
                     result = false;
                 }
-            }
-            catch (Exception excp)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", excp));
-                errorCode = 0;
-                result = false;
-            }
-            finally
-            {
-                deleteOject(ptrObject, sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    deleteOject(ptrObject, sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
 
 
@@ -511,9 +520,12 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                 finally
                 {
                     StopUpdater();
-                    if (ptrObject != IntPtr.Zero)
-                        deleteOject(ptrObject,sErrorInfo);
-                    ptrObject = IntPtr.Zero;
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            deleteOject(ptrObject,sErrorInfo);
+                        ptrObject = IntPtr.Zero;
+                    }
                 }
             }
         }
@@ -543,7 +555,11 @@ namespace Selletor.CloudBackup.Plugin.GdocPlugin
                 StringBuilder sErrorInfo = new StringBuilder(2048);
                 if (ptrObject!=IntPtr.Zero)
                 {
-                     stopBackup(ptrObject,sErrorInfo);
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            stopBackup(ptrObject,sErrorInfo);
+                    }
                 }
                 else 
                 {

@@ -155,6 +155,9 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
         /// Handle to the native Gmail core object
         /// </summary>
         private IntPtr ptrObject = IntPtr.Zero;
+        // Taken around every use of ptrObject that another thread may meet: the sign-in checks, the
+        // stop request and the deletes, so none of them uses an object that is being deleted.
+        private readonly object ptrObjectLock = new object();
         #endregion
 
         #region Constructor
@@ -313,40 +316,43 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
         public override bool Authenticate(Settings srvSettings)
         {
             bool isSuccess = false;
-            try
+            lock (ptrObjectLock)
             {
-                StringBuilder sErrorInfo = new StringBuilder(2048);
-                StringBuilder sAuthToken = new StringBuilder(2048);
-
-                // Each Authenticate call creates a handle if none exists. The finally block always
-                // deletes it and sets it back to zero, so no handle outlives the call.
-                if (ptrObject == IntPtr.Zero)
-                    Initialize();
-
-                int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(),srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken,  sErrorInfo);
-                // Success needs both a return value of 1 and a non-empty token; a 1 with an empty
-                // token still counts as failure.
-                if (retVal == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                try
                 {
-                    isSuccess = true;
+                    StringBuilder sErrorInfo = new StringBuilder(2048);
+                    StringBuilder sAuthToken = new StringBuilder(2048);
+
+                    // Each Authenticate call creates a handle if none exists. The finally block always
+                    // deletes it and sets it back to zero, so no handle outlives the call.
+                    if (ptrObject == IntPtr.Zero)
+                        Initialize();
+
+                    int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(),srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken,  sErrorInfo);
+                    // Success needs both a return value of 1 and a non-empty token; a 1 with an empty
+                    // token still counts as failure.
+                    if (retVal == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                    {
+                        isSuccess = true;
+                    }
+                    else
+                    {
+                        isSuccess = false;
+                    }
+                
                 }
-                else
+                catch (Exception ex)
                 {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
                     isSuccess = false;
                 }
-                
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                isSuccess = false;
-            }
-            finally
-            {
-                // The handle is released on both success and failure. A later backup therefore
-                // calls Initialize again.
-                deleteOject(ptrObject, sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    // The handle is released on both success and failure. A later backup therefore
+                    // calls Initialize again.
+                    deleteOject(ptrObject, sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
             return isSuccess;
         }
@@ -360,56 +366,59 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
         {
             bool isSuccess = false;
         
-            try
+            lock (ptrObjectLock)
             {
-                StringBuilder sErrorInfo2 = new StringBuilder(2048);
-                StringBuilder sAuthToken = new StringBuilder(2048);
-                StringBuilder labels = new StringBuilder();
-                StringBuilder sErrorInfo = new StringBuilder(5000);
-                bool imapStatus = false;
-
-                if (ptrObject == IntPtr.Zero)
-                    Initialize();
-
-                int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo2);
-                // Callers get the authenticate return code unless the IMAP check below replaces
-                // it.
-                errorCode = retVal;
-
-                if (retVal == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                try
                 {
-                    isSuccess = true;
-                }
-                else
-                {
-                    isSuccess = false;
-                }
+                    StringBuilder sErrorInfo2 = new StringBuilder(2048);
+                    StringBuilder sAuthToken = new StringBuilder(2048);
+                    StringBuilder labels = new StringBuilder();
+                    StringBuilder sErrorInfo = new StringBuilder(5000);
+                    bool imapStatus = false;
 
-                if (isSuccess)
-                {
-                    // The IMAP check runs only after a successful sign-in. When IMAP is off, the
-                    // caller gets the isImapEnabled return value as errorCode instead of the
-                    // sign-in code.
-                    int retVal1 = isImapEnabled(ptrObject, ref imapStatus, sErrorInfo);
-                    if (imapStatus == false)
+                    if (ptrObject == IntPtr.Zero)
+                        Initialize();
+
+                    int retVal = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo2);
+                    // Callers get the authenticate return code unless the IMAP check below replaces
+                    // it.
+                    errorCode = retVal;
+
+                    if (retVal == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
                     {
-                        errorCode = retVal1;
+                        isSuccess = true;
+                    }
+                    else
+                    {
                         isSuccess = false;
                     }
+
+                    if (isSuccess)
+                    {
+                        // The IMAP check runs only after a successful sign-in. When IMAP is off, the
+                        // caller gets the isImapEnabled return value as errorCode instead of the
+                        // sign-in code.
+                        int retVal1 = isImapEnabled(ptrObject, ref imapStatus, sErrorInfo);
+                        if (imapStatus == false)
+                        {
+                            errorCode = retVal1;
+                            isSuccess = false;
+                        }
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                // An out parameter has to be assigned on every path, including this one. 0 means
-                // an exception occurred, not a native code.
-                errorCode = 0;
-                isSuccess = false;
-            }
-            finally
-            {
-                deleteOject(ptrObject, sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                catch (Exception ex)
+                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
+                    // An out parameter has to be assigned on every path, including this one. 0 means
+                    // an exception occurred, not a native code.
+                    errorCode = 0;
+                    isSuccess = false;
+                }
+                finally
+                {
+                    deleteOject(ptrObject, sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
             return isSuccess;
         }
@@ -613,9 +622,12 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                     base.StopUpdater();
                     // Clearing the handle after deletion tells StopBackup that no native backup is
                     // running.
-                    if (ptrObject != IntPtr.Zero)
-                        deleteOject(ptrObject, sErrorInfo);
-                    ptrObject = IntPtr.Zero;
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            deleteOject(ptrObject, sErrorInfo);
+                        ptrObject = IntPtr.Zero;
+                    }
                 }
             }
         }
@@ -650,7 +662,11 @@ namespace Selletor.Cloudbackup.Plugin.GmailPlugin
                 // final event. Without one, this method raises the Hold/501 event itself.
                 if (ptrObject != IntPtr.Zero)
                 {
-                    stopBackup(ptrObject, sErrorInfo);
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            stopBackup(ptrObject, sErrorInfo);
+                    }
                 }
                 else
                 {

@@ -82,6 +82,9 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
         public static extern int getProgress(ref double totalCount, ref double totalSize, StringBuilder sErrorInfo);
 
         private IntPtr ptrObject = IntPtr.Zero;
+        // Taken around every use of ptrObject that another thread may meet: the sign-in checks, the
+        // stop request and the deletes, so none of them uses an object that is being deleted.
+        private readonly object ptrObjectLock = new object();
 
 
         public PicasaPlugin()
@@ -222,38 +225,41 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
             bool returnValue = false;
             StringBuilder sErrorInfo = new StringBuilder(2048);
             StringBuilder sAuthToken = new StringBuilder(2048);
-            try
+            lock (ptrObjectLock)
             {
+                try
+                {
 
-                //Use the object for the cloud service to get authentication token
-                //and validate the user name and password
-                if (ptrObject == IntPtr.Zero)
-                {
-                    this.Initialize();
+                    //Use the object for the cloud service to get authentication token
+                    //and validate the user name and password
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        this.Initialize();
+                    }
+                    // Success needs both a result of 1 and a non-empty token; a result of 1 with an
+                    // empty token still counts as a failed sign-in.
+                    int result = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
+                    if ((1 == result) && (!string.IsNullOrEmpty(sAuthToken.ToString())))
+                    {
+                        returnValue = true;
+                    }
+                    else
+                    {
+                        returnValue = false;
+                    }
                 }
-                // Success needs both a result of 1 and a non-empty token; a result of 1 with an
-                // empty token still counts as a failed sign-in.
-                int result = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
-                if ((1 == result) && (!string.IsNullOrEmpty(sAuthToken.ToString())))
+                catch (Exception ex)
                 {
-                    returnValue = true;
-                }
-                else
-                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
                     returnValue = false;
                 }
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                returnValue = false;
-            }
-            finally
-            {
-                // The native object is always released after sign-in, even on success, so the next
-                // call re-runs Initialize and rebuilds every cached field.
-                deleteOject(ptrObject, base.sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    // The native object is always released after sign-in, even on success, so the next
+                    // call re-runs Initialize and rebuilds every cached field.
+                    deleteOject(ptrObject, base.sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
             return returnValue;
         }
@@ -264,38 +270,41 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
             bool returnValue = false;
             StringBuilder sErrorInfo = new StringBuilder(2048);
             StringBuilder sAuthToken = new StringBuilder(2048);
-            try
+            lock (ptrObjectLock)
             {
+                try
+                {
 
-                //Use the object for the cloud service to get authentication token
-                //and validate the user name and password
-                if (ptrObject == IntPtr.Zero)
-                {
-                    this.Initialize();
+                    //Use the object for the cloud service to get authentication token
+                    //and validate the user name and password
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        this.Initialize();
+                    }
+                    int result = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
+                    // errorCode carries the raw native result so the caller can tell sign-in failures
+                    // apart; on an exception it is set to 0 instead.
+                    errorCode = result;
+                    if ((1 == result) && (!string.IsNullOrEmpty(sAuthToken.ToString())))
+                    {
+                        returnValue = true;
+                    }
+                    else
+                    {
+                        returnValue = false;
+                    }
                 }
-                int result = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
-                // errorCode carries the raw native result so the caller can tell sign-in failures
-                // apart; on an exception it is set to 0 instead.
-                errorCode = result;
-                if ((1 == result) && (!string.IsNullOrEmpty(sAuthToken.ToString())))
+                catch (Exception ex)
                 {
-                    returnValue = true;
-                }
-                else
-                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
+                    errorCode = 0;
                     returnValue = false;
                 }
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                errorCode = 0;
-                returnValue = false;
-            }
-            finally
-            {
-                deleteOject(ptrObject, base.sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    deleteOject(ptrObject, base.sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
             return returnValue;
         }
@@ -489,9 +498,12 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                     base.StopUpdater();
                     // The native object is freed on every outcome, so a later StopBackup sees a
                     // zero handle and raises its own 501 event.
-                    if (ptrObject != IntPtr.Zero)
-                        deleteOject(ptrObject, sErrorInfo);
-                    ptrObject = IntPtr.Zero;
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            deleteOject(ptrObject, sErrorInfo);
+                        ptrObject = IntPtr.Zero;
+                    }
                 }
             }
         }
@@ -521,7 +533,11 @@ namespace Selletor.CloudBackup.Plugin.PicasaPlugin
                 //Also call the plugin_core to stop
                 if (ptrObject != IntPtr.Zero)
                 {
-                    stopBackup(ptrObject, sErrorInfo);
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            stopBackup(ptrObject, sErrorInfo);
+                    }
                 }
                 else
                 {

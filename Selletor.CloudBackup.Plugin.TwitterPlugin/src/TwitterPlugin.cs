@@ -24,6 +24,9 @@ namespace Selletor.CloudBackup.Plugin.Twitter
         private string pluginSecuritySalt = "<PLUGIN_SECURITY_SALT>";
         //IntPtr for TwitterCore.dll object
         private IntPtr ptrObject = IntPtr.Zero;
+        // Taken around the two uses of ptrObject that meet across threads, the stop request and the
+        // delete, so the stop never uses an object that is being deleted.
+        private readonly object ptrObjectLock = new object();
         private string name;
         private string targetAppVersion;
         private string serviceId;
@@ -297,11 +300,14 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                     // and the native object is released exactly once per run.
                     StopUpdater();
                     //DeleteObject to clean up twittercore.dll object
-                    if (ptrObject != IntPtr.Zero)
-                        TwitterPlugin.deleteOject(ptrObject, sErrorInfo);
-                    // Zeroing the pointer makes StopBackup take its no-object branch and makes the
-                    // next ProcessBackup call Initialize again.
-                    ptrObject = IntPtr.Zero;
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            TwitterPlugin.deleteOject(ptrObject, sErrorInfo);
+                        // Zeroing the pointer makes StopBackup take its no-object branch and makes the
+                        // next ProcessBackup call Initialize again.
+                        ptrObject = IntPtr.Zero;
+                    }
                 }
             }
         }
@@ -319,7 +325,11 @@ namespace Selletor.CloudBackup.Plugin.Twitter
                 StringBuilder sErrorInfo = new StringBuilder(2048);
                 if (this.ptrObject != IntPtr.Zero)
                 {
-                    TwitterPlugin.stopBackup(ptrObject, sErrorInfo);
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            TwitterPlugin.stopBackup(ptrObject, sErrorInfo);
+                    }
                 }
                 else
                 {
