@@ -31,6 +31,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         private string culture = string.Empty;
         private int pauseTimeInMinutes = 60; //Default time
         IntPtr ptrObject = IntPtr.Zero;
+        // Taken around every use of ptrObject that another thread may meet: the sign-in checks, the
+        // stop request and the deletes, so none of them uses an object that is being deleted.
+        private readonly object ptrObjectLock = new object();
         private bool videoDownloadInProgress = false;
         private DeviceSettings deviceSettings;
         private ServiceSettings srvSettings;
@@ -223,39 +226,42 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         {
             bool result = false;
 
-            try
+            lock (ptrObjectLock)
             {
-                StringBuilder sAuthToken = new StringBuilder(2048);
-                StringBuilder sErrorInfo = new StringBuilder(2048);
-                if (ptrObject == IntPtr.Zero)
+                try
                 {
-                    Initialize();
+                    StringBuilder sAuthToken = new StringBuilder(2048);
+                    StringBuilder sErrorInfo = new StringBuilder(2048);
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    int status = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
+                    // Authentication succeeds only when the helper returns 1 and also supplies a
+                    // non-empty token.
+                    if (status == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                    {
+                        result = true;
+                    }
+                    else
+                    {
+                        result = false;
+                    }
+
+
                 }
-                int status = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
-                // Authentication succeeds only when the helper returns 1 and also supplies a
-                // non-empty token.
-                if (status == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                catch (Exception ex)
                 {
-                    result = true;
-                }
-                else
-                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
                     result = false;
                 }
-
-
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                result = false;
-            }
-            finally
-            {
-                // The native object is released after every authentication attempt. The next call
-                // sees IntPtr.Zero and runs Initialize again, which creates a new object.
-                deleteOject(ptrObject, this.sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    // The native object is released after every authentication attempt. The next call
+                    // sees IntPtr.Zero and runs Initialize again, which creates a new object.
+                    deleteOject(ptrObject, this.sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
 
             return result;
@@ -266,38 +272,41 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
         {
             bool result = false;
 
-            try
+            lock (ptrObjectLock)
             {
-                StringBuilder sAuthToken = new StringBuilder(2048);
-                StringBuilder sErrorInfo = new StringBuilder(2048);
-                if (ptrObject == IntPtr.Zero)
+                try
                 {
-                    Initialize();
+                    StringBuilder sAuthToken = new StringBuilder(2048);
+                    StringBuilder sErrorInfo = new StringBuilder(2048);
+                    if (ptrObject == IntPtr.Zero)
+                    {
+                        Initialize();
+                    }
+                    int status = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
+                    // The raw helper status is handed back to the caller. An exception yields 0.
+                    errorCode = status;
+                    if (status == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                    {
+                        result = true;
+                    }
+                    else
+                    {
+                        result = false;
+                    }
+
+
                 }
-                int status = authenticate(ptrObject, srvSettings.GetSetting("service.autheticationId").ToString(), srvSettings.GetSetting("service.authenticationPwd").ToString(), sAuthToken, sErrorInfo);
-                // The raw helper status is handed back to the caller. An exception yields 0.
-                errorCode = status;
-                if (status == 1 && !string.IsNullOrEmpty(sAuthToken.ToString()))
+                catch (Exception ex)
                 {
-                    result = true;
-                }
-                else
-                {
+                    exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
+                    errorCode = 0;
                     result = false;
                 }
-
-
-            }
-            catch (Exception ex)
-            {
-                exMgr.LogException(new JALREMEXException("Unable to Authenticate to cloud service", ex));
-                errorCode = 0;
-                result = false;
-            }
-            finally
-            {
-                deleteOject(ptrObject, this.sErrorInfo);
-                ptrObject = IntPtr.Zero;
+                finally
+                {
+                    deleteOject(ptrObject, this.sErrorInfo);
+                    ptrObject = IntPtr.Zero;
+                }
             }
 
             return result;
@@ -504,9 +513,12 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                     // The updater is stopped and the native object released on every exit from the
                     // run, including the early returns in the catch blocks.
                     StopUpdater();
-                    if (ptrObject != IntPtr.Zero)
-                        deleteOject(ptrObject, sErrInfo);
-                    ptrObject = IntPtr.Zero;
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            deleteOject(ptrObject, sErrInfo);
+                        ptrObject = IntPtr.Zero;
+                    }
                 }
 
 
@@ -553,7 +565,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                     // Everything from the last ';' onward is cut before splitting, so no empty
                     // trailing entry appears. For example, "a|x;b|y;" becomes "a|x;b|y", which
                     // splits into two entries. If the list has no ';', Remove throws and the outer
-                    // catch logs it.
+                    // catch ends the run as Stopped with 500.
                     videoIds = videoIds.Remove(videoIds.LastIndexOf(";")).TrimEnd();
                     string[] splitVideoIds = videoIds.Split(new char[] { ';' });
 
@@ -748,6 +760,14 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
             catch (Exception ex)
             {
                 exMgr.LogException(new JALREMEXException("ProcessBackup Error: :", ex));
+                // The host still learns that the run ended, as from ProcessBackup's own catch.
+                BackupEventArgs arg = new BackupEventArgs(BackupStatus.Stopped,
+                                                                  this.srvSettings.GetSetting("service.name").ToString());
+                srvSettings.SetSetting("service.backupState", BackupStatus.Stopped.ToString());
+                arg.ServiceSettings = this.srvSettings;
+                arg.DeviceSettings = deviceSettings;
+                arg.Detail = "500";
+                RaiseBackupDoneEvent(arg);
             }
         }
 
@@ -767,9 +787,10 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                         Logger.LogMessage("GetVideoUrl unable to create request object step 1");
                         return proceed;
                     }
-                    Logger.LogMessage("Sending request for url " + url);
+                    // The sign-in token in the address is kept out of the log.
+                    Logger.LogMessage("Sending request for url " + url.Replace(authToken, "..."));
                     HttpWebResponse resp =(HttpWebResponse) req.GetResponse();
-                    Logger.LogMessage("Got response for url " + url);
+                    Logger.LogMessage("Got response for url " + url.Replace(authToken, "..."));
                     StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream());
 
                     foreach (Cookie cookie in resp.Cookies)
@@ -860,6 +881,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                                         {
                                             exMgr.LogException(new JALREMEXException("Error in deleting after SaveMetadata fail for video :" + videoId + " .FilePath: " + fileName + " .Error: ", ex1));
                                         }
+                                        // The failure code goes on to ProcessVideo once the file is removed.
+                                        if (ex is JALREMEXException)
+                                            throw;
                                     }
                                 }
                                 proceed = true;
@@ -1001,8 +1025,9 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                                 //Write the record to file
                                 result = hostServiceObject.WriteFile(fileHandle1, buffer, bytesRead, out errors, false);
                                 // If a write fails or a stop is requested mid-stream, the partial
-                                // file is deleted through its handle and reading stops. videoSize
-                                // only counts bytes that were written successfully.
+                                // file is deleted through its handle, reading stops and the video
+                                // is reported as not stored. videoSize only counts bytes that were
+                                // written successfully.
                                 if (result == 1 & !this.isBackupStopped)
                                 {
                                     //Increase the bytes count
@@ -1010,6 +1035,7 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                                 }
                                 else
                                 {
+                                    proceed = true;
                                     try
                                     {
                                         if (fileHandle1 != 0)
@@ -1039,9 +1065,10 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                         }
 
 
-                        // The video is counted only when the host confirms the file was closed.
+                        // The video is counted only when it was written whole and the host
+                        // confirms the file was closed.
                         int closeResult = hostServiceObject.CloseFile(fileHandle1, string.Empty, out errors);
-                        if (closeResult == 1)
+                        if (closeResult == 1 && !proceed)
                         {
                             //Increase the count
                             videoCount++;
@@ -1057,9 +1084,10 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
 
                 try
                 {
-                    // This removes the copy that was moved aside before the download. A failure
-                    // here is only logged and does not change the result.
-                    if (!string.IsNullOrEmpty(olderFilePath))
+                    // This removes the copy that was moved aside before the download, once the
+                    // new copy is stored. A failure here is only logged and does not change the
+                    // result.
+                    if (!string.IsNullOrEmpty(olderFilePath) && !proceed)
                     {
                         int ret = hostServiceObject.DeleteFile(olderFilePath, out errors);
                         if (ret != 1)
@@ -1152,7 +1180,11 @@ namespace Selletor.CloudBackup.Plugin.YoutubePlugin
                 // thread reports the result.
                 if (ptrObject != IntPtr.Zero)
                 {
-                    stopBackup(ptrObject, sErrInfo);
+                    lock (ptrObjectLock)
+                    {
+                        if (ptrObject != IntPtr.Zero)
+                            stopBackup(ptrObject, sErrInfo);
+                    }
                 }
                 else
                 {

@@ -99,6 +99,7 @@ namespace CloudCatcher.Tests
         public long Count;
         public double Size;
         public string ServiceFolder;
+        public string Log;
     }
 
     /// <summary>
@@ -192,6 +193,9 @@ namespace CloudCatcher.Tests
             };
             plugin.OnStatusUpdate += progress;
             plugin.OnBackupDone += finished;
+            StringWriter log = new StringWriter();
+            System.Diagnostics.TextWriterTraceListener logged = new System.Diagnostics.TextWriterTraceListener(log);
+            System.Diagnostics.Trace.Listeners.Add(logged);
             plugin.BeginBackup(Path.Combine(drive, "metadata.db"), new ApplicationSettings(), service, device);
             if (stop)
             {
@@ -208,6 +212,8 @@ namespace CloudCatcher.Tests
             }
             plugin.OnStatusUpdate -= progress;
             plugin.OnBackupDone -= finished;
+            System.Diagnostics.Trace.Listeners.Remove(logged);
+            outcome.Log = log.ToString();
             return outcome;
         }
     }
@@ -266,6 +272,8 @@ namespace CloudCatcher.Tests
                 Assert.Equal(File.ReadAllBytes(Path.Combine(fixture.Accounts, service, "sample", item)), File.ReadAllBytes(stored));
             }
             Assert.True(File.Exists(Path.Combine(outcome.ServiceFolder, "Data.xml")));
+            // The stand-in's sign-in token is the user name; no address carrying it is logged.
+            Assert.DoesNotContain("auth=sample", outcome.Log);
         }
 
         [Fact]
@@ -291,6 +299,34 @@ namespace CloudCatcher.Tests
             foreach (string video in Directory.GetFiles(videos))
             {
                 Assert.Equal(File.ReadAllBytes(video), File.ReadAllBytes(Path.Combine(rerun.ServiceFolder, Path.GetFileName(video))));
+            }
+        }
+
+        [Fact]
+        public void AYouTubeVideoThatDoesNotFitOnTheDeviceIsLeftForTheNextRun()
+        {
+            // A 512 KB drive of its own (no space kept back) mounted on the device folder; the
+            // video is 1 MB, so a write fails in the middle of its download.
+            string account = Path.Combine(fixture.Accounts, "youtube", "large"), videos = Path.Combine(account, "Videos");
+            Directory.CreateDirectory(videos);
+            File.WriteAllText(Path.Combine(account, "password"), "secret");
+            File.WriteAllBytes(Path.Combine(videos, "large.mp4"), new byte[1 << 20]);
+            string image = drive + ".img";
+            File.WriteAllBytes(image, new byte[512 * 1024]);
+            Assert.Equal(0, ProgramUnderTest.Shell("mkfs.ext2", "-q -m 0 \"" + image + "\""));
+            Assert.Equal(0, ProgramUnderTest.Shell("mount", "-o loop \"" + image + "\" \"" + drive + "\""));
+            try
+            {
+                Outcome outcome = fixture.Load(YoutubeId).Backup(drive, "large", "secret", false, string.Empty, false);
+
+                Assert.Equal(0, outcome.Count);
+                string backedUp = Path.Combine(account, "backedUpVideos");
+                Assert.False(File.Exists(backedUp) && File.ReadAllText(backedUp).Contains("large"), "the video is recorded as backed up");
+            }
+            finally
+            {
+                ProgramUnderTest.Shell("umount", "-l \"" + drive + "\"");
+                File.Delete(image);
             }
         }
 

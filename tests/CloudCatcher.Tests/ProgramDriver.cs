@@ -134,7 +134,7 @@ namespace CloudCatcher.Tests
             Assert.True(ended, "the program did not end " + failure);
         }
 
-        static int Shell(string command, string arguments)
+        internal static int Shell(string command, string arguments)
         {
             Process process = Process.Start(command, arguments);
             process.WaitForExit();
