@@ -311,10 +311,7 @@ namespace CloudCatcher.Tests
             Directory.CreateDirectory(videos);
             File.WriteAllText(Path.Combine(account, "password"), "secret");
             File.WriteAllBytes(Path.Combine(videos, "large.mp4"), new byte[1 << 20]);
-            string image = drive + ".img";
-            File.WriteAllBytes(image, new byte[512 * 1024]);
-            Assert.Equal(0, ProgramUnderTest.Shell("mkfs.ext2", "-q -m 0 \"" + image + "\""));
-            Assert.Equal(0, ProgramUnderTest.Shell("mount", "-o loop \"" + image + "\" \"" + drive + "\""));
+            ProgramUnderTest.MountImage(drive, 512 * 1024);
             try
             {
                 Outcome outcome = fixture.Load(YoutubeId).Backup(drive, "large", "secret", false, string.Empty, false);
@@ -326,7 +323,7 @@ namespace CloudCatcher.Tests
             finally
             {
                 ProgramUnderTest.Shell("umount", "-l \"" + drive + "\"");
-                File.Delete(image);
+                File.Delete(drive + ".img");
             }
         }
 

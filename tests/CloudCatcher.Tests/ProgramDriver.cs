@@ -56,12 +56,20 @@ namespace CloudCatcher.Tests
         /// </summary>
         public void Mount(string folder, int bytes)
         {
+            MountImage(folder, bytes);
+            mounted.Add(folder);
+        }
+
+        /// <summary>
+        /// Mount without the unmount at the end of the test: the caller unmounts the folder.
+        /// </summary>
+        internal static void MountImage(string folder, int bytes)
+        {
             string image = folder + ".img";
             File.WriteAllBytes(image, new byte[bytes]);
             Assert.Equal(0, Shell("mkfs.ext2", "-q -m 0 \"" + image + "\""));
             Directory.CreateDirectory(folder);
             Assert.Equal(0, Shell("mount", "-o loop \"" + image + "\" \"" + folder + "\""));
-            mounted.Add(folder);
         }
 
         /// <summary>
